@@ -34,6 +34,10 @@ namespace CalraNia
         public static Boolean Setting = false;
         public static Boolean ShowNext = false;
         public static Boolean OnActivityReturned = false;
+        /// <summary>
+        /// The user agent that PrayerMethod sends with its web request.
+        /// </summary>
+        public static string AndroidUserAgent = "Mozilla/5.0 (Linux; Android)";
         #endregion Static Fields
     }
 }

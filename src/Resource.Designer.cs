@@ -81,6 +81,12 @@ namespace CalraNia {
 			// aapt resource value: 0x7f0e0003
 			public const int PopUpList = 2131623939;
 			
+			// aapt resource value: 0x7f0e0004
+			public const int ArabicFonts = 2131623940;
+			
+			// aapt resource value: 0x7f0e0005
+			public const int location_how = 2131623941;
+			
 			static Array() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -261,6 +267,15 @@ namespace CalraNia {
 			// aapt resource value: 0x7f0a0006
 			public const int secondary_text_default_material_light = 2131361798;
 			
+			// aapt resource value: 0x7f0a0014
+			public const int background = 2131361812;
+			
+			// aapt resource value: 0x7f0a0015
+			public const int PrayerGreen = 2131361813;
+			
+			// aapt resource value: 0x7f0a0016
+			public const int transparentx = 2131361814;
+			
 			static Color() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -342,6 +357,12 @@ namespace CalraNia {
 			
 			// aapt resource value: 0x7f0c0015
 			public const int slidingmenu_offset_right = 2131492885;
+			
+			// aapt resource value: 0x7f0c0018
+			public const int actionbar_compat_height = 2131492888;
+			
+			// aapt resource value: 0x7f0c0019
+			public const int prayCFs = 2131492889;
 			
 			static Dimension() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -553,6 +574,48 @@ namespace CalraNia {
 			
 			// aapt resource value: 0x7f020040
 			public const int xvcolor = 2130837568;
+			
+			// aapt resource value: 0x7f020043
+			public const int circleshapepressedPurple = 2130837571;
+			
+			// aapt resource value: 0x7f020044
+			public const int circleshapePurple = 2130837572;
+			
+			// aapt resource value: 0x7f020045
+			public const int favorite = 2130837573;
+			
+			// aapt resource value: 0x7f020046
+			public const int favorite_red = 2130837574;
+			
+			// aapt resource value: 0x7f020047
+			public const int go_down = 2130837575;
+			
+			// aapt resource value: 0x7f020048
+			public const int go_up = 2130837576;
+			
+			// aapt resource value: 0x7f020049
+			public const int il = 2130837577;
+			
+			// aapt resource value: 0x7f02004a
+			public const int iu = 2130837578;
+			
+			// aapt resource value: 0x7f02004b
+			public const int markedicon = 2130837579;
+			
+			// aapt resource value: 0x7f02004c
+			public const int pin = 2130837580;
+			
+			// aapt resource value: 0x7f02004d
+			public const int pin_in = 2130837581;
+			
+			// aapt resource value: 0x7f02004e
+			public const int pinnericon = 2130837582;
+			
+			// aapt resource value: 0x7f02004f
+			public const int roundshapefilledtajweed = 2130837583;
+			
+			// aapt resource value: 0x7f020050
+			public const int roundshapetajweed = 2130837584;
 			
 			static Drawable() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1377,6 +1440,576 @@ namespace CalraNia {
 			// aapt resource value: 0x7f0d00d3
 			public const int toast_text = 2131558611;
 			
+			// aapt resource value: 0x7f0d010f
+			public const int action_icon = 2131558671;
+			
+			// aapt resource value: 0x7f0d0110
+			public const int ad1 = 2131558672;
+			
+			// aapt resource value: 0x7f0d0111
+			public const int adlayout2 = 2131558673;
+			
+			// aapt resource value: 0x7f0d0112
+			public const int adMobView = 2131558674;
+			
+			// aapt resource value: 0x7f0d0113
+			public const int adView4 = 2131558675;
+			
+			// aapt resource value: 0x7f0d0114
+			public const int alert1_list = 2131558676;
+			
+			// aapt resource value: 0x7f0d0115
+			public const int ArabicLayout = 2131558677;
+			
+			// aapt resource value: 0x7f0d0116
+			public const int ArabicText = 2131558678;
+			
+			// aapt resource value: 0x7f0d0117
+			public const int ayat1 = 2131558679;
+			
+			// aapt resource value: 0x7f0d0118
+			public const int b1 = 2131558680;
+			
+			// aapt resource value: 0x7f0d0119
+			public const int b10 = 2131558681;
+			
+			// aapt resource value: 0x7f0d011a
+			public const int b11 = 2131558682;
+			
+			// aapt resource value: 0x7f0d011b
+			public const int b12 = 2131558683;
+			
+			// aapt resource value: 0x7f0d011c
+			public const int b13 = 2131558684;
+			
+			// aapt resource value: 0x7f0d011d
+			public const int b14 = 2131558685;
+			
+			// aapt resource value: 0x7f0d011e
+			public const int b15 = 2131558686;
+			
+			// aapt resource value: 0x7f0d011f
+			public const int b16 = 2131558687;
+			
+			// aapt resource value: 0x7f0d0120
+			public const int b17 = 2131558688;
+			
+			// aapt resource value: 0x7f0d0121
+			public const int b18 = 2131558689;
+			
+			// aapt resource value: 0x7f0d0122
+			public const int b19 = 2131558690;
+			
+			// aapt resource value: 0x7f0d0123
+			public const int b2 = 2131558691;
+			
+			// aapt resource value: 0x7f0d0124
+			public const int b20 = 2131558692;
+			
+			// aapt resource value: 0x7f0d0125
+			public const int b21 = 2131558693;
+			
+			// aapt resource value: 0x7f0d0126
+			public const int b22 = 2131558694;
+			
+			// aapt resource value: 0x7f0d0127
+			public const int b23 = 2131558695;
+			
+			// aapt resource value: 0x7f0d0128
+			public const int b24 = 2131558696;
+			
+			// aapt resource value: 0x7f0d0129
+			public const int b25 = 2131558697;
+			
+			// aapt resource value: 0x7f0d012a
+			public const int b26 = 2131558698;
+			
+			// aapt resource value: 0x7f0d012b
+			public const int b27 = 2131558699;
+			
+			// aapt resource value: 0x7f0d012c
+			public const int b28 = 2131558700;
+			
+			// aapt resource value: 0x7f0d012d
+			public const int b29 = 2131558701;
+			
+			// aapt resource value: 0x7f0d012e
+			public const int b3 = 2131558702;
+			
+			// aapt resource value: 0x7f0d012f
+			public const int b30 = 2131558703;
+			
+			// aapt resource value: 0x7f0d0130
+			public const int b4 = 2131558704;
+			
+			// aapt resource value: 0x7f0d0131
+			public const int b5 = 2131558705;
+			
+			// aapt resource value: 0x7f0d0132
+			public const int b6 = 2131558706;
+			
+			// aapt resource value: 0x7f0d0133
+			public const int b7 = 2131558707;
+			
+			// aapt resource value: 0x7f0d0134
+			public const int b8 = 2131558708;
+			
+			// aapt resource value: 0x7f0d0135
+			public const int b9 = 2131558709;
+			
+			// aapt resource value: 0x7f0d0136
+			public const int BookLabel = 2131558710;
+			
+			// aapt resource value: 0x7f0d0137
+			public const int bookListContainer = 2131558711;
+			
+			// aapt resource value: 0x7f0d0138
+			public const int bookmark_icon = 2131558712;
+			
+			// aapt resource value: 0x7f0d0139
+			public const int books_blist = 2131558713;
+			
+			// aapt resource value: 0x7f0d013a
+			public const int books_tv = 2131558714;
+			
+			// aapt resource value: 0x7f0d013b
+			public const int Button1 = 2131558715;
+			
+			// aapt resource value: 0x7f0d013c
+			public const int button3 = 2131558716;
+			
+			// aapt resource value: 0x7f0d013d
+			public const int button8 = 2131558717;
+			
+			// aapt resource value: 0x7f0d013e
+			public const int buttonOk = 2131558718;
+			
+			// aapt resource value: 0x7f0d013f
+			public const int cancelButton = 2131558719;
+			
+			// aapt resource value: 0x7f0d0140
+			public const int ContentChapter = 2131558720;
+			
+			// aapt resource value: 0x7f0d0141
+			public const int ContentName = 2131558721;
+			
+			// aapt resource value: 0x7f0d0142
+			public const int CurrentPrayer = 2131558722;
+			
+			// aapt resource value: 0x7f0d0143
+			public const int DailyHadithLayout = 2131558723;
+			
+			// aapt resource value: 0x7f0d0144
+			public const int editMessage = 2131558724;
+			
+			// aapt resource value: 0x7f0d0145
+			public const int editText1 = 2131558725;
+			
+			// aapt resource value: 0x7f0d0146
+			public const int emailMsg = 2131558726;
+			
+			// aapt resource value: 0x7f0d0147
+			public const int EnglishText = 2131558727;
+			
+			// aapt resource value: 0x7f0d0148
+			public const int extraListContainer = 2131558728;
+			
+			// aapt resource value: 0x7f0d0149
+			public const int FavButton = 2131558729;
+			
+			// aapt resource value: 0x7f0d014a
+			public const int flistview = 2131558730;
+			
+			// aapt resource value: 0x7f0d014b
+			public const int fragmentHadithList = 2131558731;
+			
+			// aapt resource value: 0x7f0d014c
+			public const int fragmentSearch = 2131558732;
+			
+			// aapt resource value: 0x7f0d014d
+			public const int fragmenttitle = 2131558733;
+			
+			// aapt resource value: 0x7f0d014e
+			public const int FrameAd = 2131558734;
+			
+			// aapt resource value: 0x7f0d014f
+			public const int Hadith = 2131558735;
+			
+			// aapt resource value: 0x7f0d0150
+			public const int HadithLayout = 2131558736;
+			
+			// aapt resource value: 0x7f0d0151
+			public const int hadithlist = 2131558737;
+			
+			// aapt resource value: 0x7f0d0152
+			public const int hHeader = 2131558738;
+			
+			// aapt resource value: 0x7f0d0153
+			public const int HijriDate = 2131558739;
+			
+			// aapt resource value: 0x7f0d0154
+			public const int iBook = 2131558740;
+			
+			// aapt resource value: 0x7f0d0155
+			public const int imageView8 = 2131558741;
+			
+			// aapt resource value: 0x7f0d0156
+			public const int IPMap_EditText1 = 2131558742;
+			
+			// aapt resource value: 0x7f0d0157
+			public const int layout_add_account_icon_arrow = 2131558743;
+			
+			// aapt resource value: 0x7f0d0158
+			public const int layout_up_toggle = 2131558744;
+			
+			// aapt resource value: 0x7f0d0159
+			public const int linearLayout = 2131558745;
+			
+			// aapt resource value: 0x7f0d015a
+			public const int linearLayout16 = 2131558746;
+			
+			// aapt resource value: 0x7f0d015b
+			public const int linearLayout17 = 2131558747;
+			
+			// aapt resource value: 0x7f0d015c
+			public const int listview = 2131558748;
+			
+			// aapt resource value: 0x7f0d015d
+			public const int listView1 = 2131558749;
+			
+			// aapt resource value: 0x7f0d015e
+			public const int listView2 = 2131558750;
+			
+			// aapt resource value: 0x7f0d015f
+			public const int listview2 = 2131558751;
+			
+			// aapt resource value: 0x7f0d0160
+			public const int llayout1 = 2131558752;
+			
+			// aapt resource value: 0x7f0d0161
+			public const int llCommand = 2131558753;
+			
+			// aapt resource value: 0x7f0d0162
+			public const int llHelp = 2131558754;
+			
+			// aapt resource value: 0x7f0d0163
+			public const int llInstructionCustomer = 2131558755;
+			
+			// aapt resource value: 0x7f0d0164
+			public const int LlInstructionMosque = 2131558756;
+			
+			// aapt resource value: 0x7f0d0165
+			public const int llInstructionMyself = 2131558757;
+			
+			// aapt resource value: 0x7f0d0166
+			public const int llInstructionMyself1 = 2131558758;
+			
+			// aapt resource value: 0x7f0d0167
+			public const int llInstructionMyself2 = 2131558759;
+			
+			// aapt resource value: 0x7f0d0168
+			public const int locationDialogTextView = 2131558760;
+			
+			// aapt resource value: 0x7f0d0169
+			public const int lv1 = 2131558761;
+			
+			// aapt resource value: 0x7f0d016a
+			public const int lvbooks = 2131558762;
+			
+			// aapt resource value: 0x7f0d016b
+			public const int lvindex = 2131558763;
+			
+			// aapt resource value: 0x7f0d016c
+			public const int m2_l1 = 2131558764;
+			
+			// aapt resource value: 0x7f0d016d
+			public const int m2_l2 = 2131558765;
+			
+			// aapt resource value: 0x7f0d016e
+			public const int Meaning = 2131558766;
+			
+			// aapt resource value: 0x7f0d016f
+			public const int Message = 2131558767;
+			
+			// aapt resource value: 0x7f0d0170
+			public const int message = 2131558768;
+			
+			// aapt resource value: 0x7f0d0171
+			public const int MinusListItem = 2131558769;
+			
+			// aapt resource value: 0x7f0d0172
+			public const int mItemName = 2131558770;
+			
+			// aapt resource value: 0x7f0d0173
+			public const int MyList = 2131558771;
+			
+			// aapt resource value: 0x7f0d0174
+			public const int mySwitch1 = 2131558772;
+			
+			// aapt resource value: 0x7f0d0175
+			public const int myTextView1 = 2131558773;
+			
+			// aapt resource value: 0x7f0d0176
+			public const int mytitle = 2131558774;
+			
+			// aapt resource value: 0x7f0d0177
+			public const int networkButton = 2131558775;
+			
+			// aapt resource value: 0x7f0d0178
+			public const int networkEnabler = 2131558776;
+			
+			// aapt resource value: 0x7f0d0179
+			public const int not_now = 2131558777;
+			
+			// aapt resource value: 0x7f0d017a
+			public const int NumberDisplayTextView = 2131558778;
+			
+			// aapt resource value: 0x7f0d017b
+			public const int numberPins = 2131558779;
+			
+			// aapt resource value: 0x7f0d017c
+			public const int outerLinearLayout = 2131558780;
+			
+			// aapt resource value: 0x7f0d017d
+			public const int OuterPrayLayout = 2131558781;
+			
+			// aapt resource value: 0x7f0d017e
+			public const int ParaNameTextView = 2131558782;
+			
+			// aapt resource value: 0x7f0d017f
+			public const int parent1 = 2131558783;
+			
+			// aapt resource value: 0x7f0d0180
+			public const int parentLayout = 2131558784;
+			
+			// aapt resource value: 0x7f0d0181
+			public const int PinCount = 2131558785;
+			
+			// aapt resource value: 0x7f0d0182
+			public const int PlusListItem = 2131558786;
+			
+			// aapt resource value: 0x7f0d0183
+			public const int prayDate = 2131558787;
+			
+			// aapt resource value: 0x7f0d0184
+			public const int Prayer = 2131558788;
+			
+			// aapt resource value: 0x7f0d0185
+			public const int PrayerAudioArabicName = 2131558789;
+			
+			// aapt resource value: 0x7f0d0186
+			public const int PrayerAudioName = 2131558790;
+			
+			// aapt resource value: 0x7f0d0187
+			public const int PrayerAudioTime = 2131558791;
+			
+			// aapt resource value: 0x7f0d0188
+			public const int PrayerChainView = 2131558792;
+			
+			// aapt resource value: 0x7f0d0189
+			public const int prayerhelp = 2131558793;
+			
+			// aapt resource value: 0x7f0d018a
+			public const int prayerlayout = 2131558794;
+			
+			// aapt resource value: 0x7f0d018b
+			public const int prayerlayout1 = 2131558795;
+			
+			// aapt resource value: 0x7f0d018c
+			public const int prayerlayout2 = 2131558796;
+			
+			// aapt resource value: 0x7f0d018d
+			public const int prayerqj = 2131558797;
+			
+			// aapt resource value: 0x7f0d018e
+			public const int prayerrefresh = 2131558798;
+			
+			// aapt resource value: 0x7f0d018f
+			public const int prayerset = 2131558799;
+			
+			// aapt resource value: 0x7f0d0190
+			public const int prayershare = 2131558800;
+			
+			// aapt resource value: 0x7f0d0191
+			public const int prayersound = 2131558801;
+			
+			// aapt resource value: 0x7f0d0192
+			public const int PrayerTimeEnglish = 2131558802;
+			
+			// aapt resource value: 0x7f0d0193
+			public const int PrayInfo = 2131558803;
+			
+			// aapt resource value: 0x7f0d0194
+			public const int prayList = 2131558804;
+			
+			// aapt resource value: 0x7f0d0195
+			public const int quranicon = 2131558805;
+			
+			// aapt resource value: 0x7f0d0196
+			public const int rate = 2131558806;
+			
+			// aapt resource value: 0x7f0d0197
+			public const int rlAds = 2131558807;
+			
+			// aapt resource value: 0x7f0d0198
+			public const int s_d_2b_toggle1 = 2131558808;
+			
+			// aapt resource value: 0x7f0d0199
+			public const int s_d_2b_toggle2 = 2131558809;
+			
+			// aapt resource value: 0x7f0d019a
+			public const int s_d_s_SpinnerArabicTextSizeAdjustment = 2131558810;
+			
+			// aapt resource value: 0x7f0d019b
+			public const int s_d_s_SpinnerArabicTypeName = 2131558811;
+			
+			// aapt resource value: 0x7f0d019c
+			public const int s_d_s_SpinnerEnglishTextSizeAdjustment = 2131558812;
+			
+			// aapt resource value: 0x7f0d019d
+			public const int ScrollView0 = 2131558813;
+			
+			// aapt resource value: 0x7f0d019e
+			public const int search_edit_input = 2131558814;
+			
+			// aapt resource value: 0x7f0d019f
+			public const int search_icon = 2131558815;
+			
+			// aapt resource value: 0x7f0d01a0
+			public const int seekBar4 = 2131558816;
+			
+			// aapt resource value: 0x7f0d01a1
+			public const int Send = 2131558817;
+			
+			// aapt resource value: 0x7f0d01a2
+			public const int tb1 = 2131558818;
+			
+			// aapt resource value: 0x7f0d01a3
+			public const int tb2 = 2131558819;
+			
+			// aapt resource value: 0x7f0d01a4
+			public const int tb3 = 2131558820;
+			
+			// aapt resource value: 0x7f0d01a5
+			public const int tb4 = 2131558821;
+			
+			// aapt resource value: 0x7f0d01a6
+			public const int tb5 = 2131558822;
+			
+			// aapt resource value: 0x7f0d01a7
+			public const int tb6 = 2131558823;
+			
+			// aapt resource value: 0x7f0d01a8
+			public const int tb7 = 2131558824;
+			
+			// aapt resource value: 0x7f0d01a9
+			public const int textview2 = 2131558825;
+			
+			// aapt resource value: 0x7f0d01aa
+			public const int textView22 = 2131558826;
+			
+			// aapt resource value: 0x7f0d01ab
+			public const int textView3 = 2131558827;
+			
+			// aapt resource value: 0x7f0d01ac
+			public const int textView31 = 2131558828;
+			
+			// aapt resource value: 0x7f0d01ad
+			public const int textView32 = 2131558829;
+			
+			// aapt resource value: 0x7f0d01ae
+			public const int textview4 = 2131558830;
+			
+			// aapt resource value: 0x7f0d01af
+			public const int textView5 = 2131558831;
+			
+			// aapt resource value: 0x7f0d01b0
+			public const int textView6 = 2131558832;
+			
+			// aapt resource value: 0x7f0d01b1
+			public const int textView7 = 2131558833;
+			
+			// aapt resource value: 0x7f0d01b2
+			public const int time3 = 2131558834;
+			
+			// aapt resource value: 0x7f0d01b3
+			public const int TimeLeft = 2131558835;
+			
+			// aapt resource value: 0x7f0d01b4
+			public const int timeXtv = 2131558836;
+			
+			// aapt resource value: 0x7f0d01b5
+			public const int Title = 2131558837;
+			
+			// aapt resource value: 0x7f0d01b6
+			public const int TitleTextView = 2131558838;
+			
+			// aapt resource value: 0x7f0d01b7
+			public const int Toast = 2131558839;
+			
+			// aapt resource value: 0x7f0d01b8
+			public const int TodayDate = 2131558840;
+			
+			// aapt resource value: 0x7f0d01b9
+			public const int topBot1 = 2131558841;
+			
+			// aapt resource value: 0x7f0d01ba
+			public const int topBot2 = 2131558842;
+			
+			// aapt resource value: 0x7f0d01bb
+			public const int translation = 2131558843;
+			
+			// aapt resource value: 0x7f0d01bc
+			public const int tv3 = 2131558844;
+			
+			// aapt resource value: 0x7f0d01bd
+			public const int tv5 = 2131558845;
+			
+			// aapt resource value: 0x7f0d01be
+			public const int tv_header = 2131558846;
+			
+			// aapt resource value: 0x7f0d01bf
+			public const int tv_title = 2131558847;
+			
+			// aapt resource value: 0x7f0d01c0
+			public const int tvHadith = 2131558848;
+			
+			// aapt resource value: 0x7f0d01c1
+			public const int tvHeader = 2131558849;
+			
+			// aapt resource value: 0x7f0d01c2
+			public const int tview = 2131558850;
+			
+			// aapt resource value: 0x7f0d01c3
+			public const int tvLastLocationName = 2131558851;
+			
+			// aapt resource value: 0x7f0d01c4
+			public const int tvList = 2131558852;
+			
+			// aapt resource value: 0x7f0d01c5
+			public const int tvloading = 2131558853;
+			
+			// aapt resource value: 0x7f0d01c6
+			public const int tvLocationDesc = 2131558854;
+			
+			// aapt resource value: 0x7f0d01c7
+			public const int tvLocationInstruction = 2131558855;
+			
+			// aapt resource value: 0x7f0d01c8
+			public const int tvStateHeading = 2131558856;
+			
+			// aapt resource value: 0x7f0d01c9
+			public const int tvtitle = 2131558857;
+			
+			// aapt resource value: 0x7f0d01ca
+			public const int tvtitle1 = 2131558858;
+			
+			// aapt resource value: 0x7f0d01cb
+			public const int tvtitle2 = 2131558859;
+			
+			// aapt resource value: 0x7f0d01cc
+			public const int VersionTextView = 2131558860;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1595,6 +2228,153 @@ namespace CalraNia {
 			// aapt resource value: 0x7f03003d
 			public const int Tools = 2130903101;
 			
+			// aapt resource value: 0x7f03003e
+			public const int AboutUs = 2130903102;
+			
+			// aapt resource value: 0x7f03003f
+			public const int Alert_1a = 2130903103;
+			
+			// aapt resource value: 0x7f030040
+			public const int Alert_1b = 2130903104;
+			
+			// aapt resource value: 0x7f030041
+			public const int Alert_3 = 2130903105;
+			
+			// aapt resource value: 0x7f030042
+			public const int BookList = 2130903106;
+			
+			// aapt resource value: 0x7f030043
+			public const int books_book_list = 2130903107;
+			
+			// aapt resource value: 0x7f030044
+			public const int ContentHome = 2130903108;
+			
+			// aapt resource value: 0x7f030045
+			public const int CustomToast = 2130903109;
+			
+			// aapt resource value: 0x7f030046
+			public const int d_settings_2buttons = 2130903110;
+			
+			// aapt resource value: 0x7f030047
+			public const int d_settings_arabicfont = 2130903111;
+			
+			// aapt resource value: 0x7f030048
+			public const int DateChooserItem = 2130903112;
+			
+			// aapt resource value: 0x7f030049
+			public const int dialog2 = 2130903113;
+			
+			// aapt resource value: 0x7f03004a
+			public const int ExtraContentSlide = 2130903114;
+			
+			// aapt resource value: 0x7f03004b
+			public const int ExtraList = 2130903115;
+			
+			// aapt resource value: 0x7f03004c
+			public const int famousbooks = 2130903116;
+			
+			// aapt resource value: 0x7f03004d
+			public const int FavouriteDesign = 2130903117;
+			
+			// aapt resource value: 0x7f03004e
+			public const int Feedback = 2130903118;
+			
+			// aapt resource value: 0x7f03004f
+			public const int grid_list_prayer = 2130903119;
+			
+			// aapt resource value: 0x7f030050
+			public const int hadithmenu = 2130903120;
+			
+			// aapt resource value: 0x7f030051
+			public const int help = 2130903121;
+			
+			// aapt resource value: 0x7f030052
+			public const int homelist = 2130903122;
+			
+			// aapt resource value: 0x7f030053
+			public const int line_menu_2 = 2130903123;
+			
+			// aapt resource value: 0x7f030054
+			public const int listdialog = 2130903124;
+			
+			// aapt resource value: 0x7f030055
+			public const int listModeListFragment = 2130903125;
+			
+			// aapt resource value: 0x7f030056
+			public const int listpinner = 2130903126;
+			
+			// aapt resource value: 0x7f030057
+			public const int locationDialogLayout = 2130903127;
+			
+			// aapt resource value: 0x7f030058
+			public const int menu = 2130903128;
+			
+			// aapt resource value: 0x7f030059
+			public const int MenuListContent = 2130903129;
+			
+			// aapt resource value: 0x7f03005a
+			public const int MessageDesign = 2130903130;
+			
+			// aapt resource value: 0x7f03005b
+			public const int PopWindowRow = 2130903131;
+			
+			// aapt resource value: 0x7f03005c
+			public const int prayerListDialogLayout = 2130903132;
+			
+			// aapt resource value: 0x7f03005d
+			public const int prayerlistitem = 2130903133;
+			
+			// aapt resource value: 0x7f03005e
+			public const int prayerlisttemp = 2130903134;
+			
+			// aapt resource value: 0x7f03005f
+			public const int prayermenu = 2130903135;
+			
+			// aapt resource value: 0x7f030060
+			public const int PrayerSetting2Row = 2130903136;
+			
+			// aapt resource value: 0x7f030061
+			public const int PrayerSettingListRow = 2130903137;
+			
+			// aapt resource value: 0x7f030062
+			public const int PrayerSettings = 2130903138;
+			
+			// aapt resource value: 0x7f030063
+			public const int prayersettingsrowview = 2130903139;
+			
+			// aapt resource value: 0x7f030064
+			public const int prayertime = 2130903140;
+			
+			// aapt resource value: 0x7f030065
+			public const int Quran = 2130903141;
+			
+			// aapt resource value: 0x7f030066
+			public const int QuranBookMark = 2130903142;
+			
+			// aapt resource value: 0x7f030067
+			public const int QuranBookMark2 = 2130903143;
+			
+			// aapt resource value: 0x7f030068
+			public const int Rater = 2130903144;
+			
+			// aapt resource value: 0x7f030069
+			public const int readerview = 2130903145;
+			
+			// aapt resource value: 0x7f03006a
+			public const int SearchBookListRow = 2130903146;
+			
+			// aapt resource value: 0x7f03006b
+			public const int Setting = 2130903147;
+			
+			// aapt resource value: 0x7f03006c
+			public const int shareDialogLayout = 2130903148;
+			
+			// aapt resource value: 0x7f03006d
+			public const int SplashScreen = 2130903149;
+			
+			// aapt resource value: 0x7f03006e
+			public const int tools = 2130903150;
+			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1643,6 +2423,24 @@ namespace CalraNia {
 			
 			// aapt resource value: 0x7f06000c
 			public const int Tahajjud = 2131099660;
+			
+			// aapt resource value: 0x7f06000d
+			public const int Fajr = 2131099661;
+			
+			// aapt resource value: 0x7f06000e
+			public const int Hadith_Evening = 2131099662;
+			
+			// aapt resource value: 0x7f06000f
+			public const int Hadith_Morning = 2131099663;
+			
+			// aapt resource value: 0x7f060010
+			public const int Mainoon = 2131099664;
+			
+			// aapt resource value: 0x7f060011
+			public const int Sunrise = 2131099665;
+			
+			// aapt resource value: 0x7f060012
+			public const int Zohr = 2131099666;
 			
 			static Raw() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1732,6 +2530,42 @@ namespace CalraNia {
 			// aapt resource value: 0x7f080007
 			public const int status_bar_notification_info_overflow = 2131230727;
 			
+			// aapt resource value: 0x7f08001a
+			public const int app_name = 2131230746;
+			
+			// aapt resource value: 0x7f08001b
+			public const int banner_ad_unit = 2131230747;
+			
+			// aapt resource value: 0x7f08001c
+			public const int banner_ad_unit_2 = 2131230748;
+			
+			// aapt resource value: 0x7f08001d
+			public const int banner_ad_unit_2u = 2131230749;
+			
+			// aapt resource value: 0x7f08001e
+			public const int banner_ad_unit_f = 2131230750;
+			
+			// aapt resource value: 0x7f08001f
+			public const int banner_ad_unit_notify = 2131230751;
+			
+			// aapt resource value: 0x7f080020
+			public const int banner_ad_unit_notify_f = 2131230752;
+			
+			// aapt resource value: 0x7f080021
+			public const int interstitial_ad_unit_2 = 2131230753;
+			
+			// aapt resource value: 0x7f080022
+			public const int interstitial_ad_unit_2u = 2131230754;
+			
+			// aapt resource value: 0x7f080023
+			public const int interstitialAdUnitIdTmp = 2131230755;
+			
+			// aapt resource value: 0x7f080024
+			public const int Popup_admobID = 2131230756;
+			
+			// aapt resource value: 0x7f080025
+			public const int PrayerHelp_admobID = 2131230757;
+			
 			static String() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1795,6 +2629,15 @@ namespace CalraNia {
 			
 			// aapt resource value: 0x7f09000b
 			public const int Widget_Compat_NotificationActionText = 2131296267;
+			
+			// aapt resource value: 0x7f090012
+			public const int CustomTheme = 2131296274;
+			
+			// aapt resource value: 0x7f090013
+			public const int Theme_AppCompat_Dialog = 2131296275;
+			
+			// aapt resource value: 0x7f090014
+			public const int Theme_AppCompat_Dialog_Alert = 2131296276;
 			
 			static Style() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1,0 +1,2 @@
+// Tools.cs imports this namespace and uses nothing from it.
+namespace template { }

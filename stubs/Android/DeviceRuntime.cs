@@ -1,0 +1,260 @@
+// The Android device stand-in, runtime part: one UI thread with its queue, the activity stack
+// and its lifecycle, dialogs, broadcasts to receivers, pending intents and permissions.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Views;
+
+namespace Android
+{
+    public static partial class Device
+    {
+        static Thread uiThread;
+        static readonly object gate = new object();
+        static readonly List<(long Due, Action Action)> queue = new List<(long, Action)>();
+        static int pendingAsync;
+        static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> registered = new List<(BroadcastReceiver, IntentFilter)>();
+        static long Now => Environment.TickCount64;
+
+        /// <summary>The app's assembly: its activities, receivers and Resource class.</summary>
+        public static Assembly App { get; private set; }
+
+        /// <summary>
+        /// Makes the folder the app's data folder (SpecialFolder.Personal): .NET takes it from
+        /// XDG_DOCUMENTS_DIR, else from HOME/Documents, so both are pointed at it.
+        /// </summary>
+        public static void SetDataFolder(string path)
+        {
+            path = System.IO.Path.GetFullPath(path);
+            System.IO.Directory.CreateDirectory(path);
+            Environment.SetEnvironmentVariable("HOME", path);
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", path);
+        }
+
+        /// <summary>Starts the device on this thread, as the app's UI thread, for the app in the assembly.</summary>
+        public static void Start(Assembly app)
+        {
+            App = app;
+            uiThread = Thread.CurrentThread;
+            lock (gate) { queue.Clear(); pendingAsync = 0; }
+            Stack.Clear(); Dialogs.Clear(); Toasts.Clear(); OtherApps.Clear(); Played.Clear(); services.Clear(); registered.Clear();
+            RingerMode = Android.Media.RingerMode.Normal;
+            Resources = new ResourceTable(app);
+            Layouts = new LayoutInflaterEngine(app);
+            PackageName = AppManifest.Package() ?? PackageName;
+            SynchronizationContext.SetSynchronizationContext(new UiContext());
+            WebServices.Hook();
+        }
+
+        /// <summary>Starts the launcher activity ([Activity(MainLauncher = true)]) and runs the queue.</summary>
+        public static Activity Launch()
+        {
+            var launcher = App.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true && typeof(Activity).IsAssignableFrom(t));
+            StartActivity(Application.Context, new Intent(Application.Context, launcher), -1);
+            Drain();
+            return Top;
+        }
+
+        public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;
+        public static bool OnUiThread => Thread.CurrentThread == uiThread;
+
+        sealed class UiContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) => Device.Post(() => d(state));
+            public override void Send(SendOrPostCallback d, object state) { if (OnUiThread) d(state); else Device.Post(() => d(state)); }
+            public override void OperationStarted() => Interlocked.Increment(ref pendingAsync);
+            public override void OperationCompleted() => Interlocked.Decrement(ref pendingAsync);
+            public override SynchronizationContext CreateCopy() => this;
+        }
+
+        public static void Post(Action action) => PostDelayed(action, 0);
+        public static void PostDelayed(Action action, long delayMillis)
+        {
+            lock (gate) { queue.Add((Now + delayMillis, action)); Monitor.PulseAll(gate); }
+        }
+        public static void RunOnUiThread(Action action) { if (OnUiThread) action(); else Post(action); }
+
+        /// <summary>
+        /// Runs the UI queue until the app has been idle briefly: nothing due, no async method of the
+        /// app still running, for idleMillis. Bounded by maxMillis.
+        /// </summary>
+        public static void Drain(int idleMillis = 250, int maxMillis = 30000)
+        {
+            long end = Now + maxMillis, idleSince = Now;
+            while (Now < end)
+            {
+                Action next = null;
+                lock (gate)
+                {
+                    int i = queue.FindIndex(q => q.Due <= Now);
+                    if (i >= 0) { next = queue[i].Action; queue.RemoveAt(i); }
+                    else
+                    {
+                        bool soon = queue.Any(q => q.Due <= Now + 5000);
+                        if (!soon && Volatile.Read(ref pendingAsync) <= 0 && Now - idleSince >= idleMillis)
+                        {
+                            if (!ReportSpinners()) return;
+                            idleSince = Now;
+                            continue;
+                        }
+                        Monitor.Wait(gate, 20);
+                    }
+                }
+                if (next != null)
+                {
+                    try { next(); }
+                    catch (Exception e) { Crash(e); }
+                    idleSince = Now;
+                }
+            }
+        }
+
+        /// <summary>What the app threw on the UI thread: on a phone the app would close.</summary>
+        public static readonly List<Exception> Crashes = new List<Exception>();
+        static void Crash(Exception e)
+        {
+            Crashes.Add(e);
+            Log?.Invoke("FATAL EXCEPTION: " + e.GetType().Name + ": " + e.Message);
+        }
+        /// <summary>Where the device writes what the system would log (crashes); the start sets it.</summary>
+        public static Action<string> Log;
+
+        static bool ReportSpinners()
+        {
+            bool any = false;
+            foreach (var root in VisibleRoots())
+                foreach (var spinner in Walk(root).OfType<Android.Widget.AbsSpinner>())
+                {
+                    int before = spinner.ReportedPosition;
+                    spinner.ReportSelection();
+                    any |= before != spinner.ReportedPosition;
+                }
+            return any;
+        }
+
+        internal static IEnumerable<View> VisibleRoots()
+        {
+            foreach (var d in Dialogs.ToArray()) if (d.Content != null) yield return d.Content;
+            if (Top?.Content != null) yield return Top.Content;
+        }
+
+        internal static IEnumerable<View> Walk(View v)
+        {
+            if (v == null || v.Visibility != ViewStates.Visible) yield break;
+            yield return v;
+            if (v is ViewGroup g && !(v is Android.Widget.AdapterView))
+                foreach (var c in g.Children.ToArray())
+                    foreach (var d in Walk(c)) yield return d;
+        }
+
+        // ---- activities
+
+        internal static void StartActivity(Context from, Intent intent, int requestCode)
+        {
+            var type = intent.Component;
+            if (type == null || !typeof(Activity).IsAssignableFrom(type))
+            {
+                Post(() => OtherApps.Add(intent));
+                return;
+            }
+            var caller = from as Activity;
+            Post(() =>
+            {
+                var activity = (Activity)Activator.CreateInstance(type, true);
+                activity.Intent = new Intent(intent);
+                activity.Caller = caller;
+                activity.RequestCodeFromCaller = requestCode;
+                var below = Top;
+                Stack.Add(activity);
+                below?.DoPause();
+                activity.DoCreate(null);
+                if (Stack.Contains(activity) && !activity.IsFinishing) { activity.DoStart(); activity.DoResume(); }
+                if (below != null && Top != below) below.DoStop();
+            });
+        }
+
+        internal static void Finish(Activity activity)
+        {
+            if (activity.IsFinishing) return;
+            activity.IsFinishing = true;
+            Post(() =>
+            {
+                if (!Stack.Contains(activity)) return;
+                bool wasTop = Top == activity;
+                if (wasTop) activity.DoPause();
+                Stack.Remove(activity);
+                foreach (var d in Dialogs.Where(d => d.Context == activity).ToArray()) Dialogs.Remove(d);
+                activity.DoStop();
+                activity.DoDestroy();
+                var top = Top;
+                if (wasTop && top != null)
+                {
+                    if (activity.RequestCodeFromCaller >= 0 && activity.Caller == top)
+                        top.DoActivityResult(activity.RequestCodeFromCaller, (Result)activity.ResultCodeValue, activity.ResultData);
+                    top.DoRestart(); top.DoStart(); top.DoResume();
+                }
+            });
+        }
+
+        internal static void RequestPermissions(Activity activity, string[] permissions, int requestCode) =>
+            Post(() => activity.OnRequestPermissionsResult(requestCode, permissions,
+                permissions.Select(_ => Android.Content.PM.Permission.Granted).ToArray()));
+
+        internal static void ShowDialog(Dialog dialog) { Dialogs.Remove(dialog); Dialogs.Insert(0, dialog); }
+        internal static void CloseDialog(Dialog dialog) => Dialogs.Remove(dialog);
+
+        /// <summary>The back key: the top dialog is cancelled when it may be, else the activity hears it.</summary>
+        public static void Back()
+        {
+            var dialog = Dialogs.FirstOrDefault();
+            if (dialog != null) { if (dialog.Cancelable) dialog.Cancel(); }
+            else Top?.OnBackPressed();
+        }
+
+        // ---- broadcasts
+
+        public static void SendBroadcast(Intent intent)
+        {
+            var copy = new Intent(intent);
+            Post(() => Deliver(copy));
+        }
+
+        static void Deliver(Intent intent)
+        {
+            var context = Application.Context;
+            if (intent.Component != null)
+            {
+                if (typeof(BroadcastReceiver).IsAssignableFrom(intent.Component))
+                    ((BroadcastReceiver)Activator.CreateInstance(intent.Component, true)).OnReceive(context, intent);
+                return;
+            }
+            foreach (var (receiver, filter) in registered.ToArray())
+                if (filter.Actions.Contains(intent.Action)) receiver.OnReceive(context, intent);
+            foreach (var type in App.GetTypes().Where(t => typeof(BroadcastReceiver).IsAssignableFrom(t)))
+                if (type.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action)))
+                    ((BroadcastReceiver)Activator.CreateInstance(type, true)).OnReceive(context, intent);
+        }
+
+        internal static void RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter) => registered.Add((receiver, filter));
+        internal static void UnregisterReceiver(BroadcastReceiver receiver) => registered.RemoveAll(r => r.Receiver == receiver);
+
+        internal static void Send(PendingIntent pending)
+        {
+            if (pending.Activity) StartActivity(Application.Context, pending.Intent, -1);
+            else SendBroadcast(pending.Intent);
+        }
+
+        /// <summary>Delivers an alarm now: a one-time alarm is gone, a repeating one moves on by its interval.</summary>
+        public static void Fire(AlarmManager.Alarm alarm)
+        {
+            var manager = (AlarmManager)Service(Context.AlarmService);
+            if (alarm.IntervalMillis > 0) alarm.TriggerAtMillis += alarm.IntervalMillis;
+            else manager.Alarms.Remove(alarm);
+            Send(alarm.Operation);
+        }
+    }
+}
