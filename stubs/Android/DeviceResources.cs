@@ -137,7 +137,7 @@ namespace Android
                 return included;
             }
             if (tag == "fragment") return Fragment(context, e);
-            var view = Create(context, tag, e.HasElements);
+            var view = Create(context, tag, e.HasElements, e);
             Apply(view, e);
             if (view is ViewGroup group)
                 foreach (var child in e.Elements())
@@ -145,13 +145,15 @@ namespace Android
             return view;
         }
 
-        View Create(Context context, string tag, bool hasChildren)
+        View Create(Context context, string tag, bool hasChildren, XElement e)
         {
+            var attrs = new Android.Util.AttributeSet();
+            foreach (var a in e.Attributes()) attrs.Values[a.Name.LocalName] = a.Value;
             Type type = tag.Contains('.') ? FindType(tag) : typeof(TextView).Assembly.GetType("Android.Widget." + tag) ?? typeof(View).Assembly.GetType("Android.Views." + tag);
             if (type == null || !typeof(View).IsAssignableFrom(type)) type = hasChildren ? typeof(LinearLayout) : typeof(View);
-            var ctor = type.GetConstructor(new[] { typeof(Context) });
-            if (ctor != null) return (View)ctor.Invoke(new object[] { context });
-            return (View)Activator.CreateInstance(type, context, null);
+            var withAttrs = type.GetConstructor(new[] { typeof(Context), typeof(Android.Util.IAttributeSet) });
+            if (withAttrs != null && type.Assembly != typeof(View).Assembly) return (View)withAttrs.Invoke(new object[] { context, attrs });
+            return (View)Activator.CreateInstance(type, context);
         }
 
         Type FindType(string fullName) =>

@@ -46,7 +46,6 @@ namespace Android
             Resources = new ResourceTable(app);
             Layouts = new LayoutInflaterEngine(app);
             PackageName = AppManifest.Package() ?? PackageName;
-            SynchronizationContext.SetSynchronizationContext(new UiContext());
             WebServices.Hook();
         }
 
@@ -55,12 +54,23 @@ namespace Android
         {
             var launcher = App.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true && typeof(Activity).IsAssignableFrom(t));
             StartActivity(Application.Context, new Intent(Application.Context, launcher), -1);
-            Drain();
+            Drain(1000);
             return Top;
         }
 
         public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;
         public static bool OnUiThread => Thread.CurrentThread == uiThread;
+
+        static readonly UiContext uiContext = new UiContext();
+
+        /// <summary>Runs app code as the UI thread does: its awaits come back to the UI queue.</summary>
+        public static T OnUi<T>(Func<T> work)
+        {
+            var before = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(uiContext);
+            try { return work(); }
+            finally { SynchronizationContext.SetSynchronizationContext(before); }
+        }
 
         sealed class UiContext : SynchronizationContext
         {
@@ -82,12 +92,15 @@ namespace Android
         /// Runs the UI queue until the app has been idle briefly: nothing due, no async method of the
         /// app still running, for idleMillis. Bounded by maxMillis.
         /// </summary>
-        public static void Drain(int idleMillis = 250, int maxMillis = 30000)
+        public static void Drain(int idleMillis = 250, int maxMillis = 3000) => OnUi(() => { DrainQueue(idleMillis, maxMillis); return 0; });
+
+        static void DrainQueue(int idleMillis, int maxMillis)
         {
             long end = Now + maxMillis, idleSince = Now;
             while (Now < end)
             {
                 Action next = null;
+                bool idle = false;
                 lock (gate)
                 {
                     int i = queue.FindIndex(q => q.Due <= Now);
@@ -95,14 +108,15 @@ namespace Android
                     else
                     {
                         bool soon = queue.Any(q => q.Due <= Now + 5000);
-                        if (!soon && Volatile.Read(ref pendingAsync) <= 0 && Now - idleSince >= idleMillis)
-                        {
-                            if (!ReportSpinners()) return;
-                            idleSince = Now;
-                            continue;
-                        }
-                        Monitor.Wait(gate, 20);
+                        idle = !soon && Volatile.Read(ref pendingAsync) <= 0 && Now - idleSince >= idleMillis;
+                        if (!idle) Monitor.Wait(gate, 20);
                     }
+                }
+                if (idle)
+                {
+                    if (!ReportSpinners()) return;
+                    idleSince = Now;
+                    continue;
                 }
                 if (next != null)
                 {

@@ -178,6 +178,12 @@ namespace Android.Text.Style { /* only imported by the app */ public static clas
 namespace Android.Util
 {
     public interface IAttributeSet { }
+
+    /// <summary>A layout element's attributes by local name, as the inflater read them.</summary>
+    public class AttributeSet : Java.Lang.Object, IAttributeSet
+    {
+        public readonly Dictionary<string, string> Values = new Dictionary<string, string>();
+    }
     public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2 }
 
     public class DisplayMetrics : Java.Lang.Object

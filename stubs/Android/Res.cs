@@ -49,12 +49,31 @@ namespace Android.Content.Res
         public void Close() { }
     }
 
-    /// <summary>Styled attributes: the layout stand-in gives no custom attributes, so each reads as unset.</summary>
+    /// <summary>Styled attributes: the layout's own attributes (app:customFont="...") for the ids asked.</summary>
     public class TypedArray : Java.Lang.Object
     {
-        internal TypedArray(Android.Util.IAttributeSet set, int[] attrs) { }
-        public string GetString(int index) => null;
-        public float GetDimension(int index, float defaultValue) => defaultValue;
+        readonly string[] values;
+        internal TypedArray(Android.Util.IAttributeSet set, int[] attrs)
+        {
+            values = new string[attrs.Length];
+            if (set is Android.Util.AttributeSet a)
+                for (int i = 0; i < attrs.Length; i++)
+                {
+                    var name = Device.Resources.Name("Attribute", attrs[i]);
+                    if (name != null) a.Values.TryGetValue(name, out values[i]);
+                }
+        }
+        public string GetString(int index) => values[index];
+        /// <summary>A dimension in pixels: sp and dp scale by the display's density.</summary>
+        public float GetDimension(int index, float defaultValue)
+        {
+            var v = values[index];
+            if (v == null) return defaultValue;
+            var m = global::System.Text.RegularExpressions.Regex.Match(v, @"^([0-9.]+)(px|dp|dip|sp)?$");
+            if (!m.Success) return defaultValue;
+            float n = float.Parse(m.Groups[1].Value, global::System.Globalization.CultureInfo.InvariantCulture);
+            return m.Groups[2].Value == "px" || m.Groups[2].Value == "" ? n : n * Resources.System.DisplayMetrics.Density;
+        }
         public void Recycle() { }
     }
 }
