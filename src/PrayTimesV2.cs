@@ -882,7 +882,7 @@ namespace CalraNia
             var IshaAngle = (methodParams[calcMethod][3] == 0) ? methodParams[calcMethod][4] : 18;
             // A minute-based Isha sizes its portion with 18 degrees.
             var IshaDiff = nightPortion(IshaAngle) * nightTime;
-            if (Double.IsNaN(times[9]) || GetTimeDifference(times[9], times[6]) > IshaDiff)
+            if (Double.IsNaN(times[9]) || GetTimeDifference(times[6], times[9]) > IshaDiff)
                 times[9] = times[6] + IshaDiff;
 
             // Adjust Maghrib

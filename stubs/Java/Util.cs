@@ -224,6 +224,7 @@ namespace Java.Text
                     case 'S': sb.Append(new string('f', Math.Min(n, 7))); break;
                     case 'y': case 'M': case 'd': case 'H': case 'h': case 'm': case 's': sb.Append(c, n); break;
                     case '\'': sb.Append('\''); break;
+                    case ' ': sb.Append(' ', n); break;
                     default:
                         if (char.IsLetter(c)) throw new ArgumentException("pattern letter " + c);
                         for (int k = 0; k < n; k++) sb.Append('\\').Append(c);
@@ -239,7 +240,10 @@ namespace Java.Text
 
         public override Date Parse(string text)
         {
-            if (!DateTime.TryParseExact(text?.Trim(), dotnet, CultureInfo.InvariantCulture,
+            // Java reads a number field of any width ("5:19 am" by "hh:mm aa"), where no other
+            // number field stands right beside it.
+            var lenient = System.Text.RegularExpressions.Regex.Replace(dotnet, @"(?<![A-Za-z])(hh|HH|mm|ss|dd|MM)(?![A-Za-z])", m => m.Value.Substring(1));
+            if (!DateTime.TryParseExact(text?.Trim(), new[] { dotnet, lenient }, CultureInfo.InvariantCulture,
                     DateTimeStyles.NoCurrentDateDefault | DateTimeStyles.AllowWhiteSpaces, out var t))
                 throw new ParseException("Unparseable date: \"" + text + "\"");
             if (t.Year == 1 && !pattern.Contains('y')) t = new DateTime(1970, 1, 1).Add(t - new DateTime(1, 1, 1));
