@@ -1572,9 +1572,6 @@ namespace CalraNia {
 			// aapt resource value: 0x7f0d013a
 			public const int books_tv = 2131558714;
 			
-			// aapt resource value: 0x7f0d013b
-			public const int Button1 = 2131558715;
-			
 			// aapt resource value: 0x7f0d013c
 			public const int button3 = 2131558716;
 			
@@ -1652,9 +1649,6 @@ namespace CalraNia {
 			
 			// aapt resource value: 0x7f0d0155
 			public const int imageView8 = 2131558741;
-			
-			// aapt resource value: 0x7f0d0156
-			public const int IPMap_EditText1 = 2131558742;
 			
 			// aapt resource value: 0x7f0d0157
 			public const int layout_add_account_icon_arrow = 2131558743;

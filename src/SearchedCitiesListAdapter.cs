@@ -53,17 +53,17 @@ namespace CalraNia
                 if (CurrentToggle != null) { CurrentToggle.Checked = false; }
                 SelectedIndex = holder.Index;
                 CurrentToggle = (ToggleButton)sender;
-                context.FindViewById<MyTextView>(Resource.Id.Button1).Text = "Set";
+                context.FindViewById<MyTextView>(Resource.Id.timeXtv).Text = "Set";
                 // The search box is locked while a city is selected and unlocked when the
                 // selection is cleared.
-                context.FindViewById<EditText>(Resource.Id.IPMap_EditText1).Enabled = false;
+                context.FindViewById<EditText>(Resource.Id.editText1).Enabled = false;
             }
             else
             {
                 CurrentToggle = null;
                 SelectedIndex = -1;
-                context.FindViewById<MyTextView>(Resource.Id.Button1).Text = "Search";
-                context.FindViewById<EditText>(Resource.Id.IPMap_EditText1).Enabled = true;
+                context.FindViewById<MyTextView>(Resource.Id.timeXtv).Text = "Search";
+                context.FindViewById<EditText>(Resource.Id.editText1).Enabled = true;
             }
         }
 

@@ -252,6 +252,7 @@ namespace Android
                     else Monitor.Wait(gate, 10);
                 }
                 if (next != null) { try { next(); } catch (Exception e) { Crash(e); } }
+                else ReportSpinners();
             }
         }
     }

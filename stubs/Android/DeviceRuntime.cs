@@ -112,12 +112,8 @@ namespace Android
                         if (!idle) Monitor.Wait(gate, 20);
                     }
                 }
-                if (idle)
-                {
-                    if (!ReportSpinners()) return;
-                    idleSince = Now;
-                    continue;
-                }
+                if (next == null && ReportSpinners()) { idleSince = Now; continue; }
+                if (idle) return;
                 if (next != null)
                 {
                     try { next(); }

@@ -20,18 +20,19 @@ namespace Java.Lang
         public static implicit operator Object(long value) => new Boxed(value);
         public static implicit operator Object(bool value) => new Boxed(value);
         public static implicit operator Object(string value) => value == null ? null : new Boxed(value);
-        public static explicit operator int(Object value) => Convert.ToInt32(((Boxed)value).Value);
+        public static explicit operator int(Object value) => Convert.ToInt32(((Boxed)value).Instance);
         public static explicit operator string(Object value) => value?.ToString();
     }
 
     /// <summary>A boxed Java value (Integer, String, ...): equal to another box of the same value.</summary>
     public sealed class Boxed : Object, ICharSequence
     {
-        public object Value { get; }
-        public Boxed(object value) { Value = value; }
-        public override bool Equals(object other) => other is Boxed b ? Equals(Value, b.Value) : Equals(Value, other);
-        public override int GetHashCode() => Value?.GetHashCode() ?? 0;
-        public override string ToString() => Value is bool b ? (b ? "true" : "false") : Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture);
+        /// <summary>The value held (Xamarin's JavaObject wrapper names it Instance).</summary>
+        public object Instance { get; }
+        public Boxed(object value) { Instance = value; }
+        public override bool Equals(object other) => other is Boxed b ? Equals(Instance, b.Instance) : Equals(Instance, other);
+        public override int GetHashCode() => Instance?.GetHashCode() ?? 0;
+        public override string ToString() => Instance is bool b ? (b ? "true" : "false") : Convert.ToString(Instance, System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public interface ICharSequence { }

@@ -1,0 +1,38 @@
+using Android;
+
+namespace CalraNia.Tests
+{
+    public class LocationTests : Phone
+    {
+        static string Say(string command) { var said = Device.Command(command); Device.Drain(); return said; }
+
+        [Fact]
+        public void FirstRunFixIsSavedWithTimetableAndAlarmThenMainScreenOpens()
+        {
+            Device.Launch();
+            Say("location 24.86 67.01");
+            Assert.Equal("My Asr", ((Android.Widget.TextView)Device.Find("TitleTextView")).Text);
+            Say("back");
+            Assert.Equal("Activity1", Device.Top.GetType().Name);
+            var db = new Database();
+            Assert.Equal("Karachi, Sindh", db.GetStringQuery("select value from PraySettings where id = 52;"));
+            Assert.Equal("Asia/Karachi", db.GetStringQuery("select value from PraySettings where id = 65;"));
+            Assert.Equal(24.86, db.GetDoubleQuery("select value from PraySettings where id = 22;"));
+            Assert.Equal(365, db.GetIntQuery("select count(*) from StaticMethod where country = 'LOCAL';"));
+            Assert.Equal(1, db.GetIntQuery("select value from Prayer where id = 1 and methodid = 0;"));
+            Assert.Contains(((Android.App.AlarmManager)Device.Service("alarm")).Alarms, a => a.Operation.RequestCode == 666);
+        }
+
+        [Fact]
+        public void CitySearchThatMatchesNothingSaysSo()
+        {
+            var splash = Device.Launch();
+            Device.OnUi(() => { new LProvider(splash, 0).Fix(1); return 0; });
+            Device.Drain();
+            Say("type editText1 Zzzz");
+            Say("click buttonOk");
+            Assert.Equal("Location not found", ((Android.Widget.TextView)Device.Find("tvLastLocationName")).Text);
+            Assert.Null(Device.Find("alert1_list"));
+        }
+    }
+}
