@@ -239,7 +239,8 @@ namespace CalraNia
                         if (location != null)
                         {
                             List<string[]> Monthlv = await LOC.GetMCW(location);
-                            LOC.UpdateMCW(Monthlv);
+                            if (Monthlv != null)
+                                LOC.UpdateMCW(Monthlv);
                             LOC.UpdateLocationParameters(location);
                             var prayertimes = new Intializer();
                             prayertimes.SetNextAlarm(this, 666);

@@ -72,7 +72,7 @@ namespace Android
 
         static void Print(StringBuilder sb, View v, int depth)
         {
-            if (v == null || v.Visibility != ViewStates.Visible) return;
+            if (!Shown(v)) return;
             bool anonymousGroup = v is ViewGroup && !(v is AdapterView) && v.IdName == null;
             if (!anonymousGroup) sb.Append(' ', depth * 2).AppendLine(Describe(v));
             int inner = anonymousGroup ? depth : depth + 1;
@@ -164,6 +164,16 @@ namespace Android
                     break;
                 }
                 case "back": Back(); break;
+                case "swipe":
+                {
+                    // a swipe from the screen's edge: the side menu behind that edge comes out
+                    var menu = Walk(Top?.Content).OfType<SlidingMenuSharp.SlidingMenu>().FirstOrDefault() ?? throw new ArgumentException("no side menu here");
+                    if (menu.IsMenuShowing) menu.ShowContent();
+                    else if (arg(1) == "right") menu.ShowMenu();
+                    else if (arg(1) == "left") menu.ShowSecondaryMenu();
+                    else throw new ArgumentException("usage: swipe right|left");
+                    break;
+                }
                 case "location":
                     ((Android.Locations.LocationManager)Service(Context.LocationService)).Report(
                         double.Parse(arg(1), CultureInfo.InvariantCulture), double.Parse(arg(2), CultureInfo.InvariantCulture));
@@ -237,7 +247,8 @@ namespace Android
         }
 
         /// <summary>Runs what is due on the UI queue for a while (the app going on by itself).</summary>
-        static void Pump(int millis) => OnUi(() => { PumpQueue(millis); return 0; });
+        /// <summary>Lets the app run by itself for a while (timers tick, posted work runs).</summary>
+        public static void Pump(int millis) => OnUi(() => { PumpQueue(millis); return 0; });
 
         static void PumpQueue(int millis)
         {

@@ -19,6 +19,14 @@ namespace Android
         static int pendingAsync;
         static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> registered = new List<(BroadcastReceiver, IntentFilter)>();
         static long Now => Environment.TickCount64;
+        static int baselineBusy;
+        /// <summary>Pool threads at work: the app's background work (ThreadPool, Task.Run) still running.</summary>
+        static int BusyWorkers()
+        {
+            ThreadPool.GetMaxThreads(out int max, out _);
+            ThreadPool.GetAvailableThreads(out int available, out _);
+            return max - available;
+        }
 
         /// <summary>The app's assembly: its activities, receivers and Resource class.</summary>
         public static Assembly App { get; private set; }
@@ -41,6 +49,7 @@ namespace Android
             App = app;
             uiThread = Thread.CurrentThread;
             lock (gate) { queue.Clear(); pendingAsync = 0; }
+            baselineBusy = BusyWorkers();
             Stack.Clear(); Dialogs.Clear(); Toasts.Clear(); OtherApps.Clear(); Played.Clear(); services.Clear(); registered.Clear();
             RingerMode = Android.Media.RingerMode.Normal;
             Resources = new ResourceTable(app);
@@ -108,6 +117,7 @@ namespace Android
                     else
                     {
                         bool soon = queue.Any(q => q.Due <= Now + 5000);
+                        if (ThreadPool.PendingWorkItemCount > 0 || BusyWorkers() > baselineBusy) idleSince = Now;
                         idle = !soon && Volatile.Read(ref pendingAsync) <= 0 && Now - idleSince >= idleMillis;
                         if (!idle) Monitor.Wait(gate, 20);
                     }
@@ -152,9 +162,12 @@ namespace Android
             if (Top?.Content != null) yield return Top.Content;
         }
 
+        /// <summary>Shown: visible, and not squeezed to no height or width by its layout parameters.</summary>
+        internal static bool Shown(View v) => v != null && v.Visibility == ViewStates.Visible && v.LayoutParameters?.Height != 0 && v.LayoutParameters?.Width != 0;
+
         internal static IEnumerable<View> Walk(View v)
         {
-            if (v == null || v.Visibility != ViewStates.Visible) yield break;
+            if (!Shown(v)) yield break;
             yield return v;
             if (v is ViewGroup g && !(v is Android.Widget.AdapterView))
                 foreach (var c in g.Children.ToArray())

@@ -4,14 +4,12 @@ namespace CalraNia.Tests
 {
     public class LocationTests : Phone
     {
-        static string Say(string command) { var said = Device.Command(command); Device.Drain(); return said; }
-
         [Fact]
         public void FirstRunFixIsSavedWithTimetableAndAlarmThenMainScreenOpens()
         {
             Device.Launch();
             Say("location 24.86 67.01");
-            Assert.Equal("My Asr", ((Android.Widget.TextView)Device.Find("TitleTextView")).Text);
+            Assert.Equal("My Asr", Text("TitleTextView"));
             Say("back");
             Assert.Equal("Activity1", Device.Top.GetType().Name);
             var db = new Database();
@@ -31,7 +29,7 @@ namespace CalraNia.Tests
             Device.Drain();
             Say("type editText1 Zzzz");
             Say("click buttonOk");
-            Assert.Equal("Location not found", ((Android.Widget.TextView)Device.Find("tvLastLocationName")).Text);
+            Assert.Equal("Location not found", Text("tvLastLocationName"));
             Assert.Null(Device.Find("alert1_list"));
         }
     }

@@ -15,11 +15,35 @@ namespace CalraNia.Tests
         protected Phone()
         {
             Device.SetDataFolder(Data);
+            NewProcess();
             Device.Start(typeof(Database).Assembly);
         }
 
         /// <summary>The bundled database, as the first launch copies it.</summary>
         protected void InstallDatabase() => File.Copy(Path.Combine(AppContext.BaseDirectory, "Assets", "tzmpo_t.rar"), DbFile);
+
+        /// <summary>The app's globals as a new process has them (the compiler leaves out default initial values).</summary>
+        protected static void NewProcess()
+        {
+            foreach (var f in typeof(MyGlobals).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            typeof(MyGlobals).TypeInitializer.Invoke(null, null);
+        }
+
+        /// <summary>The bundled database with Karachi stored, as the location setup leaves it.</summary>
+        protected void InstallWithKarachi()
+        {
+            InstallDatabase();
+            var db = new Database();
+            foreach (var (id, value) in new (int, object)[] { (22, 24.86), (23, 67.01), (24, 5), (57, 5), (52, "Karachi, Sindh"), (58, "Pakistan"), (59, "Karachi"), (65, "Asia/Karachi") })
+                db.ExecuteQuery("update PraySettings set value = ? where id = ?;", value, id);
+            db.ExecuteQuery("update Settings set value = 1 where id = 25;");
+            db.ExecuteQuery("update Prayer set value = 0 where id = 1;");
+            db.ExecuteQuery("update Prayer set value = 1 where id = 1 and methodid = 0;");
+        }
+
+        protected static string Say(string command) { var said = Device.Command(command); Device.Drain(); return said; }
+        protected static string Text(string idName, int nth = 1) => Device.Find<Android.Widget.TextView>(idName, nth)?.Text;
 
         public void Dispose() { try { Directory.Delete(Data, true); } catch (IOException) { } }
     }

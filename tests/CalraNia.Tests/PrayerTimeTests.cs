@@ -9,17 +9,7 @@ namespace CalraNia.Tests
         // Karachi, as the location setup stores it
         const double Lat = 24.86, Lng = 67.01, Zone = 5;
 
-        public PrayerTimeTests()
-        {
-            InstallDatabase();
-            var db = new Database();
-            db.ExecuteQuery("update PraySettings set value = ? where id = ?;", Lat, 22);
-            db.ExecuteQuery("update PraySettings set value = ? where id = ?;", Lng, 23);
-            db.ExecuteQuery("update PraySettings set value = ? where id = ?;", Zone, 24);
-            db.ExecuteQuery("update PraySettings set value = 'Asia/Karachi' where id = 65;");
-            db.ExecuteQuery("update Prayer set value = 0 where id = 1;");
-            db.ExecuteQuery("update Prayer set value = 1 where id = 1 and methodid = 0;");
-        }
+        public PrayerTimeTests() { InstallWithKarachi(); }
 
         static double Rad(double d) => d * Math.PI / 180;
         static double Deg(double r) => r * 180 / Math.PI;
