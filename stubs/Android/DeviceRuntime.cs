@@ -39,6 +39,7 @@ namespace Android
         {
             path = System.IO.Path.GetFullPath(path);
             System.IO.Directory.CreateDirectory(path);
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(path, "Pictures"));   // the phone's own pictures folder
             Environment.SetEnvironmentVariable("HOME", path);
             Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", path);
         }
