@@ -17,6 +17,7 @@ namespace CalraNia
     /// Restores alarms after a reboot, since AlarmManager alarms do not survive a restart.
     /// </summary>
     [BroadcastReceiver]
+    [IntentFilter(new[] { "android.intent.action.BOOT_COMPLETED" })]
     class OnBootNotificationAlertReciever : BroadcastReceiver
     {
         public OnBootNotificationAlertReciever()

@@ -17,6 +17,7 @@ namespace CalraNia
     /// Re-arms every alarm after a date or clock change so the wall-clock times stay correct.
     /// </summary>
     [BroadcastReceiver]
+    [IntentFilter(new[] { "android.intent.action.DATE_CHANGED", "android.intent.action.TIME_SET" })]
     class OnDateTimeChangeReciever : BroadcastReceiver
     {
         public OnDateTimeChangeReciever()

@@ -456,12 +456,16 @@ namespace CalraNia
 
             for (int i = 0; i < prayerList.Count; i++)
             {
-                if (prayerList[i].StartTimeLong.Time.After(CTime.Time) && Alarms[i] == 1)
+                if (prayerList[i].StartTimeLong.Time.After(CTime.Time) && Alarms[prayerList[i].PrayerIndex] == 1)
                 {
                     br_idx = prayerList[i].PrayerIndex;
                     break;
                 }
             }
+
+            // With no enabled prayer left today, the next one is the first enabled one tomorrow.
+            if (br_idx == -1 && Alarms.Contains(1))
+                return GetNextPrayer(year, month, day + 1);
 
             // Back to PrayerIndex order so br_idx, a PrayerIndex, addresses the same prayer.
             prayerList = prayerList.OrderBy(o => o.PrayerIndex).ToList();
@@ -759,10 +763,9 @@ namespace CalraNia
                 CEdate.Set(CalendarField.Minute, 00);
                 CEdate.Set(CalendarField.Second, 00);
 
-                // CEdate is 00:00 of the requested day. Tahajjud moves to the next calendar day
-                // whenever it is after that instant, so it is listed as the night following this
-                // date.
-                if (_prayerList[10].StartTimeLong.TimeInMillis > CEdate.TimeInMillis)
+                // Tahajjud belongs to the night following this date: a clock time before Isha's
+                // is after midnight, so it moves to the next calendar day.
+                if (_prayerList[10].StartTimeLong.TimeInMillis < _prayerList[9].StartTimeLong.TimeInMillis)
                 {
                     _prayerList[10].StartTimeLong.Add(CalendarField.Date, 1);
                 }

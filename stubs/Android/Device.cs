@@ -2,6 +2,7 @@
 // activity stack, dialogs, broadcasts, alarms, notifications and system services).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Views;
@@ -43,6 +44,8 @@ namespace Android
         }
 
         public static void ShowToast(string text) => Toasts.Add(text);
-        public static string TextOf(View view) => view is Android.Widget.TextView t ? t.Text : null;
+        /// <summary>The first text a view shows (a toast's custom view).</summary>
+        public static string TextOf(View view) =>
+            view is Android.Widget.TextView t ? t.Text : view is ViewGroup g ? g.ChildViews.Select(TextOf).FirstOrDefault(x => !string.IsNullOrEmpty(x)) : null;
     }
 }

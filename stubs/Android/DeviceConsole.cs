@@ -179,9 +179,9 @@ namespace Android
                         double.Parse(arg(1), CultureInfo.InvariantCulture), double.Parse(arg(2), CultureInfo.InvariantCulture));
                     break;
                 case "alarms":
-                    return alarms.Count == 0 ? "no alarms" : string.Join("\n", alarms.Select((a, i) =>
+                    return "clock " + Time(NowMillis) + "\n" + (alarms.Count == 0 ? "no alarms" : string.Join("\n", alarms.Select((a, i) =>
                         i + ": " + Time(a.TriggerAtMillis) + " " + a.Operation.Intent.Component?.Name + " code " + a.Operation.RequestCode
-                        + (a.IntervalMillis > 0 ? " every " + a.IntervalMillis / 60000 + " min" : "") + " " + a.Operation.Intent));
+                        + (a.IntervalMillis > 0 ? " every " + a.IntervalMillis / 60000 + " min" : "") + " " + a.Operation.Intent)));
                 case "fire":
                 {
                     int n = int.Parse(arg(1));
@@ -191,7 +191,7 @@ namespace Android
                 }
                 case "notifications":
                     return notes.Count == 0 ? "no notifications" : string.Join("\n", notes.Select(kv =>
-                        kv.Key + ": \"" + kv.Value.Title + "\" \"" + kv.Value.Text + "\""
+                        kv.Key + ": \"" + kv.Value.Title + "\" \"" + kv.Value.Text?.Replace("\n", "\\n") + "\""
                         + (kv.Value.BigText != null ? " \"" + kv.Value.BigText.Replace("\n", "\\n") + "\"" : "")
                         + string.Concat(kv.Value.Actions.Select((a, i) => " [" + i + " " + a.Title + "]"))));
                 case "notification":

@@ -53,6 +53,7 @@ namespace Android
             baselineBusy = BusyWorkers();
             Stack.Clear(); Dialogs.Clear(); Toasts.Clear(); OtherApps.Clear(); Played.Clear(); services.Clear(); registered.Clear();
             RingerMode = Android.Media.RingerMode.Normal;
+            ClockOffset = 0;
             Resources = new ResourceTable(app);
             Layouts = new LayoutInflaterEngine(app);
             PackageName = AppManifest.Package() ?? PackageName;
@@ -272,9 +273,18 @@ namespace Android
             else SendBroadcast(pending.Intent);
         }
 
-        /// <summary>Delivers an alarm now: a one-time alarm is gone, a repeating one moves on by its interval.</summary>
+        /// <summary>How far the device's clock runs ahead of this machine's: time that passed waiting for alarms.</summary>
+        public static long ClockOffset;
+        /// <summary>The device's clock (Java's Calendar and Date read it), in Unix milliseconds.</summary>
+        public static long NowMillis => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + ClockOffset;
+
+        /// <summary>
+        /// Delivers an alarm: time passes until it is due (the device's clock moves on to it), then a
+        /// one-time alarm is gone and a repeating one moves on by its interval.
+        /// </summary>
         public static void Fire(AlarmManager.Alarm alarm)
         {
+            if (alarm.TriggerAtMillis > NowMillis) ClockOffset += alarm.TriggerAtMillis - NowMillis;
             var manager = (AlarmManager)Service(Context.AlarmService);
             if (alarm.IntervalMillis > 0) alarm.TriggerAtMillis += alarm.IntervalMillis;
             else manager.Alarms.Remove(alarm);

@@ -11,7 +11,7 @@ namespace Java.Util
     public class Date : Java.Lang.Object
     {
         public long Time { get; set; }
-        public Date() : this(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()) { }
+        public Date() : this(Android.Device.NowMillis) { }
         public Date(long time) { Time = time; }
         public bool After(Date other) => Time > other.Time;
         public bool Before(Date other) => Time < other.Time;
@@ -85,7 +85,7 @@ namespace Java.Util
         // year, month (0-based), day, hour, minute, second, millisecond, as set (maybe out of range)
         readonly int[] fields = new int[7];
 
-        Calendar() { TimeInMillis = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
+        Calendar() { TimeInMillis = Android.Device.NowMillis; }
 
         public static Calendar Instance => new Calendar();
         public static Calendar GetInstance(Locale locale) => new Calendar();
@@ -238,15 +238,54 @@ namespace Java.Text
         public override string Format(Date date) =>
             date.Local(TimeZone.Default).ToString(dotnet, CultureInfo.InvariantCulture);
 
+        /// <summary>
+        /// Java's lenient parse: number fields of any width where no other number field stands
+        /// beside them, am/pm in either case, out-of-range values rolled over (day 32 is the 1st
+        /// of the next month, day 0 the last of the one before).
+        /// </summary>
         public override Date Parse(string text)
         {
-            // Java reads a number field of any width ("5:19 am" by "hh:mm aa"), where no other
-            // number field stands right beside it.
-            var lenient = System.Text.RegularExpressions.Regex.Replace(dotnet, @"(?<![A-Za-z])(hh|HH|mm|ss|dd|MM)(?![A-Za-z])", m => m.Value.Substring(1));
-            if (!DateTime.TryParseExact(text?.Trim(), new[] { dotnet, lenient }, CultureInfo.InvariantCulture,
-                    DateTimeStyles.NoCurrentDateDefault | DateTimeStyles.AllowWhiteSpaces, out var t))
-                throw new ParseException("Unparseable date: \"" + text + "\"");
-            if (t.Year == 1 && !pattern.Contains('y')) t = new DateTime(1970, 1, 1).Add(t - new DateTime(1, 1, 1));
+            var rx = new System.Text.StringBuilder(@"^\s*");
+            var fields = new System.Collections.Generic.List<char>();
+            bool Numeric(char c, int n) => "ydHhmsS".IndexOf(c) >= 0 || (c == 'M' && n <= 2);
+            for (int i = 0; i < pattern.Length;)
+            {
+                char c = pattern[i]; int n = 1;
+                while (i + n < pattern.Length && pattern[i + n] == c) n++;
+                int next = i + n, nextN = 0;
+                while (next + nextN < pattern.Length && pattern[next + nextN] == pattern[next]) nextN++;
+                bool besideNumber = nextN > 0 && Numeric(pattern[next], nextN);
+                if (Numeric(c, n)) { rx.Append(besideNumber ? @"(\d{" + n + "})" : @"(\d+)"); fields.Add(c); }
+                else if (c == 'M') { rx.Append("([A-Za-z]+)"); fields.Add('N'); }
+                else if (c == 'E') rx.Append("[A-Za-z]+");
+                else if (c == 'a') { rx.Append("([AaPp][Mm])"); fields.Add('a'); }
+                else if (c == ' ') rx.Append(@"\s+");
+                else rx.Append(System.Text.RegularExpressions.Regex.Escape(new string(c, n)));
+                i += n;
+            }
+            var m = System.Text.RegularExpressions.Regex.Match(text ?? "", rx + @"\s*$");
+            if (!m.Success) throw new ParseException("Unparseable date: \"" + text + "\"");
+            int y = 1970, mo = 1, d = 1, hh = 0, h12 = -1, mi = 0, sec = 0, ms = 0;
+            bool pm = false;
+            for (int f = 0; f < fields.Count; f++)
+            {
+                var v = m.Groups[f + 1].Value;
+                switch (fields[f])
+                {
+                    case 'y': y = int.Parse(v); break;
+                    case 'M': mo = int.Parse(v); break;
+                    case 'N': mo = DateTime.ParseExact(v.Length > 3 ? v : v.Substring(0, 1).ToUpper() + v.Substring(1).ToLower(), v.Length > 3 ? "MMMM" : "MMM", CultureInfo.InvariantCulture).Month; break;
+                    case 'd': d = int.Parse(v); break;
+                    case 'H': hh = int.Parse(v); break;
+                    case 'h': h12 = int.Parse(v); break;
+                    case 'm': mi = int.Parse(v); break;
+                    case 's': sec = int.Parse(v); break;
+                    case 'S': ms = int.Parse(v); break;
+                    case 'a': pm = char.ToLowerInvariant(v[0]) == 'p'; break;
+                }
+            }
+            if (h12 >= 0) hh = h12 % 12 + (pm ? 12 : 0);
+            var t = new DateTime(y, 1, 1).AddMonths(mo - 1).AddDays(d - 1).AddHours(hh).AddMinutes(mi).AddSeconds(sec).AddMilliseconds(ms);
             return new Date(TimeZone.Default.ToMillis(t));
         }
     }

@@ -67,6 +67,22 @@ namespace CalraNia.Tests
         }
     }
 
+    public class TahajjudTests : Phone
+    {
+        [Fact]
+        public void TahajjudBeforeMidnightStaysOnTheNightAfterIsha()
+        {
+            InstallWithKarachi();
+            var db = new Database();
+            foreach (var (id, value) in new (int, object)[] { (22, 23.71), (23, 90.41), (24, 6), (57, 6), (65, "Asia/Dhaka") })
+                db.ExecuteQuery("update PraySettings set value = ? where id = ?;", value, id);
+            db.ExecuteQuery("update Prayer set value = 1 - methodid where id = 56;");   // half of the night
+            var list = new Intializer().GetPrayer(2026, 12, 10).GetPrayerList(2026, 12, 10);
+            long gap = list[10].StartTimeLong.TimeInMillis - list[9].StartTimeLong.TimeInMillis;
+            Assert.InRange(gap, 1, 12 * 3600000L);
+        }
+    }
+
     public class JavaTimeTests
     {
         [Fact]
