@@ -1476,6 +1476,8 @@ namespace CalraNia
                 d.ExecuteQuery(sqlString9);
                 d.ExecuteQuery(sqlString10);
                 d.ExecuteQuery(sqlString11);
+                // Auto becomes the only selected daylight-saving row.
+                d.ExecuteQuery("update Prayer set value = 0 where id = 15;");
                 d.ExecuteQuery(sqlString12);
                 d.ExecuteQuery(sqlString14);
                 d.ExecuteQuery(sqlString13);
