@@ -127,17 +127,17 @@ INSERT INTO Hadith (BookID, ChapterID, HadithID, HadithText, FavoriteID) VALUES
  (2,2,2,'It was narrated that truthfulness leads to righteousness and righteousness leads to Paradise, and a person keeps telling the truth until written as truthful. A sample text.',202);
 INSERT INTO Extra (ExtraID, ExtraName, ExtraIntro) VALUES
  (1,'Sample Supplications','<b>Sample Supplications</b><br/>Short supplications for the day.'),
- (2,'Sample Remembrance','<b>Sample Remembrance</b><br/>Words of remembrance after prayer.');
+ (28,'Sample Remembrance','<b>Sample Remembrance</b><br/>Words of remembrance after prayer, each under its own heading.');
 INSERT INTO ExtraChapter (ExtraID, ExtraChapterID, ExtraChapterName) VALUES
- (1,1,'Morning'),(1,2,'Evening'),(2,1,'After prayer');
+ (1,1,'Morning'),(1,2,'Evening'),(28,1,'After prayer');
 INSERT INTO ExtraContent (ContentID, ExtraID, ExtraChapterID, ArabicText, EnglishText, Meaning, FavoriteID) VALUES
  (1,1,1,'بسم الله','Bismillah','In the name of God.',301),
  (2,1,1,'الحمد لله','Alhamdulillah','All praise is for God.',302),
  (3,1,2,'الله أكبر','Allahu akbar','God is the greatest.',303),
- (4,2,1,'سبحان الله','Subhanallah','Glory be to God.',304),
- (5,2,1,'أستغفر الله','Astaghfirullah','I seek the forgiveness of God.',305);
+ (4,28,1,'سبحان الله','Subhanallah','Glory be to God.',304),
+ (5,28,1,'أستغفر الله','Astaghfirullah','I seek the forgiveness of God.',305);
 INSERT INTO ExtraSubChapter (ExtraID, ExtraChapterID, ExtraContentID, ExtraSubChapterText) VALUES
- (1,1,1,'On waking'),(2,1,4,'Glorification');
+ (1,1,1,'On waking'),(28,1,4,'Glorification'),(28,1,5,'Seeking forgiveness');
 INSERT INTO QuranBookmark (ParaID, SurahID, AyahID, AyahIdArabic, SurahNameEnglish, SurahNameArabic, ParaNameEnglish, ParaNameArabic, GlobalAyahID, InParaAyahID, BookMark) VALUES
  (1,1,1,'١','Al-Fatihah','الفاتحة','Alif Lam Meem','الم',1,1,0),
  (1,1,2,'٢','Al-Fatihah','الفاتحة','Alif Lam Meem','الم',2,2,0),

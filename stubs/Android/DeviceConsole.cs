@@ -96,8 +96,16 @@ namespace Android
             if (v is AbsSpinner s && s.Count > 0) sb.Append(" \"").Append(s.SelectedItem).Append('"');
             if (v is CompoundButton cb) sb.Append(cb.Checked ? " checked" : " unchecked");
             if (v is ProgressBar p) sb.Append(" progress ").Append(p.Progress).Append('/').Append(p.Max);
+            if (v is ImageView iv && iv.ImageResource != 0) sb.Append(" [").Append(Resources.Name("Drawable", iv.ImageResource)).Append(']');
             if (!v.Enabled) sb.Append(" disabled");
             return sb.ToString();
+        }
+
+        /// <summary>The screen; app code that fails while drawing it (an adapter's GetView) is a crash, as on a phone.</summary>
+        static string SafeScreen()
+        {
+            try { return Screen(); }
+            catch (Exception e) { Crash(e); return ""; }
         }
 
         /// <summary>What came up since the last call: toasts shown and intents handed to other apps.</summary>
@@ -222,7 +230,7 @@ namespace Android
             var lines = new BlockingCollection<string>();
             var reader = new Thread(() => { string l; while ((l = input.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true };
             reader.Start();
-            output.Write(Screen() + News());
+            output.Write(SafeScreen() + News());
             while (true)
             {
                 string line;
@@ -242,7 +250,7 @@ namespace Android
                 if (said == null) return;
                 if (said.Length > 0) output.WriteLine(said);
                 Drain(250, 3000);
-                output.Write(Screen() + News());
+                output.Write(SafeScreen() + News());
             }
         }
 
