@@ -175,6 +175,8 @@ namespace CalraNia
                 // last, or the next search's CREATE fails because the table still exists.
                 try
                 {
+                    // A search cut short earlier may have left the table behind.
+                    db.ExecuteQuery("DROP TABLE IF EXISTS Hadith_S;");
                     db.ExecuteQuery(SQLDROP_Temp);
                     db.ExecuteQuery(SQLADD_Temp, "%" + longestkeyword.ToString().Trim() + "%");
                     ResultHadith = db.GetQuery<ContentItem>(queryselecthadithfromdb, keyword.Trim());

@@ -162,7 +162,7 @@ namespace CalraNia
 				holder.PinButton.Tag = 1;
 
 				//save pin to the DB
-				db.ExecuteQuery ("insert into pinned values ('" + holder.Favoriteid.ToString() + "','" + SqlText (holder.ContentType) + "','" + holder.PinPosition.ToString () + "','" + holder.ContentChapterID.ToString () + "');");
+				db.ExecuteQuery ("insert into pinned values ('" + holder.Favoriteid.ToString() + "','" + SqlText (holder.ContentType) + "','" + holder.ContentChapterID.ToString () + "','" + holder.PinPosition.ToString () + "');");
 
 				if (pinChange.ContainsKey ((int)holder.PinButton.GetTag (Resource.Id.PinButton))) 
 				{
