@@ -1923,6 +1923,9 @@ namespace CalraNia {
 			// aapt resource value: 0x7f0d01b1
 			public const int textView7 = 2131558833;
 			
+			// aapt resource value: 0x7f0d01cd
+			public const int textView8 = 2131558861;
+			
 			// aapt resource value: 0x7f0d01b2
 			public const int time3 = 2131558834;
 			

@@ -114,7 +114,7 @@ namespace CalraNia
             float pxdown = TypedValue.ApplyDimension(ComplexUnitType.Dip, 28, displayMetrics);
 
             MyTextView TasbihCountTV = FindViewById<MyTextView>(Resource.Id.textView7);
-            MyTextView TotalBeadsTV = FindViewById<MyTextView>(Resource.Id.textView5);
+            MyTextView TotalBeadsTV = FindViewById<MyTextView>(Resource.Id.textView8);
 
             MyTextView b8 = FindViewById<MyTextView>(Resource.Id.button8);
             // Long press resets the counter; a plain click only shows a hint, so a stray tap

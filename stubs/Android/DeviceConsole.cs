@@ -125,8 +125,13 @@ namespace Android
         static (string Name, int Nth) Target(string arg)
         {
             var parts = arg.Split('#');
-            return (parts[0], parts.Length > 1 ? int.Parse(parts[1]) : 1);
+            return (parts[0], parts.Length > 1 ? Num(parts[1]) : 1);
         }
+
+        static double Degrees(string text) =>
+            double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double d) ? d : throw new ArgumentException("not a number: " + text);
+
+        static int Num(string text) => int.TryParse(text, out int n) ? n : throw new ArgumentException("not a number: " + text);
 
         static View Need(string arg)
         {
@@ -153,11 +158,11 @@ namespace Android
                 case "type": ((TextView)Need(arg(1))).Text = words.Length > 2 ? words[2] : ""; break;
                 case "enter": ((TextView)Need(arg(1))).PerformEditorAction(Android.Views.InputMethods.ImeAction.Search); break;
                 case "check": ((CompoundButton)Need(arg(1))).PerformClick(); break;
-                case "seek": ((SeekBar)Need(arg(1))).SetProgress(int.Parse(arg(2)), true); break;
+                case "seek": ((SeekBar)Need(arg(1))).SetProgress(Num(arg(2)), true); break;
                 case "item":
                 {
                     var view = Need(arg(1));
-                    int n = int.Parse(arg(2));
+                    int n = Num(arg(2));
                     if (view is ListView list)
                     {
                         if (n < 0 || n >= list.Count) throw new ArgumentException("no row " + n);
@@ -184,7 +189,7 @@ namespace Android
                 }
                 case "location":
                     ((Android.Locations.LocationManager)Service(Context.LocationService)).Report(
-                        double.Parse(arg(1), CultureInfo.InvariantCulture), double.Parse(arg(2), CultureInfo.InvariantCulture));
+                        Degrees(arg(1)), Degrees(arg(2)));
                     break;
                 case "alarms":
                     return "clock " + Time(NowMillis) + "\n" + (alarms.Count == 0 ? "no alarms" : string.Join("\n", alarms.Select((a, i) =>
@@ -192,7 +197,7 @@ namespace Android
                         + (a.IntervalMillis > 0 ? " every " + a.IntervalMillis / 60000 + " min" : "") + " " + a.Operation.Intent)));
                 case "fire":
                 {
-                    int n = int.Parse(arg(1));
+                    int n = Num(arg(1));
                     if (n < 0 || n >= alarms.Count) throw new ArgumentException("no alarm " + n);
                     Fire(alarms[n]);
                     break;
@@ -204,9 +209,9 @@ namespace Android
                         + string.Concat(kv.Value.Actions.Select((a, i) => " [" + i + " " + a.Title + "]"))));
                 case "notification":
                 {
-                    int id = int.Parse(arg(1));
+                    int id = Num(arg(1));
                     if (!notes.TryGetValue(id, out var n)) throw new ArgumentException("no notification " + id);
-                    var pending = words.Length > 2 ? n.Actions[int.Parse(words[2])].Intent : n.ContentIntent;
+                    var pending = words.Length > 2 ? n.Actions[Num(words[2])].Intent : n.ContentIntent;
                     if (words.Length == 2 && n.AutoCancel) notes.Remove(id);
                     if (pending == null) return "nothing happens";
                     Send(pending);
@@ -242,10 +247,15 @@ namespace Android
                 output.WriteLine("> " + line);
                 string said;
                 try { said = Command(line); }
-                catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidCastException)
+                catch (Exception e) when (e is ArgumentException || e is InvalidCastException)
                 {
                     output.WriteLine("error: " + e.Message);
                     continue;
+                }
+                catch (Exception e)
+                {
+                    Crash(e);   // thrown by the app's own handler
+                    said = "";
                 }
                 if (said == null) return;
                 if (said.Length > 0) output.WriteLine(said);

@@ -19,8 +19,13 @@ namespace CalraNia.Tests
             Device.Start(typeof(Database).Assembly);
         }
 
-        /// <summary>The bundled database, as the first launch copies it.</summary>
-        protected void InstallDatabase() => File.Copy(Path.Combine(AppContext.BaseDirectory, "Assets", "tzmpo_t.rar"), DbFile);
+        /// <summary>The bundled database and Tajweed sounds, as the first launch copies them.</summary>
+        protected void InstallDatabase()
+        {
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "Assets", "tzmpo_t.rar"), DbFile);
+            foreach (var sound in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Assets", "Tajweed")))
+                File.Copy(sound, Path.Combine(Data, Path.GetFileName(sound)));
+        }
 
         /// <summary>The app's globals as a new process has them (the compiler leaves out default initial values).</summary>
         protected static void NewProcess()
