@@ -115,11 +115,6 @@ namespace CalraNia
                                 } 
                             };
 
-                            // Only the locals are cleared; the Click lambdas still hold db and i
-                            // through their closures, so the handlers keep working.
-                            i=null;
-                            db=null;
-
                             //setting toggles positions
                             if(alert1==1)
                                 tb1.Checked=true;

@@ -181,10 +181,11 @@ namespace Android
                 {
                     // a swipe from the screen's edge: the side menu behind that edge comes out
                     var menu = Walk(Top?.Content).OfType<SlidingMenuSharp.SlidingMenu>().FirstOrDefault() ?? throw new ArgumentException("no side menu here");
-                    if (menu.IsMenuShowing) menu.ShowContent();
-                    else if (arg(1) == "right") menu.ShowMenu();
-                    else if (arg(1) == "left") menu.ShowSecondaryMenu();
-                    else throw new ArgumentException("usage: swipe right|left");
+                    if (arg(1) != "right" && arg(1) != "left") throw new ArgumentException("usage: swipe right|left");
+                    bool right = arg(1) == "right";
+                    if (menu.IsMenuShowing && menu.IsSecondaryMenuShowing == right) menu.ShowContent();   // pushes the open menu back
+                    else if (right) menu.ShowMenu();
+                    else menu.ShowSecondaryMenu();
                     break;
                 }
                 case "location":

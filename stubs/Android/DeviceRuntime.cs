@@ -51,7 +51,7 @@ namespace Android
             uiThread = Thread.CurrentThread;
             lock (gate) { queue.Clear(); pendingAsync = 0; }
             baselineBusy = BusyWorkers();
-            Stack.Clear(); Dialogs.Clear(); Toasts.Clear(); OtherApps.Clear(); Played.Clear(); services.Clear(); registered.Clear();
+            Stack.Clear(); Dialogs.Clear(); Crashes.Clear(); Toasts.Clear(); OtherApps.Clear(); Played.Clear(); services.Clear(); registered.Clear();
             RingerMode = Android.Media.RingerMode.Normal;
             ClockOffset = 0;
             Resources = new ResourceTable(app);
