@@ -82,7 +82,6 @@ namespace Android.App
         public Android.Content.PM.Permission CheckSelfPermission(string permission) => Android.Content.PM.Permission.Granted;
         public bool ShouldShowRequestPermissionRationale(string permission) => false;
         public void RequestPermissions(string[] permissions, int requestCode) => Device.RequestPermissions(this, permissions, requestCode);
-        public void OverridePendingTransition(int enter, int exit) { }
     }
 
     public class Dialog : Java.Lang.Object, IDialogInterface
@@ -95,7 +94,6 @@ namespace Android.App
         internal View Content;
         public event EventHandler CancelEvent;
         public event EventHandler ShowEvent;
-        public event EventHandler DismissEvent;
 
         public Dialog(Context context) { Context = context; }
         public Dialog(Context context, int theme) { Context = context; }
@@ -105,12 +103,10 @@ namespace Android.App
         public void SetContentView(View view) { Content = view; }
         public void SetCancelable(bool flag) { Cancelable = flag; }
         public void SetCanceledOnTouchOutside(bool cancel) { }
-        public void SetTitle(string title) { }
         public T FindViewById<T>(int id) where T : View => Content?.FindViewById<T>(id);
         public void Show() { if (IsShowing) return; IsShowing = true; Device.ShowDialog(this); ShowEvent?.Invoke(this, EventArgs.Empty); }
-        public void Dismiss() { if (!IsShowing) return; IsShowing = false; Device.CloseDialog(this); DismissEvent?.Invoke(this, EventArgs.Empty); }
+        public void Dismiss() { if (!IsShowing) return; IsShowing = false; Device.CloseDialog(this); }
         public void Cancel() { bool was = IsShowing; Dismiss(); if (was) CancelEvent?.Invoke(this, EventArgs.Empty); }
-        public void Hide() => Dismiss();
     }
 
     public enum AlarmType { Rtc = 1, RtcWakeup = 0, ElapsedRealtime = 3, ElapsedRealtimeWakeup = 2 }
@@ -142,7 +138,6 @@ namespace Android.App
     public class AlarmManager : Java.Lang.Object
     {
         public const long IntervalDay = 86400000L;
-        public const long IntervalHalfDay = 43200000L;
 
         public class Alarm
         {
@@ -208,7 +203,6 @@ namespace Android.App
         public NotificationChannel(string id, string name, NotificationImportance importance) { Id = id; Name = name; Importance = importance; }
         public void SetVibrationPattern(long[] pattern) { }
         public void EnableLights(bool lights) { }
-        public void EnableVibration(bool vibration) { }
         public void SetShowBadge(bool showBadge) { }
         public void SetBypassDnd(bool bypass) { }
         public void SetSound(Android.Net.Uri sound, Android.Media.AudioAttributes attributes) { Sound = sound; }
@@ -223,7 +217,6 @@ namespace Android.App
 
         public void Notify(int id, Notification notification) => Posted[id] = notification;
         public void Cancel(int id) => Posted.Remove(id);
-        public void CancelAll() => Posted.Clear();
         public void CreateNotificationChannel(NotificationChannel channel) => Channels[channel.Id] = channel;
         public void CreateNotificationChannelGroup(NotificationChannelGroup group) => Groups[group.Id] = group;
         public NotificationChannel GetNotificationChannel(string id) => Channels.TryGetValue(id, out var c) ? c : null;

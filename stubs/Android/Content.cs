@@ -27,7 +27,6 @@ namespace Android.Content
         public string GetString(int resId) => Resources.GetString(resId);
         public virtual void SendBroadcast(Intent intent) => Device.SendBroadcast(intent);
         public Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter) { Device.RegisterReceiver(receiver, filter); return null; }
-        public void UnregisterReceiver(BroadcastReceiver receiver) => Device.UnregisterReceiver(receiver);
         public Res.TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs) => new Res.TypedArray(set, attrs);
     }
 
@@ -52,7 +51,7 @@ namespace Android.Content
     {
         public const string ActionView = "android.intent.action.VIEW", ActionSend = "android.intent.action.SEND",
             ActionSendMultiple = "android.intent.action.SEND_MULTIPLE", ActionMediaScannerScanFile = "android.intent.action.MEDIA_SCANNER_SCAN_FILE",
-            ActionChooser = "android.intent.action.CHOOSER", ActionBootCompleted = "android.intent.action.BOOT_COMPLETED",
+            ActionChooser = "android.intent.action.CHOOSER",
             ExtraText = "android.intent.extra.TEXT", ExtraSubject = "android.intent.extra.SUBJECT",
             ExtraStream = "android.intent.extra.STREAM", ExtraEmail = "android.intent.extra.EMAIL",
             ExtraIntent = "android.intent.extra.INTENT", ExtraTitle = "android.intent.extra.TITLE";
@@ -85,18 +84,14 @@ namespace Android.Content
         public Intent PutExtra(string key, bool value) => Put(key, value);
         public Intent PutExtra(string key, int value) => Put(key, value);
         public Intent PutExtra(string key, long value) => Put(key, value);
-        public Intent PutExtra(string key, double value) => Put(key, value);
         public Intent PutExtra(string key, Android.Net.Uri value) => Put(key, value);
         public Intent PutExtra(string key, Intent value) => Put(key, value);
-        public Intent PutExtra(string key, IParcelable value) => Put(key, value);
 
-        public bool HasExtra(string key) => Extras.ContainsKey(key);
         public object GetExtra(string key) => Extras.TryGetValue(key, out var v) ? v : null;
         public string GetStringExtra(string key) => GetExtra(key) as string;
         public int GetIntExtra(string key, int defaultValue) => GetExtra(key) is int v ? v : defaultValue;
         public long GetLongExtra(string key, long defaultValue) => GetExtra(key) is long v ? v : GetExtra(key) is int i ? i : defaultValue;
         public bool GetBooleanExtra(string key, bool defaultValue) => GetExtra(key) is bool v ? v : defaultValue;
-        public Bundle ExtrasBundle => new Bundle(Extras);
 
         public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetComponent(ComponentName name) { ComponentName = name; return this; }
@@ -106,7 +101,6 @@ namespace Android.Content
         public Intent SetPackage(string package) { Package = package; return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
-        public Intent SetClass(Context context, Type type) { Component = type; return this; }
 
         public static Intent CreateChooser(Intent target, string title) =>
             new Intent(ActionChooser).PutExtra(ExtraIntent, target).PutExtra(ExtraTitle, title);
@@ -163,8 +157,6 @@ namespace Android.Content
         public void Put(string key, string value) => Values[key] = value;
         public void Put(string key, bool value) => Values[key] = value;
         public void Put(string key, double value) => Values[key] = value;
-        public void Put(string key, int value) => Values[key] = value;
-        public void Put(string key, long value) => Values[key] = value;
     }
 
     /// <summary>No content provider is installed: inserts give no row, deletes remove nothing.</summary>
@@ -187,7 +179,6 @@ namespace Android.Content.PM
     {
         public string PackageName { get; set; }
         public string VersionName { get; set; }
-        public int VersionCode { get; set; }
     }
 
     public class PackageManager : Java.Lang.Object
@@ -198,7 +189,7 @@ namespace Android.Content.PM
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             if (packageName != Device.PackageName) throw new NameNotFoundException(packageName);
-            return new PackageInfo { PackageName = packageName, VersionName = Device.VersionName, VersionCode = 1 };
+            return new PackageInfo { PackageName = packageName, VersionName = Device.VersionName };
         }
     }
 }

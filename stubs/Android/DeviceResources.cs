@@ -113,7 +113,6 @@ namespace Android
             {
                 case Android.Resource.Layout.SimpleSpinnerItem:
                 case Android.Resource.Layout.SimpleSpinnerDropDownItem:
-                case Android.Resource.Layout.SimpleListItem1:
                     return new TextView(context) { Id = 16908308, IdName = "text1" };
             }
             var name = Device.Resources.Name("Layout", layoutId) ?? throw new Android.Content.Res.Resources.NotFoundException("Layout resource ID #0x" + layoutId.ToString("x"));
@@ -180,8 +179,6 @@ namespace Android
             {
                 var text = (string)e.Attribute(A + "text");
                 if (text != null) tv.Text = Device.Resources.Value(text);
-                var hint = (string)e.Attribute(A + "hint");
-                if (hint != null) tv.Hint = Device.Resources.Value(hint);
             }
             if (view is CompoundButton cb && (string)e.Attribute(A + "checked") == "true") cb.Checked = true;
             if (view is ProgressBar pb)

@@ -26,7 +26,6 @@ namespace Android
     {
         public static class Layout
         {
-            public const int SimpleListItem1 = 17367043;
             public const int SimpleSpinnerItem = 17367048;
             public const int SimpleSpinnerDropDownItem = 17367049;
         }
@@ -35,7 +34,6 @@ namespace Android
             public const int FadeIn = 17432576;
             public const int FadeOut = 17432577;
         }
-        public static class Style { public const int ThemeTranslucentNoTitleBar = 16973840; }
     }
 }
 
@@ -189,8 +187,6 @@ namespace Android.Util
     public class DisplayMetrics : Java.Lang.Object
     {
         public float Density { get; set; } = 2f;
-        public int WidthPixels { get; set; } = 1080;
-        public int HeightPixels { get; set; } = 1920;
     }
 
     public static class TypedValue
@@ -199,13 +195,6 @@ namespace Android.Util
             unit == ComplexUnitType.Px ? value : value * metrics.Density;
     }
 
-    public static class Log
-    {
-        public static int Debug(string tag, string msg) => 0;
-        public static int Info(string tag, string msg) => 0;
-        public static int Error(string tag, string msg) => 0;
-        public static int Warn(string tag, string msg) => 0;
-    }
 }
 
 namespace Android.Net
@@ -215,9 +204,7 @@ namespace Android.Net
         readonly string text;
         Uri(string text) { this.text = text; }
         public static Uri Parse(string text) => new Uri(text);
-        public static Uri FromFile(Java.IO.File file) => new Uri("file://" + file.AbsolutePath);
         public static Uri FromParts(string scheme, string ssp, string fragment) => new Uri(scheme + ":" + ssp + (fragment != null ? "#" + fragment : ""));
-        public string Scheme => text.Contains(':') ? text.Substring(0, text.IndexOf(':')) : null;
         public string Path => text.StartsWith("file://") ? text.Substring(7) : new System.Uri(text, UriKind.RelativeOrAbsolute).IsAbsoluteUri ? new System.Uri(text).AbsolutePath : text;
         public override string ToString() => text;
         public override bool Equals(object other) => other is Uri u && u.text == text;
@@ -227,7 +214,6 @@ namespace Android.Net
     public class NetworkInfo : Java.Lang.Object
     {
         public bool IsConnected => true;
-        public bool IsConnectedOrConnecting => true;
     }
 
     /// <summary>The device is online: its web services are the replacements in stubs/WebServices.</summary>
@@ -275,16 +261,13 @@ namespace Android.Locations
         public string GetBestProvider(Criteria criteria, bool enabledOnly) => NetworkProvider;
         public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener) => Listeners.Add((provider, listener));
         public void RemoveUpdates(ILocationListener listener) => Listeners.RemoveAll(l => ReferenceEquals(l.Listener, listener));
-        public Location LastKnown { get; private set; }
-        public Location GetLastKnownLocation(string provider) => LastKnown;
 
         /// <summary>A fix arrives: each listener is told, on the UI thread.</summary>
         public void Report(double latitude, double longitude)
         {
             foreach (var (provider, listener) in Listeners.ToArray())
             {
-                LastKnown = new Location(provider) { Latitude = latitude, Longitude = longitude };
-                listener.OnLocationChanged(LastKnown);
+                listener.OnLocationChanged(new Location(provider) { Latitude = latitude, Longitude = longitude });
             }
         }
     }
@@ -338,7 +321,6 @@ namespace Android.Media
         public int Duration => Source != null && File.Exists(Source) ? (int)(new FileInfo(Source).Length * 1000 / 16000) : 0;
     }
 
-    public class RingtoneManager : Java.Lang.Object { }
 }
 
 namespace Java.IO { public class IOException : global::System.IO.IOException { public IOException(string m) : base(m) { } } }

@@ -23,12 +23,10 @@ namespace Android.OS
     public static class Build
     {
         public static string Manufacturer { get; set; } = "Generic";
-        public static string Model { get; set; } = "Stand-in";
         public static class VERSION
         {
             /// <summary>The device's API level (the start's --api).</summary>
             public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.P;
-            public static string Release => ((int)SdkInt).ToString();
         }
     }
 
@@ -37,21 +35,6 @@ namespace Android.OS
         internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
         public Bundle() { }
         internal Bundle(Dictionary<string, object> values) { Values = new Dictionary<string, object>(values); }
-        public void PutString(string key, string value) => Values[key] = value;
-        public string GetString(string key) => Values.TryGetValue(key, out var v) ? v as string : null;
-    }
-
-    public class Handler : Java.Lang.Object
-    {
-        public Handler() { }
-        public Handler(Looper looper) { }
-        public bool Post(Action action) { Device.Post(action); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { Device.PostDelayed(action, delayMillis); return true; }
-    }
-
-    public class Looper : Java.Lang.Object
-    {
-        public static Looper MainLooper { get; } = new Looper();
     }
 
     public interface IBinder { }
@@ -74,13 +57,9 @@ namespace Android.OS
         /// <summary>Each vibration asked for, in milliseconds.</summary>
         public readonly List<long> Vibrations = new List<long>();
         public void Vibrate(long milliseconds) => Vibrations.Add(milliseconds);
-        public bool HasVibrator => true;
     }
 
-    public class Environment : Java.Lang.Object
-    {
-        public static Java.IO.File ExternalStorageDirectory => new Java.IO.File(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal));
-    }
+    public class Environment : Java.Lang.Object { }
 }
 
 namespace Android.OS.Storage { /* only imported by the app */ public static class Marker { } }

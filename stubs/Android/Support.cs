@@ -20,8 +20,6 @@ namespace Android.Support.V4.App
         public bool IsHidden { get; internal set; }
         public Android.Views.View View { get; internal set; }
         public int ContainerId { get; internal set; }
-        public Context Context => Activity;
-        public FragmentManager FragmentManager => Activity?.SupportFragmentManager;
 
         public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnActivityCreated(Bundle savedInstanceState) { }
@@ -32,8 +30,6 @@ namespace Android.Support.V4.App
         public virtual void OnHiddenChanged(bool hidden) { }
         public virtual void OnSaveInstanceState(Bundle outState) { }
         public void StartActivity(Intent intent) => Activity.StartActivity(intent);
-        public void StartActivityForResult(Intent intent, int requestCode) => Activity.StartActivityForResult(intent, requestCode);
-        public string GetString(int id) => Activity.GetString(id);
 
         /// <summary>The fragment's start, as a transaction or a layout's &lt;fragment&gt; runs it.</summary>
         internal void Attach(FragmentActivity activity, ViewGroup container)
@@ -61,7 +57,6 @@ namespace Android.Support.V4.App
         internal FragmentManager(FragmentActivity activity) { this.activity = activity; }
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(activity, this);
         public Fragment FindFragmentById(int id) => Fragments.FindLast(f => f.ContainerId == id || f.View?.Id == id);
-        public int BackStackEntryCount => 0;
     }
 
     public class FragmentTransaction : Java.Lang.Object
@@ -84,16 +79,6 @@ namespace Android.Support.V4.App
             });
             return this;
         }
-        public FragmentTransaction Add(int containerViewId, Fragment fragment)
-        {
-            steps.Add(() =>
-            {
-                fragment.ContainerId = containerViewId;
-                manager.Fragments.Add(fragment);
-                fragment.Attach(activity, activity.FindViewById<ViewGroup>(containerViewId));
-            });
-            return this;
-        }
         public FragmentTransaction Hide(Fragment fragment) { steps.Add(() => SetHidden(fragment, true)); return this; }
         public FragmentTransaction Show(Fragment fragment) { steps.Add(() => SetHidden(fragment, false)); return this; }
         static void SetHidden(Fragment fragment, bool hidden)
@@ -104,9 +89,7 @@ namespace Android.Support.V4.App
             fragment.OnHiddenChanged(hidden);
         }
         public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-        public FragmentTransaction AddToBackStack(string name) => this;
         public int Commit() { foreach (var s in steps) s(); steps.Clear(); return 0; }
-        public int CommitAllowingStateLoss() => Commit();
     }
 
     public class TaskStackBuilder : Java.Lang.Object
@@ -121,7 +104,7 @@ namespace Android.Support.V4.App
     public class NotificationCompat
     {
         public const string CategoryAlarm = "alarm";
-        public const int PriorityMax = 2, PriorityHigh = 1, PriorityDefault = 0;
+        public const int PriorityMax = 2;
         public const int VisibilityPublic = 1;
 
         public abstract class Style : Java.Lang.Object { internal string Text; }
@@ -130,7 +113,6 @@ namespace Android.Support.V4.App
         {
             public BigTextStyle BigText(string text) { Text = text; return this; }
             public BigTextStyle SetSummaryText(string text) => this;
-            public BigTextStyle SetBigContentTitle(string title) => this;
         }
 
         public class Builder : Java.Lang.Object
@@ -156,7 +138,6 @@ namespace Android.Support.V4.App
             public Builder SetShowWhen(bool show) => this;
             public Builder SetVibrate(long[] pattern) => this;
             public Builder SetVisibility(int visibility) => this;
-            public Builder SetOngoing(bool ongoing) => this;
             public Notification Build() => n;
         }
     }

@@ -14,7 +14,6 @@ namespace Android.Views
     [Flags] public enum WindowManagerFlags { DimBehind = 2, Fullscreen = 1024, KeepScreenOn = 128 }
     [Flags] public enum GravityFlags { Center = 17, Top = 48, Bottom = 80, CenterHorizontal = 1, CenterVertical = 16 }
     public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
-    public enum SoftInput { StateHidden = 2 }
 
     public interface IViewParent { void RequestDisallowInterceptTouchEvent(bool disallow); }
 
@@ -25,8 +24,6 @@ namespace Android.Views
     }
 
     public class Menu : Java.Lang.Object { }
-    public interface IMenu { }
-    public interface IMenuItem { }
 
     public class WindowManagerLayoutParams : ViewGroup.LayoutParams
     {
@@ -39,11 +36,8 @@ namespace Android.Views
     {
         public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
         public void ClearFlags(WindowManagerFlags flags) { }
-        public void AddFlags(WindowManagerFlags flags) { }
-        public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) { }
         public void SetBackgroundDrawable(Drawable drawable) { }
         public void SetLayout(int width, int height) { Attributes.Width = width; Attributes.Height = height; }
-        public void SetSoftInputMode(SoftInput mode) { }
     }
 
     public class LayoutInflater : Java.Lang.Object
@@ -122,7 +116,6 @@ namespace Android.Views
         public void SetBackgroundResource(int resid) { BackgroundResource = resid; }
         public void SetBackgroundDrawable(Drawable d) { Background = d; }
         public void SetOnClickListener(IOnClickListener listener) { clickListener = listener; Clickable = true; }
-        public void SetOnTouchListener(IOnTouchListener listener) { }
 
         public bool HasClickHandler => Click != null || clickListener != null;
         public virtual bool PerformClick()
@@ -148,9 +141,6 @@ namespace Android.Views
         }
         public virtual bool OnTouchEvent(MotionEvent e) => false;
         public virtual void Draw(Canvas canvas) { }
-        public void Invalidate() { }
-        public void RequestFocus() { }
-        public void StartAnimation(Android.Views.Animations.Animation animation) { }
     }
 
     public class ViewGroup : View, IViewParent
@@ -203,7 +193,6 @@ namespace Android.Views.InputMethods
 {
     public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1 }
     public enum ImeAction { Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6 }
-    public enum ShowFlags { Implicit = 1, Forced = 2 }
 
     public class InputMethodManager : Java.Lang.Object
     {
@@ -211,7 +200,4 @@ namespace Android.Views.InputMethods
     }
 }
 
-namespace Android.Views.Animations
-{
-    public class Animation : Java.Lang.Object { }
-}
+namespace Android.Views.Animations { /* only imported by the app */ public static class Marker { } }

@@ -59,21 +59,15 @@ namespace Android.Widget
             get => new Java.Lang.String(text);
             set => Text = value?.ToString();
         }
-        public string Hint { get; set; }
         public float TextSize { get; private set; } = 14;
         public Typeface Typeface { get; set; }
         public Color TextColor { get; private set; }
         public int MaxLines { get; private set; }
         public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
-        public GravityFlags Gravity { get; set; }
-
-        public void SetText(string value, BufferType type) => Text = value;
         public void SetTextColor(Color color) { TextColor = color; }
         public void SetTextSize(ComplexUnitType unit, float size) { TextSize = size; }
         public void SetTypeface(Typeface typeface, TypefaceStyle style) { Typeface = typeface; }
         public void SetMaxLines(int lines) { MaxLines = lines; }
-        public void SetLines(int lines) { MaxLines = lines; }
-        public void Append(string more) => Text = text + more;
 
         /// <summary>The keyboard's action key: the EditorAction handlers get it.</summary>
         public bool PerformEditorAction(Android.Views.InputMethods.ImeAction action)
@@ -82,8 +76,6 @@ namespace Android.Widget
             EditorAction(this, new EditorActionEventArgs(false, action));
             return true;
         }
-
-        public enum BufferType { Normal = 0, Spannable = 2 }
     }
 
     public class EditText : TextView
@@ -100,19 +92,8 @@ namespace Android.Widget
 
     public class CompoundButton : Button
     {
-        public class CheckedChangeEventArgs : EventArgs
-        {
-            public bool IsChecked { get; }
-            public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
-        }
-        bool isChecked;
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
         public CompoundButton(Context context) : base(context) { }
-        public bool Checked
-        {
-            get => isChecked;
-            set { if (isChecked == value) return; isChecked = value; CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value)); }
-        }
+        public bool Checked { get; set; }
         public void Toggle() => Checked = !Checked;
         /// <summary>A tap flips the state, then the click handlers run.</summary>
         public override bool PerformClick() { Toggle(); base.PerformClick(); return true; }
@@ -121,12 +102,7 @@ namespace Android.Widget
     public class ToggleButton : CompoundButton
     {
         public ToggleButton(Context context) : base(context) { }
-        public string TextOn { get; set; }
-        public string TextOff { get; set; }
     }
-    public class CheckBox : CompoundButton { public CheckBox(Context context) : base(context) { } }
-    public class Switch : CompoundButton { public Switch(Context context) : base(context) { } }
-    public class RadioButton : CompoundButton { public RadioButton(Context context) : base(context) { } }
 
     public class ImageView : View
     {
@@ -134,9 +110,7 @@ namespace Android.Widget
         public ImageView(Context context) : base(context) { }
         public ImageView(Context context, IAttributeSet attrs) : base(context) { }
         public void SetImageResource(int resId) { ImageResource = resId; }
-        public void SetImageBitmap(Bitmap bitmap) { }
     }
-    public class ImageButton : ImageView { public ImageButton(Context context) : base(context) { } }
 
     public class ProgressBar : View
     {
@@ -210,7 +184,6 @@ namespace Android.Widget
         }
     }
 
-    public class HorizontalScrollView : FrameLayout { public HorizontalScrollView(Context context) : base(context) { } }
 
     public interface IAdapter { int Count { get; } Java.Lang.Object GetItem(int position); long GetItemId(int position); View GetView(int position, View convertView, ViewGroup parent); }
     public interface IListAdapter : IAdapter { }
@@ -297,12 +270,6 @@ namespace Android.Widget
     public class ListView : AdapterView
     {
         public event EventHandler<ItemClickEventArgs> ItemClick;
-        public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
-        public class ItemLongClickEventArgs : EventArgs
-        {
-            public bool Handled { get; set; } public int Position { get; }
-            public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id) { Handled = handled; Position = position; }
-        }
         public ListView(Context context) : base(context) { }
         public IListAdapter Adapter { get; set; }
         internal override IAdapter RawAdapter => Adapter;
@@ -320,7 +287,6 @@ namespace Android.Widget
         }
     }
 
-    public class GridView : ListView { public GridView(Context context) : base(context) { } }
 
     public abstract class AbsSpinner : AdapterView
     {

@@ -6,9 +6,7 @@ namespace Java.IO
         public string AbsolutePath { get; }
         public File(string path) { AbsolutePath = System.IO.Path.GetFullPath(path); }
         public File(File parent, string child) : this(System.IO.Path.Combine(parent.AbsolutePath, child)) { }
-        public string Path => AbsolutePath;
         public string Name => System.IO.Path.GetFileName(AbsolutePath);
-        public bool Exists() => System.IO.File.Exists(AbsolutePath) || System.IO.Directory.Exists(AbsolutePath);
         public override string ToString() => AbsolutePath;
     }
 
@@ -22,6 +20,5 @@ namespace Java.IO
     {
         public FileDescriptor FD { get; }
         public FileInputStream(File file) { FD = new FileDescriptor(file.AbsolutePath); }
-        public void Close() { }
     }
 }

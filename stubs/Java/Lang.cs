@@ -60,12 +60,6 @@ namespace Java.Lang
         public Exception(string message) : base(message) { }
     }
 
-    public class Runnable : Object
-    {
-        readonly Action action;
-        public Runnable(Action action) { this.action = action; }
-        public void Run() => action();
-    }
 }
 
 namespace Java.Interop

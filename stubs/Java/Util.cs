@@ -61,9 +61,6 @@ namespace Java.Util
                 return 0;
             }
         }
-        public int GetOffset(long millis) => (int)Info.GetUtcOffset(DateTimeOffset.FromUnixTimeMilliseconds(millis)).TotalMilliseconds;
-        public bool InDaylightTime(Date date) => Info.IsDaylightSavingTime(DateTimeOffset.FromUnixTimeMilliseconds(date.Time));
-        public string DisplayName => Info.DisplayName;
 
         internal DateTime ToLocal(long millis) =>
             TimeZoneInfo.ConvertTimeFromUtc(DateTime.UnixEpoch.AddMilliseconds(millis), Info);
@@ -159,10 +156,6 @@ namespace Java.Util
             set => TimeInMillis = value.Time;
         }
 
-        public TimeZone TimeZone => zone;
-        public Calendar Clone() { var c = new Calendar(); c.TimeInMillis = TimeInMillis; return c; }
-        public bool After(Calendar other) => TimeInMillis > other.TimeInMillis;
-        public bool Before(Calendar other) => TimeInMillis < other.TimeInMillis;
         public override string ToString() => Time.ToString();
     }
 }
@@ -174,16 +167,10 @@ namespace Java.Util.Concurrent
         readonly long millis;
         TimeUnit(long millis) { this.millis = millis; }
         public static TimeUnit Milliseconds { get; } = new TimeUnit(1);
-        public static TimeUnit Seconds { get; } = new TimeUnit(1000);
-        public static TimeUnit Minutes { get; } = new TimeUnit(60000);
         public static TimeUnit Hours { get; } = new TimeUnit(3600000);
-        public static TimeUnit Days { get; } = new TimeUnit(86400000);
         // Java truncates toward zero on conversion to a larger unit.
-        public long ToMillis(long d) => d * millis;
-        public long ToSeconds(long d) => d * millis / 1000;
         public long ToMinutes(long d) => d * millis / 60000;
         public long ToHours(long d) => d * millis / 3600000;
-        public long ToDays(long d) => d * millis / 86400000;
     }
 }
 

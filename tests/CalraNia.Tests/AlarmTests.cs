@@ -53,7 +53,7 @@ namespace CalraNia.Tests
             Assert.Equal("Add to Favorite", note.Actions[1].Title);
             Say("notification 0 1");
             Assert.Equal(1, new Database().GetIntQuery("select count(*) from favorite where FavoriteID = ? and Type = 1;", favorite));
-            Assert.Equal(DateTimeOffset.FromUnixTimeMilliseconds(Alarm(1).TriggerAtMillis).ToLocalTime().Hour, 8);
+            Assert.Equal(8, DateTimeOffset.FromUnixTimeMilliseconds(Alarm(1).TriggerAtMillis).ToLocalTime().Hour);
         }
     }
 }
