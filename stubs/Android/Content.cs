@@ -178,7 +178,6 @@ namespace Android.Content.PM
     public class PackageInfo : Java.Lang.Object
     {
         public string PackageName { get; set; }
-        public string VersionName { get; set; }
     }
 
     public class PackageManager : Java.Lang.Object
@@ -189,7 +188,7 @@ namespace Android.Content.PM
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             if (packageName != Device.PackageName) throw new NameNotFoundException(packageName);
-            return new PackageInfo { PackageName = packageName, VersionName = Device.VersionName };
+            return new PackageInfo { PackageName = packageName };
         }
     }
 }

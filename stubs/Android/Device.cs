@@ -12,7 +12,6 @@ namespace Android
     public static partial class Device
     {
         public static string PackageName { get; set; } = "com.calrania";
-        public static string VersionName { get; set; } = "1.0";
         public static Android.Media.RingerMode RingerMode { get; set; } = Android.Media.RingerMode.Normal;
         /// <summary>The media files played, in order.</summary>
         public static readonly List<string> Played = new List<string>();
