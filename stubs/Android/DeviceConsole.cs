@@ -265,7 +265,7 @@ namespace Android
             }
         }
 
-        /// <summary>Runs what is due on the UI queue for a while (the app going on by itself).</summary>
+        /// <summary>Runs the UI queue for a while (the app going on by itself).</summary>
         /// <summary>Lets the app run by itself for a while (timers tick, posted work runs).</summary>
         public static void Pump(int millis) => OnUi(() => { PumpQueue(millis); return 0; });
 
@@ -274,14 +274,8 @@ namespace Android
             long end = Now + millis;
             while (Now < end)
             {
-                Action next = null;
-                lock (gate)
-                {
-                    int i = queue.FindIndex(q => q.Due <= Now);
-                    if (i >= 0) { next = queue[i].Action; queue.RemoveAt(i); }
-                    else Monitor.Wait(gate, 10);
-                }
-                if (next != null) { try { next(); } catch (Exception e) { Crash(e); } }
+                var next = Take(10);
+                if (next != null) RunApp(next);
                 else ReportSpinners();
             }
         }

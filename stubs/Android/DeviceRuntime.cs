@@ -15,7 +15,7 @@ namespace Android
     {
         static Thread uiThread;
         static readonly object gate = new object();
-        static readonly List<(long Due, Action Action)> queue = new List<(long, Action)>();
+        static readonly Queue<Action> queue = new Queue<Action>();
         static int pendingAsync;
         static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> registered = new List<(BroadcastReceiver, IntentFilter)>();
         static long Now => Environment.TickCount64;
@@ -92,10 +92,26 @@ namespace Android
             public override SynchronizationContext CreateCopy() => this;
         }
 
-        public static void Post(Action action) => PostDelayed(action, 0);
-        public static void PostDelayed(Action action, long delayMillis)
+        public static void Post(Action action)
         {
-            lock (gate) { queue.Add((Now + delayMillis, action)); Monitor.PulseAll(gate); }
+            lock (gate) { queue.Enqueue(action); Monitor.PulseAll(gate); }
+        }
+
+        /// <summary>The next queued action, waiting up to waitMillis for one; null if none came.</summary>
+        static Action Take(int waitMillis)
+        {
+            lock (gate)
+            {
+                if (queue.Count == 0) Monitor.Wait(gate, waitMillis);
+                return queue.Count > 0 ? queue.Dequeue() : null;
+            }
+        }
+
+        /// <summary>Runs app code on the UI thread; what it throws is a crash.</summary>
+        static void RunApp(Action action)
+        {
+            try { action(); }
+            catch (Exception e) { Crash(e); }
         }
         public static void RunOnUiThread(Action action) { if (OnUiThread) action(); else Post(action); }
 
@@ -110,28 +126,10 @@ namespace Android
             long end = Now + maxMillis, idleSince = Now;
             while (Now < end)
             {
-                Action next = null;
-                bool idle = false;
-                lock (gate)
-                {
-                    int i = queue.FindIndex(q => q.Due <= Now);
-                    if (i >= 0) { next = queue[i].Action; queue.RemoveAt(i); }
-                    else
-                    {
-                        bool soon = queue.Any(q => q.Due <= Now + 5000);
-                        if (ThreadPool.PendingWorkItemCount > 0 || BusyWorkers() > baselineBusy) idleSince = Now;
-                        idle = !soon && Volatile.Read(ref pendingAsync) <= 0 && Now - idleSince >= idleMillis;
-                        if (!idle) Monitor.Wait(gate, 20);
-                    }
-                }
-                if (next == null && ReportSpinners()) { idleSince = Now; continue; }
-                if (idle) return;
-                if (next != null)
-                {
-                    try { next(); }
-                    catch (Exception e) { Crash(e); }
-                    idleSince = Now;
-                }
+                var next = Take(20);
+                if (next != null) { RunApp(next); idleSince = Now; continue; }
+                if (ReportSpinners() || ThreadPool.PendingWorkItemCount > 0 || BusyWorkers() > baselineBusy) idleSince = Now;
+                else if (Volatile.Read(ref pendingAsync) <= 0 && Now - idleSince >= idleMillis) return;
             }
         }
 

@@ -5,7 +5,6 @@ namespace CalraNia.Tests
 {
     public class AlarmTests : Phone
     {
-        static List<AlarmManager.Alarm> Alarms => ((AlarmManager)Device.Service("alarm")).Alarms;
         static SortedDictionary<int, Notification> Posted => ((NotificationManager)Device.Service("notification")).Posted;
         static AlarmManager.Alarm Alarm(int code) => Alarms.SingleOrDefault(a => a.Operation.RequestCode == code);
         static void Fire(int code) => Say("fire " + Alarms.IndexOf(Alarm(code)));

@@ -18,7 +18,7 @@ namespace CalraNia.Tests
             Assert.Equal(24.86, db.GetDoubleQuery("select value from PraySettings where id = 22;"));
             Assert.Equal(365, db.GetIntQuery("select count(*) from StaticMethod where country = 'LOCAL';"));
             Assert.Equal(1, db.GetIntQuery("select value from Prayer where id = 1 and methodid = 0;"));
-            Assert.Contains(((Android.App.AlarmManager)Device.Service("alarm")).Alarms, a => a.Operation.RequestCode == 666);
+            Assert.Contains(Alarms, a => a.Operation.RequestCode == 666);
         }
 
         [Fact]

@@ -47,6 +47,8 @@ namespace CalraNia.Tests
             db.ExecuteQuery("update Prayer set value = 1 where id = 1 and methodid = 0;");
         }
 
+        protected static List<Android.App.AlarmManager.Alarm> Alarms => ((Android.App.AlarmManager)Device.Service("alarm")).Alarms;
+
         protected static string Say(string command) { var said = Device.Command(command); Device.Drain(); return said; }
         protected static string Text(string idName, int nth = 1) => Device.Find<Android.Widget.TextView>(idName, nth)?.Text;
 

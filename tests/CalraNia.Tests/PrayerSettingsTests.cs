@@ -5,8 +5,6 @@ namespace CalraNia.Tests
 {
     public class PrayerSettingsTests : Phone
     {
-        static List<AlarmManager.Alarm> Alarms => ((AlarmManager)Device.Service("alarm")).Alarms;
-
         void OpenPrayerSettings()
         {
             InstallWithKarachi();

@@ -64,7 +64,7 @@ namespace CalraNia.Tests
                 Say("click m2_l1#2");                                // Daily Hadith
                 Say("check s_d_2b_toggle2");
                 Assert.Equal(0, new Database().GetIntQuery("select value from settings where id = 16;"));
-                Assert.DoesNotContain(((Android.App.AlarmManager)Device.Service("alarm")).Alarms, a => a.Operation.RequestCode == 2);
+                Assert.DoesNotContain(Alarms, a => a.Operation.RequestCode == 2);
                 Assert.Empty(Device.Crashes);
             }
             finally { Android.OS.Build.VERSION.SdkInt = Android.OS.BuildVersionCodes.P; }

@@ -12,7 +12,7 @@ namespace CalraNia.Tests
             Assert.Equal("SplashScreen", Device.Top.GetType().Name);
             Assert.Single(Device.Dialogs);
             Assert.NotNull(Device.Find("spinner1"));
-            Assert.Equal(2, ((Android.App.AlarmManager)Device.Service("alarm")).Alarms.Count);
+            Assert.Equal(2, Alarms.Count);
         }
 
         [Fact]

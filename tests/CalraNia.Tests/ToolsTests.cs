@@ -50,21 +50,20 @@ namespace CalraNia.Tests
         public void SilentModeVibratesUntilItsEndAlarmRestoresTheRinger()
         {
             OpenTools();
-            var alarms = ((AlarmManager)Device.Service("alarm")).Alarms;
-            AlarmManager.Alarm Alarm(int code) => alarms.Single(a => a.Operation.RequestCode == code);
+            AlarmManager.Alarm Alarm(int code) => Alarms.Single(a => a.Operation.RequestCode == code);
             Say("seek seekBar4 30");
             Say("click linearLayout16");
             Assert.Equal(Android.Media.RingerMode.Vibrate, Device.RingerMode);
             long end = Alarm(777).TriggerAtMillis;
             Assert.InRange(end - Device.NowMillis, 29 * 60000L, 31 * 60000L);
 
-            Say("fire " + alarms.IndexOf(Alarm(888)));
+            Say("fire " + Alarms.IndexOf(Alarm(888)));
             var note = ((NotificationManager)Device.Service("notification")).Posted[2];
             Assert.Equal("Silent Mode Active", note.Title);
             Say("notification 2 1");                     // +30 minutes
             Assert.InRange(Alarm(777).TriggerAtMillis - end, 29 * 60000L, 31 * 60000L);
 
-            Say("fire " + alarms.IndexOf(Alarm(777)));
+            Say("fire " + Alarms.IndexOf(Alarm(777)));
             Assert.Equal(Android.Media.RingerMode.Normal, Device.RingerMode);
             Assert.Equal("Silent mode ended", Device.Toasts.Last());
         }
