@@ -30,6 +30,7 @@ namespace CalraNia.Tests
             Say("type search_edit_input kindness");
             Say("enter search_edit_input");
             Assert.Equal(new[] { "Sample Book of Manners", "Sample Book of Prayer" }, Found().OrderBy(n => n));
+            Assert.Null(Device.Find("PinButton"));   // results are no chapter: nothing to pin
 
             Say("back");
             Say("click quranicon");
