@@ -1157,9 +1157,9 @@ namespace CalraNia
         }
         /// <summary>
         /// Order matters here. The zone shift comes first, so minute-based Maghrib and Isha are
-        /// measured from the shifted sunset. User offsets come next, then Ishraq, Mid Day, Awwabin
-        /// and Tahajjud are derived. High-latitude clamping runs last, so those derived times come
-        /// from the unclamped Fajr, Maghrib and Isha. The shift adds timeZone - lng / 15 hours: lng
+        /// measured from the shifted sunset. User offsets come next, then high-latitude clamping, and
+        /// Ishraq, Mid Day, Awwabin and Tahajjud are derived last, from the clamped Fajr, Maghrib
+        /// and Isha. The shift adds timeZone - lng / 15 hours: lng
         /// 67 in zone 5 gives 5 - 4.467 = +0.533 h, about 32 minutes.
         /// </summary>
         public double[] adjustTimes(double[] times)
@@ -1184,12 +1184,13 @@ namespace CalraNia
             times[7] += this.MagribMinutes2 / 60;
             times[9] += this.IshaMinutes / 60;
 
-            // Additional prayers
-
-            times = GetAdditionalPrayers(times);
             // adjust Fajr, Sunrise and Isha for locations in higher latitudes
             if (this.adjustHighLats != None)
                 times = adjustHighLatTimes(times);
+
+            // Additional prayers
+
+            times = GetAdditionalPrayers(times);
 
             return times;
         }

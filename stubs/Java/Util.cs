@@ -48,7 +48,8 @@ namespace Java.Util
         }
         /// <summary>The standard offset from UTC, in milliseconds.</summary>
         public int RawOffset => (int)Info.BaseUtcOffset.TotalMilliseconds;
-        /// <summary>The amount that daylight saving adds when it is in force, in milliseconds (0 where it never is).</summary>
+        /// <summary>The amount that daylight saving adds, in milliseconds, all year round for a zone
+        /// that keeps it from today on; 0 for a zone that no longer does.</summary>
         public int DSTSavings
         {
             get
@@ -56,7 +57,7 @@ namespace Java.Util
                 if (!Info.SupportsDaylightSavingTime) return 0;
                 var now = DateTime.UtcNow;
                 foreach (var rule in Info.GetAdjustmentRules())
-                    if (rule.DateStart <= now && now <= rule.DateEnd && rule.DaylightDelta != TimeSpan.Zero)
+                    if (now <= rule.DateEnd && rule.DaylightDelta != TimeSpan.Zero)
                         return (int)rule.DaylightDelta.TotalMilliseconds;
                 return 0;
             }

@@ -65,6 +65,19 @@ namespace CalraNia.Tests
             Assert.InRange((hanafi - shafii) * 60, 30, 120);
             Assert.InRange(hanafi * 60, Sun(new DateTime(2026, 3, 21)).At(92, false) * 60 - 2, Sun(new DateTime(2026, 3, 21)).At(92, false) * 60 + 2);
         }
+
+        [Fact]
+        public void SummerDayOfADaylightSavingPlaceIsOnSummerTimeWithAllPrayers()
+        {
+            var db = new Database();
+            foreach (var (id, value) in new (int, object)[] { (22, 51.5085), (23, -0.1257), (24, 0), (57, 0), (65, "Europe/London") })
+                db.ExecuteQuery("update PraySettings set value = ? where id = ?;", value, id);
+            var times = new Intializer().GetPrayer(2026, 6, 21).GetPrayerList(2026, 6, 21).ToDictionary(p => p.EnglishName, p => Hours(p.StartTime));
+            Assert.InRange(times["Sunrise"] * 60, 4 * 60 + 41, 4 * 60 + 45);      // 4:43 BST
+            Assert.InRange(times["Dhuhr"] * 60, 13 * 60, 13 * 60 + 4);            // 1:02 PM BST
+            Assert.InRange(times["Mid Day"], times["Fajr"], times["Sunset"]);   // Fajr has no 18° dawn here: the night's portion
+            Assert.InRange(times["Tahajjud"] + 24, times["Isha"], times["Fajr"] + 24);
+        }
     }
 
     public class TahajjudTests : Phone
