@@ -260,24 +260,18 @@ namespace Android
                 }
                 if (said == null) return;
                 if (said.Length > 0) output.WriteLine(said);
-                Drain(250, 3000);
+                Drain();
                 output.Write(SafeScreen() + News());
             }
         }
 
-        /// <summary>Runs the UI queue for a while (the app going on by itself).</summary>
         /// <summary>Lets the app run by itself for a while (timers tick, posted work runs).</summary>
         public static void Pump(int millis) => OnUi(() => { PumpQueue(millis); return 0; });
 
         static void PumpQueue(int millis)
         {
             long end = Now + millis;
-            while (Now < end)
-            {
-                var next = Take(10);
-                if (next != null) RunApp(next);
-                else ReportSpinners();
-            }
+            while (Now < end) Step(10);
         }
     }
 }

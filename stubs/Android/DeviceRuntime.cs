@@ -15,18 +15,23 @@ namespace Android
     {
         static Thread uiThread;
         static readonly object gate = new object();
-        static readonly Queue<Action> queue = new Queue<Action>();
-        static int pendingAsync;
+        // each action with the async method's context when it is that method coming back, else null
+        static readonly Queue<(Action Run, UiContext From)> queue = new Queue<(Action, UiContext)>();
+        // contexts with an async method of the app still running
+        static readonly List<UiContext> awaiting = new List<UiContext>();
         static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> registered = new List<(BroadcastReceiver, IntentFilter)>();
         static long Now => Environment.TickCount64;
-        static int baselineBusy;
-        /// <summary>Pool threads at work: the app's background work (ThreadPool, Task.Run) still running.</summary>
-        static int BusyWorkers()
+
+        // Marks the app's code: set while the UI thread runs it, it flows into the pool work,
+        // timers and continuations that code starts, so a pool thread is counted while it runs them.
+        static int appWorkers;
+        [ThreadStatic] static bool countedWorker;
+        static readonly AsyncLocal<bool> appCode = new AsyncLocal<bool>(change =>
         {
-            ThreadPool.GetMaxThreads(out int max, out _);
-            ThreadPool.GetAvailableThreads(out int available, out _);
-            return max - available;
-        }
+            if (!change.ThreadContextChanged || OnUiThread || change.CurrentValue == countedWorker) return;
+            countedWorker = change.CurrentValue;
+            Interlocked.Add(ref appWorkers, countedWorker ? 1 : -1);
+        });
 
         /// <summary>The app's assembly: its activities, receivers and Resource class.</summary>
         public static Assembly App { get; private set; }
@@ -49,8 +54,7 @@ namespace Android
         {
             App = app;
             uiThread = Thread.CurrentThread;
-            lock (gate) { queue.Clear(); pendingAsync = 0; }
-            baselineBusy = BusyWorkers();
+            lock (gate) { queue.Clear(); awaiting.Clear(); }
             Stack.Clear(); Dialogs.Clear(); Crashes.Clear(); Toasts.Clear(); OtherApps.Clear(); Played.Clear(); services.Clear(); registered.Clear();
             RingerMode = Android.Media.RingerMode.Normal;
             ClockOffset = 0;
@@ -65,72 +69,91 @@ namespace Android
         {
             var launcher = App.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true && typeof(Activity).IsAssignableFrom(t));
             StartActivity(Application.Context, new Intent(Application.Context, launcher), -1);
-            Drain(1000);
+            Drain();
             return Top;
         }
 
         public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;
         public static bool OnUiThread => Thread.CurrentThread == uiThread;
 
-        static readonly UiContext uiContext = new UiContext();
+        /// <summary>Runs app code as the UI thread does, each event in its own context: its awaits come back to the UI queue.</summary>
+        public static T OnUi<T>(Func<T> work) => RunOnUi(work, new UiContext());
 
-        /// <summary>Runs app code as the UI thread does: its awaits come back to the UI queue.</summary>
-        public static T OnUi<T>(Func<T> work)
+        static T RunOnUi<T>(Func<T> work, UiContext context)
         {
             var before = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(uiContext);
+            bool wasApp = appCode.Value;
+            SynchronizationContext.SetSynchronizationContext(context);
+            appCode.Value = true;
             try { return work(); }
-            finally { SynchronizationContext.SetSynchronizationContext(before); }
+            finally { appCode.Value = wasApp; SynchronizationContext.SetSynchronizationContext(before); }
         }
 
+        /// <summary>One event's async methods: they count as work until done, unless they keep polling.</summary>
         sealed class UiContext : SynchronizationContext
         {
-            public override void Post(SendOrPostCallback d, object state) => Device.Post(() => d(state));
-            public override void Send(SendOrPostCallback d, object state) { if (OnUiThread) d(state); else Device.Post(() => d(state)); }
-            public override void OperationStarted() => Interlocked.Increment(ref pendingAsync);
-            public override void OperationCompleted() => Interlocked.Decrement(ref pendingAsync);
+            int running, comebacks;
+            /// <summary>Methods that have come back this often are polling for something from outside (a fix): waiting, not working.</summary>
+            internal bool Polling => comebacks > 50;
+            public override void Post(SendOrPostCallback d, object state) => Device.Post(() => { comebacks++; d(state); }, this);
+            public override void Send(SendOrPostCallback d, object state) { if (OnUiThread) d(state); else Post(d, state); }
+            public override void OperationStarted() { lock (gate) if (running++ == 0) awaiting.Add(this); }
+            public override void OperationCompleted() { lock (gate) if (--running == 0) awaiting.Remove(this); }
             public override SynchronizationContext CreateCopy() => this;
         }
 
-        public static void Post(Action action)
+        public static void Post(Action action) => Post(action, null);
+
+        static void Post(Action action, UiContext from)
         {
-            lock (gate) { queue.Enqueue(action); Monitor.PulseAll(gate); }
+            lock (gate) { queue.Enqueue((action, from)); Monitor.PulseAll(gate); }
         }
 
-        /// <summary>The next queued action, waiting up to waitMillis for one; null if none came.</summary>
-        static Action Take(int waitMillis)
+        /// <summary>
+        /// One turn of the UI thread: the next queued action, waited for up to waitMillis, then the
+        /// spinners' new choices, as each layout pass reports them. True if the app did something.
+        /// </summary>
+        static bool Step(int waitMillis)
         {
+            (Action Run, UiContext From) next;
             lock (gate)
             {
                 if (queue.Count == 0) Monitor.Wait(gate, waitMillis);
-                return queue.Count > 0 ? queue.Dequeue() : null;
+                next = queue.Count > 0 ? queue.Dequeue() : default;
             }
+            if (next.Run != null) RunApp(next.Run, next.From ?? new UiContext());
+            return ReportSpinners() || (next.Run != null && next.From?.Polling != true);
         }
 
         /// <summary>Runs app code on the UI thread; what it throws is a crash.</summary>
-        static void RunApp(Action action)
+        static void RunApp(Action action, UiContext context)
         {
-            try { action(); }
+            try { RunOnUi(() => { action(); return 0; }, context); }
             catch (Exception e) { Crash(e); }
         }
         public static void RunOnUiThread(Action action) { if (OnUiThread) action(); else Post(action); }
 
         /// <summary>
-        /// Runs the UI queue until the app has been idle briefly: nothing due, no async method of the
-        /// app still running, for idleMillis. Bounded by maxMillis.
+        /// Runs the UI queue until the app's own work is done: the queue, the pool work it started
+        /// and its async methods (not those polling), then idleMillis with nothing new, as timers
+        /// land. maxMillis only bounds an app that never settles.
         /// </summary>
-        public static void Drain(int idleMillis = 250, int maxMillis = 3000) => OnUi(() => { DrainQueue(idleMillis, maxMillis); return 0; });
+        public static void Drain(int idleMillis = 250, int maxMillis = 60000) => OnUi(() => { DrainQueue(idleMillis, maxMillis); return 0; });
 
         static void DrainQueue(int idleMillis, int maxMillis)
         {
             long end = Now + maxMillis, idleSince = Now;
             while (Now < end)
             {
-                var next = Take(20);
-                if (next != null) { RunApp(next); idleSince = Now; continue; }
-                if (ReportSpinners() || ThreadPool.PendingWorkItemCount > 0 || BusyWorkers() > baselineBusy) idleSince = Now;
-                else if (Volatile.Read(ref pendingAsync) <= 0 && Now - idleSince >= idleMillis) return;
+                if (Step(20) || AppWorking()) idleSince = Now;
+                else if (Now - idleSince >= idleMillis) return;
             }
+        }
+
+        static bool AppWorking()
+        {
+            if (Volatile.Read(ref appWorkers) > 0 || ThreadPool.PendingWorkItemCount > 0) return true;
+            lock (gate) return awaiting.Any(c => !c.Polling);
         }
 
         /// <summary>What the app threw on the UI thread: on a phone the app would close.</summary>

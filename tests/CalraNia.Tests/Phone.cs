@@ -12,6 +12,10 @@ namespace CalraNia.Tests
         protected readonly string Data = Path.Combine(Path.GetTempPath(), "calrania-" + Guid.NewGuid().ToString("N"));
         protected string DbFile => Path.Combine(Data, "tzmpo_t.rar");
 
+        // The device's UI thread here is the runner's pool thread, so the app's pool work gets
+        // threads of its own at once instead of waiting for the pool to grow.
+        static Phone() { ThreadPool.GetMinThreads(out int workers, out int io); ThreadPool.SetMinThreads(Math.Max(workers, 16), io); }
+
         protected Phone()
         {
             Device.SetDataFolder(Data);
