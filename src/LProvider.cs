@@ -879,6 +879,7 @@ namespace CalraNia
                 // edits as they are.
                 if (channel == null)
                 {
+                    notificationSoundUri = null;
                     if (ch[2] != "99")
                     {
                         notificationSoundUri = Android.Net.Uri.Parse("android.resource://" + context.PackageName + "/" + ch[4]);
@@ -1163,14 +1164,14 @@ namespace CalraNia
         }
         /// <summary>
         /// Saves coordinates, offset, name and zone index into the settings rows (22, 23, 24, 52,
-        /// 51) and mirrors the coordinates in MyGlobals. The numbers are written with the current
-        /// culture, unlike the MyLocation overload, which uses the invariant culture.
+        /// 51) and mirrors the coordinates in MyGlobals. The numbers are written with the invariant
+        /// culture, as in the MyLocation overload.
         /// </summary>
         public void UpdateLocationParameters(double lat, double lng, double tmz, string LocName, int TzIndex)
         {
-            string ss = "update Praysettings set value =" + lat.ToString() + " where id =22;";
-            string sss = "update Praysettings set value =" + lng.ToString() + " where id =23;";
-            string ssss = "update Praysettings set value =" + tmz.ToString() + " where id =24;";
+            string ss = "update Praysettings set value =" + lat.ToString(CultureInfo.InvariantCulture) + " where id =22;";
+            string sss = "update Praysettings set value =" + lng.ToString(CultureInfo.InvariantCulture) + " where id =23;";
+            string ssss = "update Praysettings set value =" + tmz.ToString(CultureInfo.InvariantCulture) + " where id =24;";
             string sssss = "update Praysettings set value ='" + (LocName ?? string.Empty).Replace("'", "''") + "' where id =52;";
             string ssssss = "update Praysettings set value ='" + TzIndex.ToString() + "' where id =51;";
             Database d = new Database();
@@ -1252,7 +1253,7 @@ namespace CalraNia
                         i = "10";
                     }
                     //Africa
-                    else if (country.ToUpper().Contains("EGYPT") || country.ToUpper().Contains("LEBANON") || country.ToUpper().Contains("NIGERIA") || country.ToUpper().Contains("ETHIOPIA") || country.ToUpper().Contains("SOMALIA") || country.ToUpper().Contains("COMOROS") || country.ToUpper().Contains("MAURITANIA") || country.ToUpper().Contains("NIGER") || country.ToUpper().Contains("MALI") || country.ToUpper().Contains("SENEGAL") || country.ToUpper().Contains("MOZAMBIQUE") || country.ToUpper().Contains("IVORY COAST") || country.ToUpper().Contains("CôTE D'IVOIRE") || country.ToUpper().Contains("UGANDA") || country.ToUpper().Contains("GABON") || country.ToUpper().Contains("SAINT HELENA") || country.ToUpper().Contains("CONGO") || country.ToUpper().Contains("TANZANIA") || country.ToUpper().Contains("KENYA") || country.ToUpper().Contains("ANGOLA") || country.ToUpper().Contains("MOZAMBIQUE") || country.ToUpper().Contains("GHANA") || country.ToUpper().Contains("MADAGASCAR") || country.ToUpper().Contains("CAMEROON") || country.ToUpper().Contains("SOUTH AFRICA") || country.ToUpper().Contains("BURKINA FASO") || country.ToUpper().Contains("MALAWI") || country.ToUpper().Contains("ZAMBIA") || country.ToUpper().Contains("CHAD") || country.ToUpper().Contains("SOMALIA") || country.ToUpper().Contains("ZIMBABWE") || country.ToUpper().Contains("GUINEA") || country.ToUpper().Contains("RWANDA") || country.ToUpper().Contains("BENIN") || country.ToUpper().Contains("BURUNDI") || country.ToUpper().Contains("SOUTH SUDAN") || country.ToUpper().Contains("TOGO") || country.ToUpper().Contains("SIERRA LEONE") || country.ToUpper().Contains("CONGO") || country.ToUpper().Contains("LIBERIA") || country.ToUpper().Contains("CENTRAL AFRICAN REPUBLIC") || country.ToUpper().Contains("MAURITANIA") || country.ToUpper().Contains("ERITREA") || country.ToUpper().Contains("NAMIBIA") || country.ToUpper().Contains("GAMBIA") || country.ToUpper().Contains("BOTSWANA") || country.ToUpper().Contains("LESOTHO") || country.ToUpper().Contains("GUINEA-BISSAU") || country.ToUpper().Contains("EQUATORIAL GUINEA") || country.ToUpper().Contains("MAURITIUS") || country.ToUpper().Contains("ESWATINI") || country.ToUpper().Contains("CABO VERDE") || country.ToUpper().Contains("SAO TOME & PRINCIPE") || country.ToUpper().Contains("SEYCHELLES") || country.ToUpper().Contains("DJIBOUTI"))
+                    else if (country.ToUpper().Contains("EGYPT") || country.ToUpper().Contains("LEBANON") || country.ToUpper().Contains("NIGERIA") || country.ToUpper().Contains("ETHIOPIA") || country.ToUpper().Contains("SOMALIA") || country.ToUpper().Contains("COMOROS") || country.ToUpper().Contains("MAURITANIA") || country.ToUpper().Contains("NIGER") || country.ToUpper().Contains("MALI") || country.ToUpper().Contains("SENEGAL") || country.ToUpper().Contains("MOZAMBIQUE") || country.ToUpper().Contains("IVORY COAST") || country.ToUpper().Contains("CôTE D'IVOIRE") || country.ToUpper().Contains("UGANDA") || country.ToUpper().Contains("GABON") || country.ToUpper().Contains("SAINT HELENA") || country.ToUpper().Contains("CONGO") || country.ToUpper().Contains("TANZANIA") || country.ToUpper().Contains("KENYA") || country.ToUpper().Contains("ANGOLA") || country.ToUpper().Contains("MOZAMBIQUE") || country.ToUpper().Contains("GHANA") || country.ToUpper().Contains("MADAGASCAR") || country.ToUpper().Contains("CAMEROON") || country.ToUpper().Contains("SOUTH AFRICA") || country.ToUpper().Contains("BURKINA FASO") || country.ToUpper().Contains("MALAWI") || country.ToUpper().Contains("ZAMBIA") || country.ToUpper().Contains("CHAD") || country.ToUpper().Contains("SOMALIA") || country.ToUpper().Contains("ZIMBABWE") || (country.ToUpper().Contains("GUINEA") && !country.ToUpper().Contains("PAPUA")) || country.ToUpper().Contains("RWANDA") || country.ToUpper().Contains("BENIN") || country.ToUpper().Contains("BURUNDI") || country.ToUpper().Contains("SOUTH SUDAN") || country.ToUpper().Contains("TOGO") || country.ToUpper().Contains("SIERRA LEONE") || country.ToUpper().Contains("CONGO") || country.ToUpper().Contains("LIBERIA") || country.ToUpper().Contains("CENTRAL AFRICAN REPUBLIC") || country.ToUpper().Contains("MAURITANIA") || country.ToUpper().Contains("ERITREA") || country.ToUpper().Contains("NAMIBIA") || country.ToUpper().Contains("GAMBIA") || country.ToUpper().Contains("BOTSWANA") || country.ToUpper().Contains("LESOTHO") || country.ToUpper().Contains("GUINEA-BISSAU") || country.ToUpper().Contains("EQUATORIAL GUINEA") || country.ToUpper().Contains("MAURITIUS") || country.ToUpper().Contains("ESWATINI") || country.ToUpper().Contains("CABO VERDE") || country.ToUpper().Contains("SAO TOME & PRINCIPE") || country.ToUpper().Contains("SEYCHELLES") || country.ToUpper().Contains("DJIBOUTI"))
                     {
                         i = "11";
                     }
@@ -1332,7 +1333,7 @@ namespace CalraNia
                         i = "26";
                     }
                     //Oman
-                    else if (country.ToUpper().Contains("OMAN"))
+                    else if (country.ToUpper().Contains("OMAN") && !country.ToUpper().Contains("ROMANIA"))
                     {
                         if ((location.AdminName1 + "," + location.AdminName2 + "," + location.AdminName3 + "," + location.AdminName4 + "," + location.AdminName5).ToUpper().Contains("MUSCAT"))
                         {
@@ -1412,7 +1413,7 @@ namespace CalraNia
                         i = "42";
                     }
                     //United States & Caribbean
-                    else if (country.ToUpper().Contains("ANGUILLA") || country.ToUpper().Contains("ANTIGUA AND BARBUDA") || country.ToUpper().Contains("ARUBA") || country.ToUpper().Contains("BAHAMAS") || country.ToUpper().Contains("BARBADOS") || country.ToUpper().Contains("BELIZE") || country.ToUpper().Contains("BERMUDA") || country.ToUpper().Contains("BONAIRE, SINT EUSTATIUS, AND SABA") || country.ToUpper().Contains("BRITISH VIRGIN ISLANDS") || country.ToUpper().Contains("CANADA") || country.ToUpper().Contains("CAYMAN ISLANDS") || country.ToUpper().Contains("COSTA RICA") || country.ToUpper().Contains("CUBA") || country.ToUpper().Contains("CURAÇAO") || country.ToUpper().Contains("CURACAO") || country.ToUpper().Contains("DOMINICA") || country.ToUpper().Contains("DOMINICAN REPUBLIC") || country.ToUpper().Contains("EL SALVADOR") || country.ToUpper().Contains("GREENLAND") || country.ToUpper().Contains("GRENADA") || country.ToUpper().Contains("GUADELOUPE") || country.ToUpper().Contains("GUATEMALA") || country.ToUpper().Contains("HAITI") || country.ToUpper().Contains("HONDURAS") || country.ToUpper().Contains("JAMAICA") || country.ToUpper().Contains("MARTINIQUE") || country.ToUpper().Contains("MEXICO") || country.ToUpper().Contains("MONTSERRAT") || country.ToUpper().Contains("NICARAGUA") || country.ToUpper().Contains("PANAMA") || country.ToUpper().Contains("PUERTO RICO") || country.ToUpper().Contains("BONAIRE, SINT EUSTATIUS, AND SABA") || country.ToUpper().Contains("SAINT BARTHÉLEMY") || country.ToUpper().Contains("SAINT BARTHELEMY") || country.ToUpper().Contains("ST KITTS AND NEVIS") || country.ToUpper().Contains("SAINT LUCIA") || country.ToUpper().Contains("SAINT MARTIN") || country.ToUpper().Contains("SAINT PIERRE AND MIQUELON") || country.ToUpper().Contains("ST VINCENT AND GRENADINES") || country.ToUpper().Contains("SINT MAARTEN") || country.ToUpper().Contains("TRINIDAD AND TOBAGO") || country.ToUpper().Contains("TURKS AND CAICOS ISLANDS") || country.ToUpper().Contains("UNITED STATES OF AMERICA") || country.ToUpper().Contains("U.S. VIRGIN ISLANDS") || country.ToUpper().Contains("BONAIRE") || country.ToUpper().Contains("SINT EUSTATIUS") || country.ToUpper().Contains("SABA") || country.ToUpper().Contains("CURACAO") || country.ToUpper().Contains("SAINT BARTHELEMY") || country.ToUpper().Contains("SAINT KITTS AND NEVIS") || country.ToUpper().Contains("SAINT VINCENT AND THE GRENADINES") || country.ToUpper().Contains("UNITED STATES VIRGIN ISLANDS"))
+                    else if (country.ToUpper().Contains("ANGUILLA") || country.ToUpper().Contains("ANTIGUA AND BARBUDA") || country.ToUpper().Contains("ARUBA") || country.ToUpper().Contains("BAHAMAS") || country.ToUpper().Contains("BARBADOS") || country.ToUpper().Contains("BELIZE") || country.ToUpper().Contains("BERMUDA") || country.ToUpper().Contains("BONAIRE, SINT EUSTATIUS, AND SABA") || country.ToUpper().Contains("BRITISH VIRGIN ISLANDS") || country.ToUpper().Contains("CANADA") || country.ToUpper().Contains("CAYMAN ISLANDS") || country.ToUpper().Contains("COSTA RICA") || country.ToUpper().Contains("CUBA") || country.ToUpper().Contains("CURAÇAO") || country.ToUpper().Contains("CURACAO") || country.ToUpper().Contains("DOMINICA") || country.ToUpper().Contains("DOMINICAN REPUBLIC") || country.ToUpper().Contains("EL SALVADOR") || country.ToUpper().Contains("GREENLAND") || country.ToUpper().Contains("GRENADA") || country.ToUpper().Contains("GUADELOUPE") || country.ToUpper().Contains("GUATEMALA") || country.ToUpper().Contains("HAITI") || country.ToUpper().Contains("HONDURAS") || country.ToUpper().Contains("JAMAICA") || country.ToUpper().Contains("MARTINIQUE") || country.ToUpper().Contains("MEXICO") || country.ToUpper().Contains("MONTSERRAT") || country.ToUpper().Contains("NICARAGUA") || country.ToUpper().Contains("PANAMA") || country.ToUpper().Contains("PUERTO RICO") || country.ToUpper().Contains("BONAIRE, SINT EUSTATIUS, AND SABA") || country.ToUpper().Contains("SAINT BARTHÉLEMY") || country.ToUpper().Contains("SAINT BARTHELEMY") || country.ToUpper().Contains("ST KITTS AND NEVIS") || country.ToUpper().Contains("SAINT LUCIA") || country.ToUpper().Contains("SAINT MARTIN") || country.ToUpper().Contains("SAINT PIERRE AND MIQUELON") || country.ToUpper().Contains("ST VINCENT AND GRENADINES") || country.ToUpper().Contains("SINT MAARTEN") || country.ToUpper().Contains("TRINIDAD AND TOBAGO") || country.ToUpper().Contains("TURKS AND CAICOS ISLANDS") || country.ToUpper().Contains("UNITED STATES") || country.ToUpper().Contains("U.S. VIRGIN ISLANDS") || country.ToUpper().Contains("BONAIRE") || country.ToUpper().Contains("SINT EUSTATIUS") || country.ToUpper().Contains("SABA") || country.ToUpper().Contains("CURACAO") || country.ToUpper().Contains("SAINT BARTHELEMY") || country.ToUpper().Contains("SAINT KITTS AND NEVIS") || country.ToUpper().Contains("SAINT VINCENT AND THE GRENADINES") || country.ToUpper().Contains("UNITED STATES VIRGIN ISLANDS"))
                     {
                         i = "1";
                     }
@@ -1422,7 +1423,7 @@ namespace CalraNia
                 // Admin names and the place name are joined, lower-cased and stripped of spaces,
                 // so "Al Ain" and "Umm Al Quwain" match the spaceless keys below. Only the first
                 // matching key is kept.
-                string locationName = (location.AdminName1 + location.AdminName2 + location.AdminName3 + location.AdminName4 + location.AdminName5 + location.Name).Trim().Replace("'", "''").Replace(" ", "").ToLower();
+                string locationName = (location.AdminName1 + location.AdminName2 + location.AdminName3 + location.AdminName4 + location.AdminName5 + location.Name).Trim().Replace(" ", "").ToLower();
                 if (locationName.Contains("alain") || locationName.Contains("al-ain") || locationName.Contains("mundafinah"))
                 {
                     angularState = "alain";
@@ -1431,7 +1432,7 @@ namespace CalraNia
                 {
                     angularState = "ummalquwain";
                 }
-                else if (locationName.Contains("khawrfakkan") || locationName.Contains("khorFakkan") || locationName.Contains("khor'fakkan"))
+                else if (locationName.Contains("khawrfakkan") || locationName.Contains("khorfakkan") || locationName.Contains("khor'fakkan"))
                 {
                     angularState = "khawrfakkan";
                 }
@@ -1492,7 +1493,7 @@ namespace CalraNia
         {
             locMgr = context.GetSystemService(Context.LocationService) as LocationManager;
             bool isNetworkEnabled = locMgr.IsProviderEnabled(LocationManager.NetworkProvider);
-            bool isGPSEnabled = locMgr.IsProviderEnabled(LocationManager.NetworkProvider);
+            bool isGPSEnabled = locMgr.IsProviderEnabled(LocationManager.GpsProvider);
             return isGPSEnabled & isNetworkEnabled;
         }
 
@@ -1535,9 +1536,8 @@ namespace CalraNia
             {
                 if (IsNetworkAvailable())
                 {
-                    // The name is inserted into the query as it is, so spaces and other characters
-                    // are sent without encoding.
-                    JsonValue json = await GetJsonAsync("http://api.geonames.org/searchJSON?q=" + name + "&maxRows=100&username=YOUR_GEONAMES_USERNAME&style=full");
+                    // The name is encoded, so spaces and characters such as & stay within the query.
+                    JsonValue json = await GetJsonAsync("http://api.geonames.org/searchJSON?q=" + System.Uri.EscapeDataString(name) + "&maxRows=100&username=YOUR_GEONAMES_USERNAME&style=full");
 
 
                     JsonValue swldelay = json["geonames"];
@@ -1882,6 +1882,7 @@ namespace CalraNia
                                 {
                                     error = true;
                                     DynamicText.Text = "Timeout, Check your network and try again";
+                                    locMgr.RemoveUpdates(this);
                                 }
                             }
                             dialog1.FindViewById<MyTextView>(Resource.Id.timeXtv).Enabled = true;

@@ -708,6 +708,11 @@ namespace CalraNia
             MMDD = month.ToString().PadLeft(2, '0') + day.ToString().PadLeft(2, Convert.ToChar("0"));
             JDate = JulianDate(year, month, day) - (lng / (360));
             var prayerTimes = computeDayTimes();
+            // The start times are read from 24-hour text, whichever format the shown text takes.
+            int shownFormat = this.timeFormat;
+            this.timeFormat = Time24;
+            var prayerTimes24 = computeDayTimes();
+            this.timeFormat = shownFormat;
 
             Prayer prayer;
             SimpleDateFormat df2Us = new SimpleDateFormat("yyyyMMdd", Locale.Us);
@@ -734,11 +739,12 @@ namespace CalraNia
                     prayer.SalahInfo = SalahInfo[i];
                     prayer.PrayerIndex = i;
 
-                    // 12-hour text such as 05:12 am becomes 24-hour 05:12 so the split below can
-                    // read hour and minute. In Time24 the text is already HH:mm.
-                    if (this.timeFormat == 1)
+                    // Text in any other format, such as 7:12 with no suffix, becomes 24-hour 19:12
+                    // so the split below can read hour and minute. In Time24 the text is already
+                    // HH:mm.
+                    if (this.timeFormat != Time24)
                     {
-                        prayerTimes[i] = df5Us.Format(df4Us.Parse(prayerTimes[i]));
+                        prayerTimes[i] = prayerTimes24[i];
                     }
 
                     // A fresh Calendar per prayer, since each Prayer keeps its own instance.
@@ -1082,10 +1088,11 @@ namespace CalraNia
                 double[] times = new[] { 5.0, 6, 12, 13, 18, 18, 18 }; //default times
 
                 // Each pass feeds the previous results back as time estimates, refining the sun
-                // position used for each event.
+                // position used for each event. A later pass takes the seven events back out of
+                // the 11 slots.
                 for (int i = 1; i <= numIterations; i++)
                 {
-                    times = computeTimes(times);
+                    times = computeTimes(times.Length == 7 ? times : new[] { times[0], times[1], times[4], times[5], times[6], times[7], times[9] });
                 }
                 // Method offsets are added after adjustTimes, so they also move any clamped time.
                 times = adjustTimes(times);

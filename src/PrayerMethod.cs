@@ -26,7 +26,13 @@ namespace CalraNia
             FindViewById<MyTextView>(Resource.Id.Send).Click += async(object sender, EventArgs e) =>
             {
                 string MapsUrl = "http://maps.googleapis.com/maps/api/geocode/json?address=srinagar&sensor=true";
-               var MapsJsonString = await FetchLocationAsync(MapsUrl);
+                try
+                {
+                    var MapsJsonString = await FetchLocationAsync(MapsUrl);
+                }
+                catch (Exception)
+                {
+                }
             };
         }
 

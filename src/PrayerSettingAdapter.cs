@@ -72,7 +72,7 @@ namespace CalraNia
 		public bool IsLocationEnabled()
 		{
 			locMgr = context.GetSystemService (Context.LocationService) as LocationManager;
-			bool gps = locMgr.IsProviderEnabled (LocationManager.NetworkProvider);
+			bool gps = locMgr.IsProviderEnabled (LocationManager.GpsProvider);
 			bool network = locMgr.IsProviderEnabled (LocationManager.NetworkProvider);
 			return gps & network;
 		}

@@ -106,8 +106,8 @@ namespace CalraNia
             holder.Tittle.Text = v.Name + ", " + v.AdminName1;
             holder.Index = position;
             // The checked state comes from SelectedIndex, so a recycled view never shows a stale
-            // check.
-            if (position == SelectedIndex) { holder.Toggle.Checked = true; } else { holder.Toggle.Checked = false; }
+            // check, and CurrentToggle follows the view that shows the selected city.
+            if (position == SelectedIndex) { holder.Toggle.Checked = true; CurrentToggle = holder.Toggle; } else { holder.Toggle.Checked = false; if (CurrentToggle == holder.Toggle) { CurrentToggle = null; } }
 
             return convertView;
         }

@@ -22,6 +22,20 @@ namespace CalraNia.Tests
         }
 
         [Fact]
+        public void SavedCountryPicksItsCalculationMethod()
+        {
+            InstallDatabase();
+            int Method(string country)
+            {
+                new LProvider(null, 0).UpdateLocationParameters(new MyLocation(1, 1, "Town", "", "", "", "", "", 0, country, 0, "UTC"));
+                return new Database().GetIntQuery("select methodid from Prayer where id = 1 and value = 1;");
+            }
+            Assert.Equal(1, Method("United States"));
+            Assert.Equal(25, Method("Oman"));
+            Assert.Equal(2, Method("Romania"));
+        }
+
+        [Fact]
         public void CitySearchThatMatchesNothingSaysSo()
         {
             var splash = Device.Launch();

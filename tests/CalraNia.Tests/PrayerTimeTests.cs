@@ -67,6 +67,18 @@ namespace CalraNia.Tests
         }
 
         [Fact]
+        public void EveryTimeFormatGivesTheSameStartTimes()
+        {
+            long[] Starts() => new Intializer().GetPrayer(2026, 3, 21).GetPrayerList(2026, 3, 21).Select(p => p.StartTimeLong.TimeInMillis / 60000).ToArray();
+            var twelveHour = Starts();
+            foreach (int format in new[] { 0, 2, 3 })   // 24 hour, 12 hour with no suffix, decimal hours
+            {
+                new Database().ExecuteQuery("update Prayer set value = (methodid = ?) where id = 7;", format);
+                Assert.Equal(twelveHour, Starts());
+            }
+        }
+
+        [Fact]
         public void SummerDayOfADaylightSavingPlaceIsOnSummerTimeWithAllPrayers()
         {
             var db = new Database();
