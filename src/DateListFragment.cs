@@ -87,8 +87,12 @@ namespace CalraNia
 				if(MonthView == true)
 				{
 					// In month mode the position is the month index, 0 for Jan through 11 for Dec,
-					// which matches Calendar's zero-based months.
+					// which matches Calendar's zero-based months. The day is kept within the picked
+					// month, so the 31st with February picked gives February 28, not March.
+					int dayOfMonth = cal.Get(CalendarField.Date);
+					cal.Set(CalendarField.Date, 1);
 					cal.Set(CalendarField.Month, (int)(e.Position));
+					cal.Set(CalendarField.Date, Math.Min(dayOfMonth, cal.GetActualMaximum(CalendarField.Date)));
 					SetDays(0);
 					MonthView = false;
 					MonthOpenedNoDateChecked=false;

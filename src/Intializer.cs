@@ -44,6 +44,8 @@ namespace CalraNia
             p.SetDataSource(afd.FileDescriptor, afd.StartOffset, afd.Length);
             p.Prepare();
             double retVal = (double)p.Duration;
+            p.Release();
+            afd.Close();
             return retVal;
 
         }
@@ -61,7 +63,9 @@ namespace CalraNia
 
             content.Put(Android.Provider.MediaStore.MediaColumns.MimeType, "audio/mp3");
             content.Put(Android.Provider.MediaStore.MediaColumns.DisplayName, name + ".mp3");
-            content.Put(Android.Provider.MediaStore.MediaColumns.Size, GetDuration(filePath));
+            AssetFileDescriptor sizeFd = Application.Context.Assets.OpenFd(filePath);
+            content.Put(Android.Provider.MediaStore.MediaColumns.Size, sizeFd.Length);
+            sizeFd.Close();
             content.Put(Android.Provider.MediaStore.MediaColumns.Title, name);
             content.Put(Android.Provider.MediaStore.Audio.IAudioColumns.Artist, Artist);
             content.Put(Android.Provider.MediaStore.Audio.IAudioColumns.IsRingtone, true);
@@ -69,13 +73,13 @@ namespace CalraNia
             content.Put(Android.Provider.MediaStore.Audio.IAudioColumns.IsAlarm, true);
             content.Put(Android.Provider.MediaStore.Audio.IAudioColumns.IsMusic, false);
 
-            // The entry is created before the data is copied, so it exists even if the copy below
+            // The entry is created before the data is copied, and removed again if the copy below
             // fails.
             Android.Net.Uri uri = MediaStore.Audio.Media.ExternalContentUri;
             Android.Net.Uri newUri = resolver.Insert(uri, content);
             try
             {
-                // Copy errors are swallowed and the URI is still returned.
+                // On a copy error the entry is deleted and null is returned.
                 using (var stream = Application.Context.Assets.OpenFd(filePath).CreateInputStream())
                 using (var outputStream = resolver.OpenOutputStream(newUri))
                 {
@@ -90,6 +94,8 @@ namespace CalraNia
             }
             catch (Exception e)
             {
+                resolver.Delete(newUri, null, null);
+                newUri = null;
             }
 
             return newUri;

@@ -559,10 +559,11 @@ namespace CalraNia
         {
             AlarmManager alarmManager = (AlarmManager)context.GetSystemService(Context.AlarmService);
             Intent intent = new Intent(context, this.Class);
+            // The extras go in before the PendingIntent is made: the receiver's daily hadith path
+            // reads the type and the request code.
+            intent.PutExtra("Type", "Hadith");
+            intent.PutExtra("RequestCode", requestCode.ToString());
             PendingIntent sender = PendingIntent.GetBroadcast(context, requestCode, intent, PendingIntentFlags.UpdateCurrent);
-            // The extra is added after the PendingIntent is created, so the scheduled broadcast
-            // may not carry it.
-            intent.PutExtra("type", "daily");
             long nextNotifyTime = 0;
             Java.Util.Calendar calendar = Java.Util.Calendar.Instance;
             Java.Util.Calendar calendarNow = Java.Util.Calendar.Instance;

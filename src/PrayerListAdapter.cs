@@ -72,8 +72,9 @@ namespace CalraNia
 
 			Prayer c = items[position];
 
-			// The one layoutparam object is shared by every row and mutated here, so each branch
-			// must set all four margins before assigning it.
+			// Each row gets a layoutparam object of its own, so setting one row's margins leaves
+			// the other rows' margins as they are.
+			layoutparam = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.WrapContent, LinearLayout.LayoutParams.WrapContent);
 			if(position == 0)
 			{
 				

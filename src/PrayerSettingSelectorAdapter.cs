@@ -45,6 +45,7 @@ namespace CalraNia
         {
             this.context = context;
             this.items = items;
+            SelectedIndex = items.FindLastIndex(item => item.Value == 1);
             ParentContext = pcontext;
             this.MultiSelect = MultiSelect;
             context.FindViewById<TextView>(Resource.Id.TitleTextView).Text = Line1;
@@ -141,8 +142,8 @@ namespace CalraNia
             holder.Toggle.Click += holder.ToggleHandler;
             holder.Index = position;
             holder.Toggle.Tag = position;
-            // Binding records the last row with value 1 as SelectedIndex, so the single choice is
-            // known only after that row has been drawn.
+            // Binding records the last row with value 1 as SelectedIndex, as the constructor did
+            // for the rows not drawn yet.
             if (v.Value == 1)
             {
                 SelectedIndex = position;

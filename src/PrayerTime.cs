@@ -144,7 +144,7 @@ namespace CalraNia
                 AdRequest adRequest = new AdRequest.Builder().Build();
                 mAdView.LoadAd(adRequest);
                 // The interstitial is created only while MyGlobals.ShowInterstitial is set.
-                // OnBackPressed relies on that same flag before it touches mInterstitialAd.
+                // OnBackPressed checks that flag and that mInterstitialAd exists before using it.
                 if (MyGlobals.ShowInterstitial)
                 {
                     mInterstitialAd = new InterstitialAd(this);
@@ -478,8 +478,8 @@ namespace CalraNia
             FindViewById<TextView>(Resource.Id.tv5).Text = "Loading...";
 
             TextView tv3 = FindViewById<TextView>(Resource.Id.tv3);
-            // The handler is added on every call, including each OnResume and refresh, without
-            // being removed first. Each call adds one more subscription.
+            // Removing before adding keeps exactly one handler across OnResume and refresh calls.
+            tv3.Click -= tv3_Click;
             tv3.Click += tv3_Click;
 
             LinearLayout prayerlayout = FindViewById<LinearLayout>(Resource.Id.prayerlayout);
@@ -594,11 +594,11 @@ namespace CalraNia
             }
             else
             {
-                // This is reached only when ShowInterstitial is true, which is also when
-                // mInterstitialAd was created in OnCreate. Clearing the flag after showing limits
-                // the interstitial to one per time the flag is set, and after that the back press
+                // mInterstitialAd is null when the flag was clear in OnCreate or the ad setup
+                // threw before creating it. Clearing the flag after showing limits the
+                // interstitial to one per time the flag is set, and after that the back press
                 // closes the screen.
-                if (MyGlobals.ShowInterstitial && mInterstitialAd.IsLoaded)
+                if (MyGlobals.ShowInterstitial && mInterstitialAd != null && mInterstitialAd.IsLoaded)
                 {
                     mInterstitialAd.Show();
                     MyGlobals.ShowInterstitial = false;

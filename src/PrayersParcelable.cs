@@ -100,19 +100,19 @@ namespace CalraNia
 
 		}
 		/// <summary>
-		/// Fills the nested Prayer rather than this object's own fields, which stay at defaults
-		/// after unparcelling.
+		/// Fills this object's own fields, so it can be read and parcelled again, and the nested
+		/// Prayer with the same values.
 		/// </summary>
 		public PrayerParcelable(Parcel parcel) 
 		{
 			this.Prayer = new Prayer
 			{
-				PrayerIndex = parcel.ReadInt (),
-				EnglishName = parcel.ReadString (),
-				ArabicName = parcel.ReadString(),
-				StartTime = parcel.ReadString (),
-				Date = parcel.ReadString (),
-				SalahInfo = parcel.ReadString (),
+				PrayerIndex = prayerIndex = parcel.ReadInt (),
+				EnglishName = englishName = parcel.ReadString (),
+				ArabicName = arabicName = parcel.ReadString(),
+				StartTime = startTime = parcel.ReadString (),
+				Date = date = parcel.ReadString (),
+				SalahInfo = info = parcel.ReadString (),
 				StartTimeLong = null
 			};
 		}

@@ -35,6 +35,15 @@ namespace CalraNia.Tests
             var share = Device.OtherApps.Single();
             Assert.Equal(Android.Content.Intent.ActionSend, share.Action);
             Assert.EndsWith(Path.GetFileName(image), share.GetExtra(Android.Content.Intent.ExtraStream).ToString());
+
+            Say("swipe right");
+            Say("click myTextView1");
+            Say("item iBook 6");               // July
+            Say("item iBook 30");              // the 31st
+            Say("swipe right");
+            Say("click myTextView1");
+            Say("item iBook 1");               // February
+            Assert.Equal("Feb", Text("myTextView1"));
         }
     }
 }
