@@ -186,16 +186,18 @@ namespace CalraNia
                 }
                 catch
                 {
+                    // Whether or not the table was made and can be dropped, the plain search
+                    // stands in for the full-text one that failed.
                     try
                     {
                         db.ExecuteQuery(SQLDROP_Temp_S);
                     }
                     catch
                     {
-                        ResultHadith = db.GetQuery<ContentItem>(queryselecthadithfromdb_backup, "%" + keyword + "%");
-                        HadithCoune = db.GetIntQuery(queryselecthadithcountfromdb_backup, "%" + keyword + "%");
-                        HadithCount = HadithCoune.ToString();
                     }
+                    ResultHadith = db.GetQuery<ContentItem>(queryselecthadithfromdb_backup, "%" + keyword + "%");
+                    HadithCoune = db.GetIntQuery(queryselecthadithcountfromdb_backup, "%" + keyword + "%");
+                    HadithCount = HadithCoune.ToString();
                 }
 
                 db = null;
@@ -446,7 +448,9 @@ namespace CalraNia
 
 		protected override void OnCreate(Bundle bundle)
 		{
-			base.OnCreate(bundle);
+			// No fragment is restored from saved state: each holds this activity's views and
+			// menu, so IntiatizeReader builds them anew.
+			base.OnCreate(null);
 			IntiatizeReader();
 		}
 
@@ -489,9 +493,9 @@ namespace CalraNia
 		{
 			if (NotBookView || !(_menu.IsMenuShowing))
 			{
-				// The flag is tested first, so mInterstitialAd is only touched when it was created
-				// in IntiatizeReader.
-				if (MyGlobals.ShowInterstitial && mInterstitialAd.IsLoaded)
+				// mInterstitialAd is null when the ad setup in IntiatizeReader threw before
+				// creating it, so it is checked as well as the flag.
+				if (MyGlobals.ShowInterstitial && mInterstitialAd != null && mInterstitialAd.IsLoaded)
 				{
 					mInterstitialAd.Show();
 					MyGlobals.ShowInterstitial = false;

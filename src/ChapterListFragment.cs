@@ -128,10 +128,12 @@ namespace CalraNia
 						cview.Adapter = new ContentListAdapter(Activity, dbHadith, string.Empty, e.Position);
 						dbase = null;
                         // When opened with a chapter id, ContentID is read as the row position to
-                        // scroll to, so it must parse as an int.
+                        // scroll to, so it must parse as an int. The chapter id is then used up,
+                        // so a later start or chapter click neither repeats nor scrolls there.
                         if (!string.IsNullOrEmpty(ChapterID))
                         {
                             cview.SetSelection(int.Parse(ContentID));
+                            ChapterID = null;
                         }
 					});
 				}));

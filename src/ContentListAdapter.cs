@@ -120,9 +120,10 @@ namespace CalraNia
 
 				// Highlighting applies only when keyword holds a non-blank character.
 				if (!String.IsNullOrEmpty (keyword) && !String.IsNullOrWhiteSpace (keyword)) {
-						string arabictext = item.EnglishText;
-						string englishtext = item.ArabicText;
-						string meaningtext = item.Meaning;
+						// A missing text is highlighted as an empty one.
+						string arabictext = item.EnglishText ?? string.Empty;
+						string englishtext = item.ArabicText ?? string.Empty;
+						string meaningtext = item.Meaning ?? string.Empty;
 
 						// Each word matches case-insensitively and as literal text through
 						// Regex.Escape, and $1 keeps the casing found. For example, keyword

@@ -95,7 +95,7 @@ namespace CalraNia
 			List<ExtraChapter> chapters = db.GetQuery<ExtraChapter> (extraSql);
 			lview.Adapter = new ExtraChapterMenuListAdapter (Activity,chapters);
 			if (!string.IsNullOrEmpty (ChapterID)) {
-				lview.SetSelection (5);
+				lview.SetSelection (int.Parse (ChapterID));
 			}
 
 			lview.ItemClick+= (object sender, AdapterView.ItemClickEventArgs e) => {
@@ -140,8 +140,10 @@ namespace CalraNia
 						db2=null;
 						if (!string.IsNullOrEmpty (ChapterID)) {
 							// ContentID is parsed here, so it must be numeric whenever ChapterID
-							// is set.
+							// is set. The chapter id is then used up, so a later start or chapter
+							// click neither repeats nor scrolls there.
 							cview.SetSelection (int.Parse (ContentID));
+							ChapterID = null;
 						}
 
 					});

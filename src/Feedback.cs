@@ -57,7 +57,8 @@ namespace CalraNia
 			// Acts only for the mail request and only after the activity was stopped while the
 			// chooser was up.
 			if (requestCode == 9 & emailing==true) {
-				if(string.IsNullOrEmpty(box.Text))
+				// A sent message is cleared from the box and the confirmation shown.
+				if(!string.IsNullOrEmpty(box.Text))
 				{
 					MyTextView EmailMsg = FindViewById<MyTextView> (Resource.Id.emailMsg);
 					box.Text=string.Empty;

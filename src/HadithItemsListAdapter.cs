@@ -52,6 +52,8 @@ namespace CalraNia
                 // strings.
                 if (item.ParentIndexID.ToString()!= "28" && item.ParentIndexID.ToString() != "29")
                 {
+                    // A recycled row may carry the three-line cap; other rows have no cap.
+                    holder.Hadith.SetMaxLines(int.MaxValue);
 					holder.Hadith.TextFormatted = (Html.FromHtml (items [position].IndexID.ToString () + " - " + items [position].IndexText) as ICharSequence);
                 }
                 else

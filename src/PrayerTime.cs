@@ -50,7 +50,9 @@ namespace CalraNia
 
         protected override void OnCreate(Bundle bundle)
         {
-            base.OnCreate(bundle);
+            // The date menu fragment is not restored from saved state: it holds this activity's
+            // views and menu, so it is built anew below.
+            base.OnCreate(null);
             // The "notify" extra only switches which ad unit IDs are used. Both back-press
             // branches behave the same.
             notify = Intent.GetBooleanExtra("notify", false);

@@ -66,6 +66,7 @@ namespace CalraNia
             holder.ParaID = v.ParaID;
             holder.SurahID = v.SurahID;
             holder.AyahID = v.AyahID;
+            holder.AyahName.Text = v.AyahIdArabic;
 
             // The highlight matches on the verse id, so two verses with the same id in the list
             // would both be highlighted.

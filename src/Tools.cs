@@ -61,6 +61,7 @@ namespace CalraNia
         Rect rct;
         bool notify;
         MediaPlayer player;
+        OnRingerModeChangeReciever receiver;
         protected AdView mAdView;
         protected InterstitialAd mInterstitialAd;
 
@@ -260,19 +261,21 @@ namespace CalraNia
             try
             {
                 // One player is kept for the screen. A reused player is stopped and reset first,
-                // since SetDataSource needs it back in the idle state.
+                // since SetDataSource needs it back in the idle state. Stop throws on a player
+                // that is idle or failed, and reset is still needed then.
                 if (player == null)
                 {
                     player = new MediaPlayer();
                 }
                 else
                 {
-                    player.Stop();
+                    try { player.Stop(); } catch (System.Exception) { }
                     player.Reset();
                 }
                 var fis = new Java.IO.FileInputStream(new Java.IO.File(LocalPath));
 
                 player.SetDataSource(fis.FD);
+                fis.Close();
                 // Synchronous prepare on the UI thread, followed directly by Start.
                 player.Prepare();
                 player.Start();
@@ -486,7 +489,7 @@ namespace CalraNia
                 // 14:50 plus 15 minutes becomes 15:05.
                 c.Set(CalendarField.HourOfDay, c.Get(CalendarField.HourOfDay) + hours);
                 c.Set(CalendarField.Minute, c.Get(CalendarField.Minute) + minutes);
-                c.Set(CalendarField.Second, c.Get(CalendarField.Minute));
+                c.Set(CalendarField.Second, c.Get(CalendarField.Second));
 
                 // Alarms with ids 888 and 777 are scheduled around the ringer change, both for the
                 // same end time.
@@ -498,13 +501,16 @@ namespace CalraNia
                     + (minutes != 0 ? " " + minutes + " minutes" : ""), ToastLength.Short);
 
             }
-            // A new receiver for ringer and interruption-filter changes is registered on every
-            // call, including when the phone was already silent.
-            OnRingerModeChangeReciever receiver = new OnRingerModeChangeReciever();
-            IntentFilter filter = new IntentFilter();
-            filter.AddAction("android.media.RINGER_MODE_CHANGED");
-            filter.AddAction("android.app.action.INTERRUPTION_FILTER_CHANGED");
-            RegisterReceiver(receiver, filter);
+            // One receiver for ringer and interruption-filter changes is registered by the first
+            // call, including when the phone was already silent, and unregistered in OnDestroy.
+            if (receiver == null)
+            {
+                receiver = new OnRingerModeChangeReciever();
+                IntentFilter filter = new IntentFilter();
+                filter.AddAction("android.media.RINGER_MODE_CHANGED");
+                filter.AddAction("android.app.action.INTERRUPTION_FILTER_CHANGED");
+                RegisterReceiver(receiver, filter);
+            }
         }
 
         /// <summary>
@@ -589,6 +595,16 @@ namespace CalraNia
             if (mAdView != null)
             {
                 mAdView.Destroy();
+            }
+            if (receiver != null)
+            {
+                UnregisterReceiver(receiver);
+            }
+            // The sample player is released here too when the screen goes without a back press.
+            if (player != null)
+            {
+                player.Release();
+                player = null;
             }
             base.OnDestroy();
         }

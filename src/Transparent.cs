@@ -48,12 +48,12 @@ namespace CalraNia
 		protected override void OnResume()
 		{
 			base.OnResume();
-			// OnResume is called after the dialog has been shown and cancelled, so the activity
-			// closes here and never stays visible.
+			// OnResume follows OnCreate at once. Finish only asks for the close, so the dialog's
+			// queued show and cancel, which start the share, still run first; the system calls
+			// OnDestroy itself afterwards.
 			if (destroy)
 			{
-				base.OnBackPressed();
-				base.OnDestroy();
+				Finish();
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace CalraNia
 					{ MyToast.Show(context, "Content too long it can get clipped by target app, use copy option instead.", ToastLength.Short); }
 					else
 					{ MyToast.Show(context, "Content too long, sharing via text mode.", ToastLength.Short); }
-					Intent intent = new Intent(Intent.ActionSendMultiple);
+					Intent intent = new Intent(Intent.ActionSend);
 					intent.SetType("text/*");
 					intent.PutExtra(Intent.ExtraSubject, (heading0 + "\n" + heading1).Trim());
 					intent.PutExtra(Intent.ExtraText, (heading0 + "\n" + heading1).Trim() + "\n\n" + (t1 + "\n" + t2 + "\n" + t3).Trim() + "\n\nGet App at http://get.example/app");
@@ -514,8 +514,8 @@ namespace CalraNia
 			if (requestCode == 5 || requestCode == 6)
 			{
 				// Only the first grant result is checked, which is fine location in both request
-				// arrays.
-				if (grantResults[0] == Android.Content.PM.Permission.Denied)
+				// arrays. An interrupted request has no results and counts as denied.
+				if (grantResults.Length == 0 || grantResults[0] == Android.Content.PM.Permission.Denied)
 				{
 
 					Dialog sDialog = new Dialog(this);

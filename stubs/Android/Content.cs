@@ -27,6 +27,7 @@ namespace Android.Content
         public string GetString(int resId) => Resources.GetString(resId);
         public virtual void SendBroadcast(Intent intent) => Device.SendBroadcast(intent);
         public Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter) { Device.RegisterReceiver(receiver, filter); return null; }
+        public void UnregisterReceiver(BroadcastReceiver receiver) => Device.UnregisterReceiver(receiver);
         public Res.TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs) => new Res.TypedArray(set, attrs);
     }
 

@@ -286,6 +286,7 @@ namespace Android
         }
 
         internal static void RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter) => registered.Add((receiver, filter));
+        internal static void UnregisterReceiver(BroadcastReceiver receiver) => registered.RemoveAll(r => r.Receiver == receiver);
 
         internal static void Send(PendingIntent pending)
         {

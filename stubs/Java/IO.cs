@@ -20,5 +20,6 @@ namespace Java.IO
     {
         public FileDescriptor FD { get; }
         public FileInputStream(File file) { FD = new FileDescriptor(file.AbsolutePath); }
+        public void Close() { }
     }
 }

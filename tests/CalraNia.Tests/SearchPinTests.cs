@@ -43,6 +43,9 @@ namespace CalraNia.Tests
             Search("zebra");
             Assert.Empty(Found());
             Assert.Equal("No Hadith mattched your keyword, 0 records found", Text("tvtitle2"));
+
+            Search("kindness\"");                   // no full-text query: the plain search counts
+            Assert.Equal("No Hadith mattched your keyword, 0 records found", Text("tvtitle2"));
         }
 
         [Fact]
