@@ -709,16 +709,18 @@ namespace CalraNia
             JDate = JulianDate(year, month, day) - (lng / (360));
             var prayerTimes = computeDayTimes();
             // The start times are read from 24-hour text, whichever format the shown text takes.
-            int shownFormat = this.timeFormat;
-            this.timeFormat = Time24;
-            var prayerTimes24 = computeDayTimes();
-            this.timeFormat = shownFormat;
+            var prayerTimes24 = prayerTimes;
+            if (this.timeFormat != Time24)
+            {
+                int shownFormat = this.timeFormat;
+                this.timeFormat = Time24;
+                prayerTimes24 = computeDayTimes();
+                this.timeFormat = shownFormat;
+            }
 
             Prayer prayer;
             SimpleDateFormat df2Us = new SimpleDateFormat("yyyyMMdd", Locale.Us);
             SimpleDateFormat df1Us = new SimpleDateFormat("MMMM dd", Locale.Us);
-            SimpleDateFormat df4Us = new SimpleDateFormat("hh:mm aa", Locale.Us);
-            SimpleDateFormat df5Us = new SimpleDateFormat("HH:mm", Locale.Us);
 
             // Display date in US English, so 20240305 becomes March 05.
             var Dt = (df1Us.Format(df2Us.Parse(year.ToString() + (month).ToString("D2") + day.ToString("D2"))));
