@@ -47,7 +47,7 @@ namespace CalraNia
         public static int Oman = 27;
         public static int Muscat = 28;
         public static int Palestine = 29;
-        public static int Isreal = 30;
+        public static int Israel = 30;
         public static int Qatar = 31;
         public static int Russia = 32;
         public static int SingaporeMUIS = 33;
@@ -178,7 +178,7 @@ namespace CalraNia
             methodParams[Muscat] = new double[] { 17.74, 1, 2, 0, 18.229, 0, 0, 1, 6, 6, 6, 0 };
             methodParams[Oman] = new double[] { 18, 1, 5, 0, 18, 0, 0, 0, 5, 5, 0, 1 };
             methodParams[Palestine] = new double[] { 20.11, 1, 2, 0, 17.9, 0, 0, -10, 0, 0, 8, 0 };
-            methodParams[Isreal] = new double[] { 20.11, 1, 2, 0, 17.9, 0, 0, -5, 0, 0, 4, 0 };
+            methodParams[Israel] = new double[] { 20.11, 1, 2, 0, 17.9, 0, 0, -5, 0, 0, 4, 0 };
             methodParams[Qatar] = new double[] { 18, 1, 2, 1, 90, 0, 0, 0, 0, 0, 2, 0 };
             methodParams[Russia] = new double[] { 9.025, 1, 2, 0, 9.018, 0, 0, 0, 1, 1, 1, 0 };
             methodParams[SingaporeMUIS] = new double[] { 20, 1, 2, 0, 18, 0, 0, 0, 0, 0, 0, 0 };
@@ -412,7 +412,7 @@ namespace CalraNia
         {
             // Subtracting lng / 360 of a day moves the epoch to the local meridian; lng 90 shifts
             // it by 0.25 day.
-            JDate = JulianDate(year, month, day) - (lng / (360));
+            JDate = JulianDate(year, month, day) - (lng / 360);
             return computeDayTimes();
         }
 
@@ -443,12 +443,12 @@ namespace CalraNia
             // scan runs in chronological order.
             if (CTime.TimeInMillis > currDateTime.TimeInMillis)
             {
-                var agg = GetPrayerList(year, month, day - 1);
-                var abb = agg[10].StartTimeLong;
+                var yesterdayPrayers = GetPrayerList(year, month, day - 1);
+                var yesterdayTahajjud = yesterdayPrayers[10].StartTimeLong;
 
-                if (abb.TimeInMillis > CTime.TimeInMillis)
+                if (yesterdayTahajjud.TimeInMillis > CTime.TimeInMillis)
                 {
-                    prayerList[10].StartTimeLong = abb;
+                    prayerList[10].StartTimeLong = yesterdayTahajjud;
                     prayerList = prayerList.OrderBy(o => o.StartTimeLong.TimeInMillis).ToList();
                 }
 
@@ -489,8 +489,8 @@ namespace CalraNia
             // 1-based.
             try
             {
-                string CPENGLGISH = string.Empty;
-                string CPARABIC = string.Empty;
+                string CPEnglish = string.Empty;
+                string CPArabic = string.Empty;
                 string CPDate = string.Empty;
                 string CPStartTime = string.Empty;
                 Calendar CPStartTimeLong, CPEndTimeLong;
@@ -523,25 +523,25 @@ namespace CalraNia
                 // today's Fajr.
                 if (CPIndex == -1)
                 {
-                    var aa = GetPrayerList(year, month, day - 1);
-                    if (aa[10].StartTimeLong.Time.Before(aa[9].StartTimeLong.Time))
+                    var yesterdayPrayers = GetPrayerList(year, month, day - 1);
+                    if (yesterdayPrayers[10].StartTimeLong.Time.Before(yesterdayPrayers[9].StartTimeLong.Time))
                     {
-                        aa[10].StartTimeLong.Add(CalendarField.Date, 1);
+                        yesterdayPrayers[10].StartTimeLong.Add(CalendarField.Date, 1);
                     }
-                    if (aa[10].StartTimeLong.Time.After(CTime.Time))
+                    if (yesterdayPrayers[10].StartTimeLong.Time.After(CTime.Time))
                     {
 
-                        CPENGLGISH = aa[9].EnglishName;
-                        CPARABIC = aa[9].ArabicName;
-                        CPDate = aa[9].Date;
-                        CPStartTime = aa[9].StartTime;
+                        CPEnglish = yesterdayPrayers[9].EnglishName;
+                        CPArabic = yesterdayPrayers[9].ArabicName;
+                        CPDate = yesterdayPrayers[9].Date;
+                        CPStartTime = yesterdayPrayers[9].StartTime;
                     }
                     else
                     {
-                        CPENGLGISH = aa[10].EnglishName;
-                        CPARABIC = aa[10].ArabicName;
-                        CPDate = aa[10].Date;
-                        CPStartTime = aa[10].StartTime;
+                        CPEnglish = yesterdayPrayers[10].EnglishName;
+                        CPArabic = yesterdayPrayers[10].ArabicName;
+                        CPDate = yesterdayPrayers[10].Date;
+                        CPStartTime = yesterdayPrayers[10].StartTime;
                     }
                     CPStartTimeLong = prayerList[0].StartTimeLong;
                     CPEndTimeLong = prayerList[0].StartTimeLong;
@@ -557,19 +557,19 @@ namespace CalraNia
                 else if (CPIndex == 9)
                 {
 
-                    var bb = GetPrayerList(year, month, day + 1);
+                    var tomorrowPrayers = GetPrayerList(year, month, day + 1);
 
                     // After Isha, the window runs from Tahajjud to tomorrow's Fajr.
                     CPStartTimeLong = prayerList[br_idx].StartTimeLong;
-                    CPEndTimeLong = bb[0].StartTimeLong;
+                    CPEndTimeLong = tomorrowPrayers[0].StartTimeLong;
 
                 }
                 else if (CPIndex == 10)
                 {
-                    var bb = GetPrayerList(year, month, day + 1);
+                    var tomorrowPrayers = GetPrayerList(year, month, day + 1);
 
-                    CPStartTimeLong = bb[0].StartTimeLong;
-                    CPEndTimeLong = bb[0].StartTimeLong;
+                    CPStartTimeLong = tomorrowPrayers[0].StartTimeLong;
+                    CPEndTimeLong = tomorrowPrayers[0].StartTimeLong;
                 }
                 else
                 {
@@ -582,13 +582,13 @@ namespace CalraNia
 
                 if (CPIndex != -1)
                 {
-                    CPENGLGISH = prayerList[CPIndex].EnglishName;
-                    CPARABIC = prayerList[CPIndex].ArabicName;
+                    CPEnglish = prayerList[CPIndex].EnglishName;
+                    CPArabic = prayerList[CPIndex].ArabicName;
                     CPDate = prayerList[CPIndex].Date;
                     CPStartTime = prayerList[CPIndex].StartTime;
                 }
 
-                return new Object[] { CPIndex, br_idx, NPIndex, CPENGLGISH, CPARABIC, CPDate, CPStartTime, CPStartTimeLong, CPEndTimeLong };
+                return new Object[] { CPIndex, br_idx, NPIndex, CPEnglish, CPArabic, CPDate, CPStartTime, CPStartTimeLong, CPEndTimeLong };
             }
             catch (Exception)
             {
@@ -603,8 +603,8 @@ namespace CalraNia
         {
             try
             {
-                string CPENGLGISH = string.Empty;
-                string CPARABIC = string.Empty;
+                string CPEnglish = string.Empty;
+                string CPArabic = string.Empty;
                 string CPDate = string.Empty;
                 string CPStartTime = string.Empty;
                 Calendar CPStartTimeLong, CPEndTimeLong;
@@ -630,25 +630,25 @@ namespace CalraNia
 
                 if (CPIndex == -1)
                 {
-                    var aa = GetPrayerList(year, month, day - 1);
-                    if (aa[10].StartTimeLong.Time.Before(aa[9].StartTimeLong.Time))
+                    var yesterdayPrayers = GetPrayerList(year, month, day - 1);
+                    if (yesterdayPrayers[10].StartTimeLong.Time.Before(yesterdayPrayers[9].StartTimeLong.Time))
                     {
-                        aa[10].StartTimeLong.Add(CalendarField.Date, 1);
+                        yesterdayPrayers[10].StartTimeLong.Add(CalendarField.Date, 1);
                     }
-                    if (aa[10].StartTimeLong.Time.After(CTime.Time))
+                    if (yesterdayPrayers[10].StartTimeLong.Time.After(CTime.Time))
                     {
 
-                        CPENGLGISH = aa[9].EnglishName;
-                        CPARABIC = aa[9].ArabicName;
-                        CPDate = aa[9].Date;
-                        CPStartTime = aa[9].StartTime;
+                        CPEnglish = yesterdayPrayers[9].EnglishName;
+                        CPArabic = yesterdayPrayers[9].ArabicName;
+                        CPDate = yesterdayPrayers[9].Date;
+                        CPStartTime = yesterdayPrayers[9].StartTime;
                     }
                     else
                     {
-                        CPENGLGISH = aa[10].EnglishName;
-                        CPARABIC = aa[10].ArabicName;
-                        CPDate = aa[10].Date;
-                        CPStartTime = aa[10].StartTime;
+                        CPEnglish = yesterdayPrayers[10].EnglishName;
+                        CPArabic = yesterdayPrayers[10].ArabicName;
+                        CPDate = yesterdayPrayers[10].Date;
+                        CPStartTime = yesterdayPrayers[10].StartTime;
                     }
                     CPStartTimeLong = prayerList[0].StartTimeLong;
                     CPEndTimeLong = prayerList[0].StartTimeLong;
@@ -663,18 +663,18 @@ namespace CalraNia
                 else if (CPIndex == 9)
                 {
 
-                    var bb = GetPrayerList(year, month, day + 1);
+                    var tomorrowPrayers = GetPrayerList(year, month, day + 1);
 
                     CPStartTimeLong = prayerList[br_idx].StartTimeLong;
-                    CPEndTimeLong = bb[0].StartTimeLong;
+                    CPEndTimeLong = tomorrowPrayers[0].StartTimeLong;
 
                 }
                 else if (CPIndex == 10)
                 {
-                    var bb = GetPrayerList(year, month, day + 1);
+                    var tomorrowPrayers = GetPrayerList(year, month, day + 1);
 
-                    CPStartTimeLong = bb[0].StartTimeLong;
-                    CPEndTimeLong = bb[0].StartTimeLong;
+                    CPStartTimeLong = tomorrowPrayers[0].StartTimeLong;
+                    CPEndTimeLong = tomorrowPrayers[0].StartTimeLong;
                 }
                 else
                 {
@@ -685,13 +685,13 @@ namespace CalraNia
 
                 if (CPIndex != -1)
                 {
-                    CPENGLGISH = prayerList[CPIndex].EnglishName;
-                    CPARABIC = prayerList[CPIndex].ArabicName;
+                    CPEnglish = prayerList[CPIndex].EnglishName;
+                    CPArabic = prayerList[CPIndex].ArabicName;
                     CPDate = prayerList[CPIndex].Date;
                     CPStartTime = prayerList[CPIndex].StartTime;
                 }
 
-                return new Object[] { CPIndex, br_idx, NPIndex, CPENGLGISH, CPARABIC, CPDate, CPStartTime, CPStartTimeLong, CPEndTimeLong };
+                return new Object[] { CPIndex, br_idx, NPIndex, CPEnglish, CPArabic, CPDate, CPStartTime, CPStartTimeLong, CPEndTimeLong };
             }
             catch (Exception)
             {
@@ -705,8 +705,8 @@ namespace CalraNia
         {
             // month is 1-based here. MMDD, for example 0305 for 5 March, is the day key for static
             // lookups in computeDayTimes, so it is set before computeDayTimes runs.
-            MMDD = month.ToString().PadLeft(2, '0') + day.ToString().PadLeft(2, Convert.ToChar("0"));
-            JDate = JulianDate(year, month, day) - (lng / (360));
+            MMDD = month.ToString().PadLeft(2, '0') + day.ToString().PadLeft(2, '0');
+            JDate = JulianDate(year, month, day) - (lng / 360);
             var prayerTimes = computeDayTimes();
             // The start times are read from 24-hour text, whichever format the shown text takes.
             var prayerTimes24 = prayerTimes;
@@ -723,7 +723,7 @@ namespace CalraNia
             SimpleDateFormat df1Us = new SimpleDateFormat("MMMM dd", Locale.Us);
 
             // Display date in US English, so 20240305 becomes March 05.
-            var Dt = (df1Us.Format(df2Us.Parse(year.ToString() + (month).ToString("D2") + day.ToString("D2"))));
+            var Dt = df1Us.Format(df2Us.Parse(year.ToString() + month.ToString("D2") + day.ToString("D2")));
 
             var _prayerList = new List<Prayer>();
             Calendar CEdate = Calendar.Instance;
@@ -935,9 +935,9 @@ namespace CalraNia
         // compute prayer times
         public String[] computeDayTimes()
         {
-            var flgis = false;
+            var staticTimesFound = false;
             // MCW lookups always use the LOCAL / DEFAULT place keys.
-            if (calcMethod == 4)
+            if (calcMethod == MCW)
             {
                 this.Country = "LOCAL";
                 this.Name = "DEFAULT";
@@ -984,7 +984,7 @@ namespace CalraNia
                     String getStaticTimeQry;
                     // Only MCW with Hanafi reads the asr and isha columns; every other case reads
                     // asr_s and isha_s.
-                    if (calcMethod == 4 && asrJuristic == 1)
+                    if (calcMethod == MCW && asrJuristic == Hanafi)
                         getStaticTimeQry = "select fajir || ',' || sunrise || ',' || duhr || ',' || asr || ',' ||  magrib || ',' || isha ";
                     else
                         getStaticTimeQry = "select fajir || ',' || sunrise || ',' || duhr || ',' || asr_s || ',' ||  magrib || ',' || isha_s ";
@@ -1013,45 +1013,45 @@ namespace CalraNia
 
                     // DaylightSaving hours are added to each stored time; the shown code uses
                     // DaylightSaving nowhere else.
-                    DateTime tim2 = DateTime.ParseExact(prayTimesStr[0], "HH:mm", CultureInfo.InvariantCulture);
-                    tim2 = tim2.AddHours(this.DaylightSaving);
-                    var fajir_time = tim2.AddMinutes(this.FajirMinutes);
+                    DateTime storedTime = DateTime.ParseExact(prayTimesStr[0], "HH:mm", CultureInfo.InvariantCulture);
+                    storedTime = storedTime.AddHours(this.DaylightSaving);
+                    var fajir_time = storedTime.AddMinutes(this.FajirMinutes);
 
-                    tim2 = DateTime.ParseExact(prayTimesStr[1], "HH:mm", CultureInfo.InvariantCulture);
-                    tim2 = tim2.AddHours(this.DaylightSaving);
-                    var sunrise_time = tim2;
+                    storedTime = DateTime.ParseExact(prayTimesStr[1], "HH:mm", CultureInfo.InvariantCulture);
+                    storedTime = storedTime.AddHours(this.DaylightSaving);
+                    var sunrise_time = storedTime;
 
-                    tim2 = DateTime.ParseExact(prayTimesStr[1], "HH:mm", CultureInfo.InvariantCulture);
-                    tim2 = tim2.AddHours(this.DaylightSaving);
-                    var ishraq_time = tim2.AddMinutes(this.SunraiseDuration);
+                    storedTime = DateTime.ParseExact(prayTimesStr[1], "HH:mm", CultureInfo.InvariantCulture);
+                    storedTime = storedTime.AddHours(this.DaylightSaving);
+                    var ishraq_time = storedTime.AddMinutes(this.SunraiseDuration);
 
-                    tim2 = DateTime.ParseExact(prayTimesStr[2], "HH:mm", CultureInfo.InvariantCulture);
-                    tim2 = tim2.AddHours(this.DaylightSaving);
-                    var dhuhr_time = tim2.AddMinutes(this.DhurMinutes);
+                    storedTime = DateTime.ParseExact(prayTimesStr[2], "HH:mm", CultureInfo.InvariantCulture);
+                    storedTime = storedTime.AddHours(this.DaylightSaving);
+                    var dhuhr_time = storedTime.AddMinutes(this.DhurMinutes);
 
-                    tim2 = DateTime.ParseExact(prayTimesStr[3], "HH:mm", CultureInfo.InvariantCulture);
-                    tim2 = tim2.AddHours(this.DaylightSaving);
-                    var asr_time = tim2.AddMinutes(this.AsrMinutes);
+                    storedTime = DateTime.ParseExact(prayTimesStr[3], "HH:mm", CultureInfo.InvariantCulture);
+                    storedTime = storedTime.AddHours(this.DaylightSaving);
+                    var asr_time = storedTime.AddMinutes(this.AsrMinutes);
 
-                    tim2 = DateTime.ParseExact(prayTimesStr[4], "HH:mm", CultureInfo.InvariantCulture);
-                    tim2 = tim2.AddHours(this.DaylightSaving);
-                    var maghrib_time = tim2;
+                    storedTime = DateTime.ParseExact(prayTimesStr[4], "HH:mm", CultureInfo.InvariantCulture);
+                    storedTime = storedTime.AddHours(this.DaylightSaving);
+                    var maghrib_time = storedTime;
 
                     // Maghrib is the stored magrib plus a fixed 2 minutes plus MagribMinutes2. The
                     // stored value itself fills the Sunset slot, and MagribMinutes has no effect
                     // on this path.
-                    tim2 = DateTime.ParseExact(prayTimesStr[4], "HH:mm", CultureInfo.InvariantCulture);
-                    tim2 = tim2.AddHours(this.DaylightSaving);
-                    var maghrib2_time = tim2.AddMinutes(2 + this.MagribMinutes2);
+                    storedTime = DateTime.ParseExact(prayTimesStr[4], "HH:mm", CultureInfo.InvariantCulture);
+                    storedTime = storedTime.AddHours(this.DaylightSaving);
+                    var maghrib2_time = storedTime.AddMinutes(2 + this.MagribMinutes2);
 
                     // Awwabin counts from that shifted Maghrib.
-                    tim2 = DateTime.ParseExact(prayTimesStr[4], "HH:mm", CultureInfo.InvariantCulture);
-                    tim2 = tim2.AddHours(this.DaylightSaving);
-                    var awwabin_time = tim2.AddMinutes(2 + this.MagribMinutes2 + this.AwwabinMinutes);
+                    storedTime = DateTime.ParseExact(prayTimesStr[4], "HH:mm", CultureInfo.InvariantCulture);
+                    storedTime = storedTime.AddHours(this.DaylightSaving);
+                    var awwabin_time = storedTime.AddMinutes(2 + this.MagribMinutes2 + this.AwwabinMinutes);
 
-                    tim2 = DateTime.ParseExact(prayTimesStr[5], "HH:mm", CultureInfo.InvariantCulture);
-                    tim2 = tim2.AddHours(this.DaylightSaving);
-                    var isha_time = tim2.AddMinutes(this.IshaMinutes);
+                    storedTime = DateTime.ParseExact(prayTimesStr[5], "HH:mm", CultureInfo.InvariantCulture);
+                    storedTime = storedTime.AddHours(this.DaylightSaving);
+                    var isha_time = storedTime.AddMinutes(this.IshaMinutes);
 
                     // Mid Day here is the midpoint of Fajr and the stored magrib: 05:00 and 19:00
                     // give 12:00.
@@ -1062,28 +1062,28 @@ namespace CalraNia
 
                     // Any format other than Time24 yields hh:mm AM/PM text here, Time12NS and
                     // Floating included.
-                    times[0] = fajir_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    times[1] = sunrise_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    times[2] = ishraq_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    times[3] = duhr_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    times[4] = dhuhr_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    times[5] = asr_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    times[6] = maghrib_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    times[7] = maghrib2_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    times[8] = awwabin_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    times[9] = isha_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    times[10] = tahajjud_time.ToString(this.timeFormat == 0 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
-                    flgis = true;
+                    times[0] = fajir_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    times[1] = sunrise_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    times[2] = ishraq_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    times[3] = duhr_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    times[4] = dhuhr_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    times[5] = asr_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    times[6] = maghrib_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    times[7] = maghrib2_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    times[8] = awwabin_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    times[9] = isha_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    times[10] = tahajjud_time.ToString(this.timeFormat == Time24 ? "HH:mm" : "hh:mm tt", CultureInfo.InvariantCulture);
+                    staticTimesFound = true;
                     return times;
                 }
                 else
                 {
-                    flgis = false;
+                    staticTimesFound = false;
                 }
 
             }
-            // MCW (4) is never computed; without a matching static row this returns null.
-            if (!flgis && calcMethod != 4)
+            // MCW is never computed; without a matching static row this returns null.
+            if (!staticTimesFound && calcMethod != MCW)
             {
                 // Starting guesses in hours for Fajr, Sunrise, Dhuhr, Asr, Sunset, Maghrib and
                 // Isha.
@@ -1373,11 +1373,11 @@ namespace CalraNia
         }
 
         // range reduce angle in degrees.
-        public double FixAngle(double angel)
+        public double FixAngle(double angle)
         {
-            angel = angel - 360.0 * (Math.Floor(angel / 360.0));
-            angel = angel < 0 ? angel + 360.0 : angel;
-            return angel;
+            angle = angle - 360.0 * (Math.Floor(angle / 360.0));
+            angle = angle < 0 ? angle + 360.0 : angle;
+            return angle;
         }
 
         // range reduce hours to 0..23
