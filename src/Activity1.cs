@@ -161,13 +161,13 @@ namespace CalraNia
             Database DB = new Database();
            
             MyGlobals.Latitude = DB.GetDoubleQuery("select value from PraySettings where id =22;");
-            MyGlobals.Logitude= DB.GetDoubleQuery("select value from PraySettings where id =23;");
+            MyGlobals.Longitude= DB.GetDoubleQuery("select value from PraySettings where id =23;");
 
             if(MyGlobals.ShowPrayerTimes==1)
             {
                 // 99999999 in both coordinates means no location is set, so the prayer box is
                 // hidden instead of computed.
-                if (MyGlobals.Latitude == 99999999 & MyGlobals.Logitude == 99999999)
+                if (MyGlobals.Latitude == 99999999 & MyGlobals.Longitude == 99999999)
                 {
                     this.FindViewById<LinearLayout>(Resource.Id.HadithLayout).Visibility = ViewStates.Gone;
                 }
@@ -235,7 +235,7 @@ namespace CalraNia
                     if (string.IsNullOrEmpty(DB1.GetStringQuery("SELECT VALUE FROM PRAYSETTINGS WHERE ID = 52;").Trim()))
                     {
                         LProvider LOC = new LProvider(this, 1);
-                        MyLocation location = await LOC.GetName(MyGlobals.Latitude, MyGlobals.Logitude);
+                        MyLocation location = await LOC.GetName(MyGlobals.Latitude, MyGlobals.Longitude);
                         if (location != null)
                         {
                             List<string[]> Monthlv = await LOC.GetMCW(location);

@@ -521,7 +521,7 @@ namespace CalraNia
         {
             long hours = TimeUnit.Milliseconds.ToHours(RawOffset);
             long minutes = TimeUnit.Milliseconds.ToMinutes(RawOffset) - TimeUnit.Hours.ToMinutes(hours);
-            return double.Parse(hours.ToString(), CultureInfo.InvariantCulture) + double.Parse(minutes.ToString(), CultureInfo.InvariantCulture) / 60;
+            return hours + minutes / 60.0;
         }
         /// <summary>
         /// Standard offset plus the zone's daylight saving amount in whole hours. The saving is
@@ -529,11 +529,10 @@ namespace CalraNia
         /// </summary>
         public double GetGMT(Java.Util.TimeZone timezone)
         {
-            Java.Util.TimeZone serverTimeZone = timezone;
-            var DST = TimeUnit.Milliseconds.ToHours(serverTimeZone.DSTSavings);
-            var actualHours = TimeUnit.Milliseconds.ToHours(serverTimeZone.RawOffset);
-            var actualMinutes = TimeUnit.Milliseconds.ToMinutes(serverTimeZone.RawOffset) - TimeUnit.Hours.ToMinutes(actualHours);
-            return double.Parse(actualHours.ToString(), CultureInfo.InvariantCulture) + double.Parse(actualMinutes.ToString(), CultureInfo.InvariantCulture) / 60 + DST;
+            var DST = TimeUnit.Milliseconds.ToHours(timezone.DSTSavings);
+            var actualHours = TimeUnit.Milliseconds.ToHours(timezone.RawOffset);
+            var actualMinutes = TimeUnit.Milliseconds.ToMinutes(timezone.RawOffset) - TimeUnit.Hours.ToMinutes(actualHours);
+            return actualHours + actualMinutes / 60.0 + DST;
         }
         /// <summary>
         /// Offset in fractional hours from .NET zone data. The daylight saving hours are added only
@@ -628,7 +627,7 @@ namespace CalraNia
             {
                 DST = TimeUnit.Milliseconds.ToHours(serverTimeZone.DSTSavings);
             }
-            return double.Parse(actualHours.ToString(), CultureInfo.InvariantCulture) + double.Parse(actualMinutes.ToString(), CultureInfo.InvariantCulture) / 60 + DST;
+            return actualHours + actualMinutes / 60.0 + DST;
         }
         /// <summary>
         /// True only when there is an active network that is connected. Every online lookup checks
@@ -722,41 +721,41 @@ namespace CalraNia
                 {
                     // Two requests that differ only in the method parameter. The first gives every
                     // time except the second isha. The second is read only for its isha value.
-                    JsonValue json_H = await GetJsonAsync("https://www.moonsighting.com/time_json.php?year=" + DateTime.Now.Year.ToString() + "&tz=" + mylocation.TimezoneId + "&lat=" + mylocation.Latitide.ToString(CultureInfo.InvariantCulture) + "&lon=" + mylocation.Longitude.ToString(CultureInfo.InvariantCulture) + "&method=0&both=false&time=0");
-                    JsonValue json_L = await GetJsonAsync("https://www.moonsighting.com/time_json.php?year=" + DateTime.Now.Year.ToString() + "&tz=" + mylocation.TimezoneId + "&lat=" + mylocation.Latitide.ToString(CultureInfo.InvariantCulture) + "&lon=" + mylocation.Longitude.ToString(CultureInfo.InvariantCulture) + "&method=2&both=false&time=0");
+                    JsonValue json_H = await GetJsonAsync("https://www.moonsighting.com/time_json.php?year=" + DateTime.Now.Year.ToString() + "&tz=" + mylocation.TimezoneId + "&lat=" + mylocation.Latitude.ToString(CultureInfo.InvariantCulture) + "&lon=" + mylocation.Longitude.ToString(CultureInfo.InvariantCulture) + "&method=0&both=false&time=0");
+                    JsonValue json_L = await GetJsonAsync("https://www.moonsighting.com/time_json.php?year=" + DateTime.Now.Year.ToString() + "&tz=" + mylocation.TimezoneId + "&lat=" + mylocation.Latitude.ToString(CultureInfo.InvariantCulture) + "&lon=" + mylocation.Longitude.ToString(CultureInfo.InvariantCulture) + "&method=2&both=false&time=0");
 
-                    JsonValue swldelayL = json_H["times"];
+                    JsonValue days = json_H["times"];
 
                     // The day count comes from the first response. The second response is indexed
                     // by the same position, so both must list the same days in the same order or
                     // the loop throws and the whole result becomes null.
-                    if (swldelayL.Count > 0)
+                    if (days.Count > 0)
                     {
                         List<string[]> mcws = new List<string[]>();
 
-                        for (int i = 0; i < swldelayL.Count; i++)
+                        for (int i = 0; i < days.Count; i++)
                         {
                             string[] mcw = new string[11];
 
-                            string swl = ((object)json_H["times"][i]["day"]).ToString().Replace("\"", "").Trim();
+                            string day = json_H["times"][i]["day"].ToString().Replace("\"", "").Trim();
                             string method = "LOCAL";
                             string place = "DEFAULT";
                             // The day string, such as "Jan 05 Sun", is parsed with an invariant
                             // culture and saved as "0105". The year is not stored, so the table is
                             // keyed by month and day only.
-                            DateTime sdt = DateTime.ParseExact(swl, "MMM dd ddd", System.Globalization.CultureInfo.InvariantCulture);
-                            string fajr = ((object)json_H["times"][i]["times"]["fajr"]).ToString().Replace("\"", "").Trim();
-                            string sunrise = ((object)json_H["times"][i]["times"]["sunrise"]).ToString().Replace("\"", "").Trim();
-                            string dhuhr = ((object)json_H["times"][i]["times"]["dhuhr"]).ToString().Replace("\"", "").Trim();
-                            string asrH = ((object)json_H["times"][i]["times"]["asr_h"]).ToString().Replace("\"", "").Trim();
-                            string asrS = ((object)json_H["times"][i]["times"]["asr_s"]).ToString().Replace("\"", "").Trim();
-                            string maghrib = ((object)json_H["times"][i]["times"]["maghrib"]).ToString().Replace("\"", "").Trim();
-                            string ishaH = ((object)json_H["times"][i]["times"]["isha"]).ToString().Replace("\"", "").Trim();
-                            string ishaL = ((object)json_L["times"][i]["times"]["isha"]).ToString().Replace("\"", "").Trim();
+                            DateTime date = DateTime.ParseExact(day, "MMM dd ddd", System.Globalization.CultureInfo.InvariantCulture);
+                            string fajr = json_H["times"][i]["times"]["fajr"].ToString().Replace("\"", "").Trim();
+                            string sunrise = json_H["times"][i]["times"]["sunrise"].ToString().Replace("\"", "").Trim();
+                            string dhuhr = json_H["times"][i]["times"]["dhuhr"].ToString().Replace("\"", "").Trim();
+                            string asrH = json_H["times"][i]["times"]["asr_h"].ToString().Replace("\"", "").Trim();
+                            string asrS = json_H["times"][i]["times"]["asr_s"].ToString().Replace("\"", "").Trim();
+                            string maghrib = json_H["times"][i]["times"]["maghrib"].ToString().Replace("\"", "").Trim();
+                            string ishaH = json_H["times"][i]["times"]["isha"].ToString().Replace("\"", "").Trim();
+                            string ishaL = json_L["times"][i]["times"]["isha"].ToString().Replace("\"", "").Trim();
 
                             mcw[0] = method;
                             mcw[1] = place;
-                            mcw[2] = sdt.ToString("MMdd");
+                            mcw[2] = date.ToString("MMdd");
                             mcw[3] = fajr;
                             mcw[4] = sunrise;
                             mcw[5] = dhuhr;
@@ -808,12 +807,12 @@ namespace CalraNia
                     string url = "http://api.geonames.org/findNearbyPlaceNameJSON?formatted=true&lat=" + lat.ToString(CultureInfo.InvariantCulture) + "&lng=" + lng.ToString(CultureInfo.InvariantCulture) + "&username=YOUR_GEONAMES_USERNAME&style=full";
                     JsonValue json = await GetJsonAsync(url);
 
-                    JsonValue swldelay = json["geonames"];
+                    JsonValue places = json["geonames"];
                     // An empty result list falls through to null. The caller then keeps the device
                     // time zone and an empty name.
-                    if (swldelay.Count > 0)
+                    if (places.Count > 0)
                     {
-                        return new MyLocation(lat, lng, RemoveDiacritics((string)swldelay[0]["name"]), RemoveDiacritics((string)swldelay[0]["adminName1"]), RemoveDiacritics((string)swldelay[0]["adminName2"]), RemoveDiacritics((string)swldelay[0]["adminName3"]), RemoveDiacritics((string)swldelay[0]["adminName4"]), RemoveDiacritics((string)swldelay[0]["adminName5"]), (double)swldelay[0]["timezone"]["gmtOffset"], RemoveDiacritics((string)swldelay[0]["countryName"]), (double)swldelay[0]["timezone"]["dstOffset"], RemoveDiacritics((string)swldelay[0]["timezone"]["timeZoneId"]));
+                        return new MyLocation(lat, lng, RemoveDiacritics((string)places[0]["name"]), RemoveDiacritics((string)places[0]["adminName1"]), RemoveDiacritics((string)places[0]["adminName2"]), RemoveDiacritics((string)places[0]["adminName3"]), RemoveDiacritics((string)places[0]["adminName4"]), RemoveDiacritics((string)places[0]["adminName5"]), (double)places[0]["timezone"]["gmtOffset"], RemoveDiacritics((string)places[0]["countryName"]), (double)places[0]["timezone"]["dstOffset"], RemoveDiacritics((string)places[0]["timezone"]["timeZoneId"]));
                     }
                     else
                     {
@@ -949,7 +948,7 @@ namespace CalraNia
             if (location.SupportsDST)
             {
                 Dialog dialog1 = new Dialog(context);
-                dialog1.RequestWindowFeature(1);
+                dialog1.RequestWindowFeature((int)WindowFeatures.NoTitle);
                 dialog1.SetContentView(Resource.Layout.Alert_1b);
                 dialog1.SetCancelable(true);
                 dialog1.SetCanceledOnTouchOutside(true);
@@ -996,7 +995,7 @@ namespace CalraNia
         /// </summary>
         public void StartMainActivity()
         {
-            if (ScreenID == 0 & (MyGlobals.Latitude == 0 || MyGlobals.Logitude == 0 || MyGlobals.Latitude == 99999999 || MyGlobals.Logitude == 99999999))
+            if (ScreenID == 0 & (MyGlobals.Latitude == 0 || MyGlobals.Longitude == 0 || MyGlobals.Latitude == 99999999 || MyGlobals.Longitude == 99999999))
             {
                 start();
             }
@@ -1013,7 +1012,7 @@ namespace CalraNia
         private void AsrSelectionAlert(object sender, EventArgs e)
         {
             Dialog dialog1 = new Dialog(context);
-            dialog1.RequestWindowFeature(1);
+            dialog1.RequestWindowFeature((int)WindowFeatures.NoTitle);
             dialog1.SetContentView(Resource.Layout.Alert_1b);
             dialog1.SetCancelable(true);
             dialog1.SetCanceledOnTouchOutside(true);
@@ -1024,13 +1023,13 @@ namespace CalraNia
 
             li.Adapter = new PrayerSettingSelectorAdapter(dialog1, context, dt, false, "My Asr", "Set Asr calculation method");
             dialog1.Show();
-            dialog1.CancelEvent += Dialog_CancelEvent;
+            dialog1.CancelEvent += NotificationAlert;
         }
 
-        private void Dialog_CancelEvent_1(object sender, EventArgs e)
+        private void AlarmSoundAlert(object sender, EventArgs e)
         {
             Dialog dialog1 = new Dialog(context);
-            dialog1.RequestWindowFeature(1);
+            dialog1.RequestWindowFeature((int)WindowFeatures.NoTitle);
             dialog1.SetContentView(Resource.Layout.Alert_1b);
             dialog1.SetCancelable(true);
             dialog1.SetCanceledOnTouchOutside(true);
@@ -1039,12 +1038,10 @@ namespace CalraNia
             Database d = new Database();
             var dt = d.GetQuery<PrayerSettingItem>("select * from prayer where id = 6 order by MethodID asc");
 
-            var currentSound = d.GetIntQuery("select MethodID from Prayer where id = 6 and Value = 1;");
-
             li.Adapter = new PrayerSettingSelectorAdapter(dialog1, context, dt, false, "Alarm sound", "set alarm sound to be played for prayers");
 
             dialog1.Show();
-            dialog1.CancelEvent += Dialog_CancelEvent;
+            dialog1.CancelEvent += NotificationAlert;
         }
 
         /// <summary>
@@ -1071,18 +1068,18 @@ namespace CalraNia
         /// some manufacturers' phones it then explains the autostart and battery settings before
         /// opening the main screen. All other devices go straight to the main screen.
         /// </summary>
-        private void Dialog_CancelEvent(object sender, EventArgs e)
+        private void NotificationAlert(object sender, EventArgs e)
         {
             if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
             {
                 CreateNotificationChannels();
             }
             // Compared in lower case because Build.Manufacturer has no fixed case across devices.
-            string OEM = Android.OS.Build.Manufacturer.ToLower().ToString().ToLower();
+            string OEM = Android.OS.Build.Manufacturer.ToLower();
             if (OEM == "xiaomi" || OEM == "oppo" || OEM == "vivo" || OEM == "letv" || OEM == "honor" || OEM == "oneplus")
             {
                 Dialog dialog1 = new Dialog(context);
-                dialog1.RequestWindowFeature(1);
+                dialog1.RequestWindowFeature((int)WindowFeatures.NoTitle);
                 dialog1.SetContentView(Resource.Layout.Alert_3);
                 dialog1.SetCancelable(true);
                 dialog1.SetCanceledOnTouchOutside(true);
@@ -1092,7 +1089,7 @@ namespace CalraNia
 
                 // The lambda passes on the outer handler's sender and args. Only OEM is used by
                 // the next step.
-                dialog1.CancelEvent += (sender1, e1) => { Dialog_CancelEvent1(sender, e, OEM); };
+                dialog1.CancelEvent += (sender1, e1) => { OpenAutostartSettings(sender, e, OEM); };
                 dialog1.Show();
             }
             else
@@ -1107,7 +1104,7 @@ namespace CalraNia
         /// maker's firmware. A missing one throws, and the empty catch then skips the remaining
         /// screens.
         /// </summary>
-        private void Dialog_CancelEvent1(object sender, EventArgs e, string OEM)
+        private void OpenAutostartSettings(object sender, EventArgs e, string OEM)
         {
             try
             {
@@ -1169,19 +1166,19 @@ namespace CalraNia
         /// </summary>
         public void UpdateLocationParameters(double lat, double lng, double tmz, string LocName, int TzIndex)
         {
-            string ss = "update Praysettings set value =" + lat.ToString(CultureInfo.InvariantCulture) + " where id =22;";
-            string sss = "update Praysettings set value =" + lng.ToString(CultureInfo.InvariantCulture) + " where id =23;";
-            string ssss = "update Praysettings set value =" + tmz.ToString(CultureInfo.InvariantCulture) + " where id =24;";
-            string sssss = "update Praysettings set value ='" + (LocName ?? string.Empty).Replace("'", "''") + "' where id =52;";
-            string ssssss = "update Praysettings set value ='" + TzIndex.ToString() + "' where id =51;";
+            string sqlString = "update Praysettings set value =" + lat.ToString(CultureInfo.InvariantCulture) + " where id =22;";
+            string sqlString1 = "update Praysettings set value =" + lng.ToString(CultureInfo.InvariantCulture) + " where id =23;";
+            string sqlString2 = "update Praysettings set value =" + tmz.ToString(CultureInfo.InvariantCulture) + " where id =24;";
+            string sqlString3 = "update Praysettings set value ='" + (LocName ?? string.Empty).Replace("'", "''") + "' where id =52;";
+            string sqlString4 = "update Praysettings set value ='" + TzIndex.ToString() + "' where id =51;";
             Database d = new Database();
-            d.ExecuteQuery(ss);
-            d.ExecuteQuery(sss);
-            d.ExecuteQuery(ssss);
-            d.ExecuteQuery(sssss);
-            d.ExecuteQuery(ssssss);
+            d.ExecuteQuery(sqlString);
+            d.ExecuteQuery(sqlString1);
+            d.ExecuteQuery(sqlString2);
+            d.ExecuteQuery(sqlString3);
+            d.ExecuteQuery(sqlString4);
             MyGlobals.Latitude = lat;
-            MyGlobals.Logitude = lng;
+            MyGlobals.Longitude = lng;
         }
 
         /// <summary>
@@ -1208,7 +1205,7 @@ namespace CalraNia
 
                 // Method 2 is the default when no country rule matches, including Russia outside
                 // Moscow.
-                string i = "2";
+                string methodId = "2";
                 if (!string.IsNullOrEmpty(country))
                 {
                     // All method rows are cleared first. The update after the rule chain then
@@ -1220,42 +1217,42 @@ namespace CalraNia
                     // reaches method 9 before the Americas list that also names it.
                     if (country.ToUpper().Contains("INDIA") || country.ToUpper().Contains("PAKISTAN") || country.ToUpper().Contains("AFGHANISTAN") || country.ToUpper().Contains("AZERBAIJAN") || country.ToUpper().Contains("TURKMENISTAN") || country.ToUpper().Contains("ALBANIA") || country.ToUpper().Contains("KYRGYZSTAN") || country.ToUpper().Contains("BANGLADESH"))
                     {
-                        i = "0";
+                        methodId = "0";
                     }
                     //Makkah
                     else if (country.ToUpper().Contains("BAHRAIN") || country.ToUpper().Contains("SAUDI ARABIA") || country.ToUpper().Contains("YEMEN"))
                     {
-                        i = "3";
+                        methodId = "3";
                     }
                     //Algeria
                     else if (country.ToUpper().Contains("ALGERIA"))
                     {
-                        i = "5";
+                        methodId = "5";
                     }
                     //Austria
                     else if (country.ToUpper().Contains("AUSTRIA"))
                     {
-                        i = "7";
+                        methodId = "7";
                     }
                     //Belgium
                     else if (country.ToUpper().Contains("BELGIUM"))
                     {
-                        i = "8";
+                        methodId = "8";
                     }
                     //Canada
                     else if (country.ToUpper().Contains("CANADA"))
                     {
-                        i = "9";
+                        methodId = "9";
                     }
                     //Czechia
                     else if (country.ToUpper().Contains("CZECHIA"))
                     {
-                        i = "10";
+                        methodId = "10";
                     }
                     //Africa
                     else if (country.ToUpper().Contains("EGYPT") || country.ToUpper().Contains("LEBANON") || country.ToUpper().Contains("NIGERIA") || country.ToUpper().Contains("ETHIOPIA") || country.ToUpper().Contains("SOMALIA") || country.ToUpper().Contains("COMOROS") || country.ToUpper().Contains("MAURITANIA") || country.ToUpper().Contains("NIGER") || country.ToUpper().Contains("MALI") || country.ToUpper().Contains("SENEGAL") || country.ToUpper().Contains("MOZAMBIQUE") || country.ToUpper().Contains("IVORY COAST") || country.ToUpper().Contains("CôTE D'IVOIRE") || country.ToUpper().Contains("UGANDA") || country.ToUpper().Contains("GABON") || country.ToUpper().Contains("SAINT HELENA") || country.ToUpper().Contains("CONGO") || country.ToUpper().Contains("TANZANIA") || country.ToUpper().Contains("KENYA") || country.ToUpper().Contains("ANGOLA") || country.ToUpper().Contains("MOZAMBIQUE") || country.ToUpper().Contains("GHANA") || country.ToUpper().Contains("MADAGASCAR") || country.ToUpper().Contains("CAMEROON") || country.ToUpper().Contains("SOUTH AFRICA") || country.ToUpper().Contains("BURKINA FASO") || country.ToUpper().Contains("MALAWI") || country.ToUpper().Contains("ZAMBIA") || country.ToUpper().Contains("CHAD") || country.ToUpper().Contains("SOMALIA") || country.ToUpper().Contains("ZIMBABWE") || (country.ToUpper().Contains("GUINEA") && !country.ToUpper().Contains("PAPUA")) || country.ToUpper().Contains("RWANDA") || country.ToUpper().Contains("BENIN") || country.ToUpper().Contains("BURUNDI") || country.ToUpper().Contains("SOUTH SUDAN") || country.ToUpper().Contains("TOGO") || country.ToUpper().Contains("SIERRA LEONE") || country.ToUpper().Contains("CONGO") || country.ToUpper().Contains("LIBERIA") || country.ToUpper().Contains("CENTRAL AFRICAN REPUBLIC") || country.ToUpper().Contains("MAURITANIA") || country.ToUpper().Contains("ERITREA") || country.ToUpper().Contains("NAMIBIA") || country.ToUpper().Contains("GAMBIA") || country.ToUpper().Contains("BOTSWANA") || country.ToUpper().Contains("LESOTHO") || country.ToUpper().Contains("GUINEA-BISSAU") || country.ToUpper().Contains("EQUATORIAL GUINEA") || country.ToUpper().Contains("MAURITIUS") || country.ToUpper().Contains("ESWATINI") || country.ToUpper().Contains("CABO VERDE") || country.ToUpper().Contains("SAO TOME & PRINCIPE") || country.ToUpper().Contains("SEYCHELLES") || country.ToUpper().Contains("DJIBOUTI"))
                     {
-                        i = "11";
+                        methodId = "11";
                     }
                     //France
                     else if (country.ToUpper().Contains("FRANCE"))
@@ -1265,160 +1262,160 @@ namespace CalraNia
                         // across two of them.
                         if ((location.AdminName1 + "," + location.AdminName2 + "," + location.AdminName3 + "," + location.AdminName4 + "," + location.AdminName5).ToUpper().Contains("ORLEANS"))
                         {
-                            i = "12";
+                            methodId = "12";
                         }
                         else
                         {
-                            i = "13";
+                            methodId = "13";
                         }
                     }
                     //Germany
                     else if (country.ToUpper().Contains("GERMANY"))
                     {
-                        i = "14";
+                        methodId = "14";
                     }
                     //Indonesia
                     else if (country.ToUpper().Contains("INDONESIA"))
                     {
-                        i = "15";
+                        methodId = "15";
                     }
                     //Iraq
                     else if (country.ToUpper().Contains("IRAQ"))
                     {
-                        i = "16";
+                        methodId = "16";
                     }
                     //Iran
                     else if (country.ToUpper().Contains("IRAN"))
                     {
-                        i = "17";
+                        methodId = "17";
                     }
                     //Jordan
                     else if (country.ToUpper().Contains("JORDAN"))
                     {
-                        i = "18";
+                        methodId = "18";
                     }
                     //Kazakhstan
                     else if (country.ToUpper().Contains("KAZAKHSTAN"))
                     {
-                        i = "19";
+                        methodId = "19";
                     }
                     //Kuwait
                     else if (country.ToUpper().Contains("KUWAIT"))
                     {
-                        i = "20";
+                        methodId = "20";
                     }
                     //Libya
                     else if (country.ToUpper().Contains("LIBYA"))
                     {
-                        i = "21";
+                        methodId = "21";
                     }
                     //Luxembourg
                     else if (country.ToUpper().Contains("LUXEMBOURG"))
                     {
-                        i = "22";
+                        methodId = "22";
                     }
                     //Malaysia
                     else if (country.ToUpper().Contains("MALAYSIA") || country.ToUpper().Contains("PHILIPPINES") || country.ToUpper().Contains("VIETNAM") || country.ToUpper().Contains("THAILAND") || country.ToUpper().Contains("MYANMAR") || country.ToUpper().Contains("CAMBODIA") || country.ToUpper().Contains("LAOS") || country.ToUpper().Contains("TIMOR - LESTE") || country.ToUpper().Contains("BRUNEI"))
                     {
-                        i = "23";
+                        methodId = "23";
                     }
                     //Maldives
                     else if (country.ToUpper().Contains("MALDIVES"))
                     {
-                        i = "25";
+                        methodId = "25";
                     }
                     //Morocco
                     else if (country.ToUpper().Contains("MOROCCO") || country.ToUpper().Contains("WESTERN SAHARA"))
                     {
-                        i = "26";
+                        methodId = "26";
                     }
                     //Oman
                     else if (country.ToUpper().Contains("OMAN") && !country.ToUpper().Contains("ROMANIA"))
                     {
                         if ((location.AdminName1 + "," + location.AdminName2 + "," + location.AdminName3 + "," + location.AdminName4 + "," + location.AdminName5).ToUpper().Contains("MUSCAT"))
                         {
-                            i = "28";
+                            methodId = "28";
                         }
                         else
                         {
-                            i = "25";
+                            methodId = "25";
                         }
                     }
                     //Palestine
                     else if (country.ToUpper().Contains("PALESTINE"))
                     {
-                        i = "29";
+                        methodId = "29";
                     }
                     //Israel
                     else if (country.ToUpper().Contains("ISRAEL"))
                     {
-                        i = "30";
+                        methodId = "30";
                     }
                     //Qatar
                     else if (country.ToUpper().Contains("QATAR"))
                     {
-                        i = "31";
+                        methodId = "31";
                     }
                     //Moscow
                     else if (country.ToUpper().Contains("RUSSIA"))
                     {
                         if ((location.AdminName1 + "," + location.AdminName2 + "," + location.AdminName3 + "," + location.AdminName4 + "," + location.AdminName5).ToUpper().Contains("MOSCOW"))
                         {
-                            i = "32";
+                            methodId = "32";
                         }
                     }
                     //Singapore
                     else if (country.ToUpper().Contains("SINGAPORE"))
                     {
-                        i = "33";
+                        methodId = "33";
                     }
                     //Sudan
                     else if (country.ToUpper().Contains("SUDAN"))
                     {
-                        i = "34";
+                        methodId = "34";
                     }
                     //Switzerland
                     else if (country.ToUpper().Contains("SWITZERLAND"))
                     {
-                        i = "35";
+                        methodId = "35";
                     }
                     //Syria
                     else if (country.ToUpper().Contains("SYRIAN ARAB REPUBLIC") || country.ToUpper().Contains("SYRIA"))
                     {
-                        i = "36";
+                        methodId = "36";
                     }
                     //Tajikistan
                     else if (country.ToUpper().Contains("TAJIKISTAN"))
                     {
-                        i = "37";
+                        methodId = "37";
                     }
                     //Tunisia
                     else if (country.ToUpper().Contains("TUNISIA"))
                     {
-                        i = "38";
+                        methodId = "38";
                     }
                     //Turkey
                     else if (country.ToUpper().Contains("TURKEY"))
                     {
-                        i = "39";
+                        methodId = "39";
                     }
                     //UAE
                     else if (country.ToUpper().Contains("UNITED ARAB EMIRATES"))
                     {
-                        i = "41";
+                        methodId = "41";
                     }
                     //Great Britain
                     else if (country.ToUpper().Contains("UNITED KINGDOM OF GREAT BRITAIN AND NORTHERN IRELAND") || country.ToUpper().Contains("UNITED KINGDOM") || country.ToUpper().Contains("ENGLAND"))
                     {
-                        i = "42";
+                        methodId = "42";
                     }
                     //United States & Caribbean
                     else if (country.ToUpper().Contains("ANGUILLA") || country.ToUpper().Contains("ANTIGUA AND BARBUDA") || country.ToUpper().Contains("ARUBA") || country.ToUpper().Contains("BAHAMAS") || country.ToUpper().Contains("BARBADOS") || country.ToUpper().Contains("BELIZE") || country.ToUpper().Contains("BERMUDA") || country.ToUpper().Contains("BONAIRE, SINT EUSTATIUS, AND SABA") || country.ToUpper().Contains("BRITISH VIRGIN ISLANDS") || country.ToUpper().Contains("CANADA") || country.ToUpper().Contains("CAYMAN ISLANDS") || country.ToUpper().Contains("COSTA RICA") || country.ToUpper().Contains("CUBA") || country.ToUpper().Contains("CURAÇAO") || country.ToUpper().Contains("CURACAO") || country.ToUpper().Contains("DOMINICA") || country.ToUpper().Contains("DOMINICAN REPUBLIC") || country.ToUpper().Contains("EL SALVADOR") || country.ToUpper().Contains("GREENLAND") || country.ToUpper().Contains("GRENADA") || country.ToUpper().Contains("GUADELOUPE") || country.ToUpper().Contains("GUATEMALA") || country.ToUpper().Contains("HAITI") || country.ToUpper().Contains("HONDURAS") || country.ToUpper().Contains("JAMAICA") || country.ToUpper().Contains("MARTINIQUE") || country.ToUpper().Contains("MEXICO") || country.ToUpper().Contains("MONTSERRAT") || country.ToUpper().Contains("NICARAGUA") || country.ToUpper().Contains("PANAMA") || country.ToUpper().Contains("PUERTO RICO") || country.ToUpper().Contains("BONAIRE, SINT EUSTATIUS, AND SABA") || country.ToUpper().Contains("SAINT BARTHÉLEMY") || country.ToUpper().Contains("SAINT BARTHELEMY") || country.ToUpper().Contains("ST KITTS AND NEVIS") || country.ToUpper().Contains("SAINT LUCIA") || country.ToUpper().Contains("SAINT MARTIN") || country.ToUpper().Contains("SAINT PIERRE AND MIQUELON") || country.ToUpper().Contains("ST VINCENT AND GRENADINES") || country.ToUpper().Contains("SINT MAARTEN") || country.ToUpper().Contains("TRINIDAD AND TOBAGO") || country.ToUpper().Contains("TURKS AND CAICOS ISLANDS") || country.ToUpper().Contains("UNITED STATES") || country.ToUpper().Contains("U.S. VIRGIN ISLANDS") || country.ToUpper().Contains("BONAIRE") || country.ToUpper().Contains("SINT EUSTATIUS") || country.ToUpper().Contains("SABA") || country.ToUpper().Contains("CURACAO") || country.ToUpper().Contains("SAINT BARTHELEMY") || country.ToUpper().Contains("SAINT KITTS AND NEVIS") || country.ToUpper().Contains("SAINT VINCENT AND THE GRENADINES") || country.ToUpper().Contains("UNITED STATES VIRGIN ISLANDS"))
                     {
-                        i = "1";
+                        methodId = "1";
                     }
                 }
-                d.ExecuteQuery("update Prayer set Value = 1 where id =1 and MethodID=" + i + ";");
+                d.ExecuteQuery("update Prayer set Value = 1 where id =1 and MethodID=" + methodId + ";");
                 string angularState = string.Empty;
                 // Admin names and the place name are joined, lower-cased and stripped of spaces,
                 // so "Al Ain" and "Umm Al Quwain" match the spaceless keys below. Only the first
@@ -1442,7 +1439,7 @@ namespace CalraNia
                 }
 
 
-                string sqlString = "update Praysettings set value =" + location.Latitide.ToString(CultureInfo.InvariantCulture) + " where id =22;";
+                string sqlString = "update Praysettings set value =" + location.Latitude.ToString(CultureInfo.InvariantCulture) + " where id =22;";
                 string sqlString1 = "update Praysettings set value =" + location.Longitude.ToString(CultureInfo.InvariantCulture) + " where id =23;";
                 string sqlString2 = "update Praysettings set value =" + location.Timezone.ToString(CultureInfo.InvariantCulture) + " where id =24;";
                 // Empty values are saved as "XXXX" or "#########" placeholders rather than blanks.
@@ -1483,8 +1480,8 @@ namespace CalraNia
                 d.ExecuteQuery(sqlString14);
                 d.ExecuteQuery(sqlString13);
                 d.ExecuteQuery(sqlString15);
-                MyGlobals.Latitude = location.Latitide;
-                MyGlobals.Logitude = location.Longitude;
+                MyGlobals.Latitude = location.Latitude;
+                MyGlobals.Longitude = location.Longitude;
                 d = null;
             }
         }
@@ -1507,8 +1504,8 @@ namespace CalraNia
             try
             {
                 Criteria locationCriteria = new Criteria();
-                locationCriteria.Accuracy = (Accuracy.Coarse);
-                locationCriteria.PowerRequirement = (Power.Medium);
+                locationCriteria.Accuracy = Accuracy.Coarse;
+                locationCriteria.PowerRequirement = Power.Medium;
                 string locationProvider = locMgr.GetBestProvider(locationCriteria, true);
 
                 if (locationProvider != null)
@@ -1540,13 +1537,13 @@ namespace CalraNia
                     JsonValue json = await GetJsonAsync("http://api.geonames.org/searchJSON?q=" + System.Uri.EscapeDataString(name) + "&maxRows=100&username=YOUR_GEONAMES_USERNAME&style=full");
 
 
-                    JsonValue swldelay = json["geonames"];
-                    if (swldelay.Count > 0)
+                    JsonValue places = json["geonames"];
+                    if (places.Count > 0)
                     {
                         SearchedCities = new List<MyLocation>();
-                        for (int i = 0; i < swldelay.Count; i++)
+                        for (int i = 0; i < places.Count; i++)
                         {
-                            MyLocation loc = new MyLocation((double)swldelay[i]["lat"], (double)swldelay[i]["lng"], RemoveDiacritics((string)swldelay[i]["name"]), RemoveDiacritics((string)swldelay[i]["adminName1"]), RemoveDiacritics((string)swldelay[i]["adminName2"]), RemoveDiacritics((string)swldelay[i]["adminName3"]), RemoveDiacritics((string)swldelay[i]["adminName4"]), RemoveDiacritics((string)swldelay[i]["adminName5"]), (double)swldelay[i]["timezone"]["gmtOffset"], RemoveDiacritics((string)swldelay[i]["countryName"]), (double)swldelay[i]["timezone"]["dstOffset"], RemoveDiacritics((string)swldelay[i]["timezone"]["timeZoneId"]));
+                            MyLocation loc = new MyLocation((double)places[i]["lat"], (double)places[i]["lng"], RemoveDiacritics((string)places[i]["name"]), RemoveDiacritics((string)places[i]["adminName1"]), RemoveDiacritics((string)places[i]["adminName2"]), RemoveDiacritics((string)places[i]["adminName3"]), RemoveDiacritics((string)places[i]["adminName4"]), RemoveDiacritics((string)places[i]["adminName5"]), (double)places[i]["timezone"]["gmtOffset"], RemoveDiacritics((string)places[i]["countryName"]), (double)places[i]["timezone"]["dstOffset"], RemoveDiacritics((string)places[i]["timezone"]["timeZoneId"]));
                             SearchedCities.Add(loc);
                         }
                     }
@@ -1603,7 +1600,7 @@ namespace CalraNia
                 {
                     dialog1 = new Dialog(context, Resource.Style.CustomTheme);
                 }
-                dialog1.RequestWindowFeature(1);
+                dialog1.RequestWindowFeature((int)WindowFeatures.NoTitle);
                 dialog1.SetContentView(Resource.Layout.Alert_1a);
                 // Not cancelable, so the flow can leave only through the buttons and always
                 // reaches a saved state or the main screen.
@@ -1746,7 +1743,7 @@ namespace CalraNia
                                 // takes about 100 ms of delays, and the loop stops after 30 s. A
                                 // fix lying exactly on the equator or the prime meridian counts as
                                 // not yet received.
-                                while (location.Latitide == 0 || location.Longitude == 0)
+                                while (location.Latitude == 0 || location.Longitude == 0)
                                 {
                                     DynamicText.Text = ".";
                                     await Task.Delay(TimeSpan.FromMilliseconds(10));
@@ -1777,7 +1774,7 @@ namespace CalraNia
                                 sw.Stop();
                                 sw.Reset();
 
-                                if (location.Latitide != 0 || location.Longitude != 0)
+                                if (location.Latitude != 0 || location.Longitude != 0)
                                 {
                                     sw.Start();
                                     // Waits up to 30 s for the place-name lookup started by the
@@ -1814,7 +1811,7 @@ namespace CalraNia
                                     sw.Stop();
                                     sw.Reset();
 
-                                    if (location.Latitide != 0 || location.Longitude != 0)
+                                    if (location.Latitude != 0 || location.Longitude != 0)
                                     {
                                         sw.Start();
                                         // Waits up to 30 s for the prayer-times download.
@@ -1972,7 +1969,7 @@ namespace CalraNia
                             location.DSTTimezone = tmzData[1];
                             // A third value of 0 means the zone has no saving of at least one
                             // whole hour.
-                            location.SupportsDST = tmzData[2] == 0 ? false : true;
+                            location.SupportsDST = tmzData[2] != 0;
                             if (ScreenID == 0)
                             {
                                 DynamicText.Text = "We're setting things up for you";
@@ -1982,8 +1979,7 @@ namespace CalraNia
                                 DynamicText.Text = "applying changes....";
                             }
 
-                            List<string[]> mcw = await GetMCW(location);
-                            OnlineMCW = mcw;
+                            OnlineMCW = await GetMCW(location);
                             if (OnlineMCW != null)
                             {
                                 UpdateMCW(OnlineMCW);
@@ -2030,7 +2026,7 @@ namespace CalraNia
 
                     // In the first run, cancelling with a fix already found saves that fix instead
                     // of discarding it.
-                    if (location.Latitide != 0 || location.Longitude != 0)
+                    if (location.Latitude != 0 || location.Longitude != 0)
                     {
                         dialog1.FindViewById<MyTextView>(Resource.Id.timeXtv).Text = "Set";
                         dialog1.FindViewById<LinearLayout>(Resource.Id.buttonOk).PerformClick();
@@ -2044,7 +2040,7 @@ namespace CalraNia
                 {
                     // In the first run with no fix, cancelling still marks setup as done and
                     // continues without a location.
-                    if (location.Latitide == 0 || location.Longitude == 0)
+                    if (location.Latitude == 0 || location.Longitude == 0)
                     {
                         Database d1 = new Database();
 
@@ -2097,13 +2093,13 @@ namespace CalraNia
             GetNameResponse = false;
             GetMCWResponse = false;
 
-            this.location.Latitide = location.Latitude;
+            this.location.Latitude = location.Latitude;
             this.location.Longitude = location.Longitude;
             this.location.TimezoneId = System.TimeZoneInfo.Local.Id;
             var tmzData1 = GetGMTNet(string.Empty);
             this.location.Timezone = tmzData1[0];
             this.location.DSTTimezone = tmzData1[1];
-            this.location.SupportsDST = tmzData1[2] == 0 ? false : true;
+            this.location.SupportsDST = tmzData1[2] != 0;
             MyLocation lResult = await GetName(location.Latitude, location.Longitude);
             GetNameResponse = true;
             if (lResult != null)
@@ -2116,7 +2112,7 @@ namespace CalraNia
                     var tmzData = GetGMTNet(lResult.TimezoneId);
                     this.location.Timezone = tmzData[0];
                     this.location.DSTTimezone = tmzData[1];
-                    this.location.SupportsDST = tmzData[2] == 0 ? false : true;
+                    this.location.SupportsDST = tmzData[2] != 0;
                     this.location.TimezoneId = lResult.TimezoneId;
                 }
 

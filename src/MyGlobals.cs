@@ -16,7 +16,7 @@ namespace CalraNia
         /// </summary>
         public static bool ShowInterstitial = true;
         public static Double Latitude = 0;
-        public static Double Logitude = 0;
+        public static Double Longitude = 0;
         /// <summary>
         /// Stored as an integer rather than a flag.
         /// </summary>

@@ -10,11 +10,7 @@ namespace CalraNia
 		string shortname;
 		string country;
 		string name;
-		/// <summary>
-		/// The misspelled field and the Latitide property keep their names; the constructor
-		/// parameter is spelled Latitude.
-		/// </summary>
-		double latitide;
+		double latitude;
 		double longitude;
 		/// <summary>
 		/// Timezone and DSTTimezone are offsets as doubles, so half-hour zones such as 5.5 fit.
@@ -31,7 +27,7 @@ namespace CalraNia
 		public string ShortName { get {return shortname;} set {shortname=value;}}
 		public string Country { get {return country;} set {country=value;}}
 		public string Name { get {return name;} set {name=value;}}
-		public double Latitide { get {return latitide;} set {latitide=value;}}
+		public double Latitude { get {return latitude;} set {latitude=value;}}
 		public double Longitude { get {return longitude;} set {longitude=value;}}
 		public double Timezone { get {return timezone;} set {timezone=value;}}
 		public double DSTTimezone { get {return dsttimezone;} set {dsttimezone=value;}}
@@ -48,7 +44,7 @@ namespace CalraNia
 		/// </summary>
 		public MyLocation(double Latitude, double Longitude,string Name,string AdminName1,string AdminName2,string AdminName3,string AdminName4,string AdminName5,double TimeZone,string Country, double DSTTimezone,string TimezoneId)
 		{
-			latitide=Latitude;
+			latitude=Latitude;
 			longitude=Longitude;
 			name = Name;
 			adminname1=AdminName1;

@@ -55,9 +55,6 @@ namespace CalraNia
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(new Uri(url));
 
             request.ContentType = "application/json";
-            string x = request.UserAgent;
-            // The user agent is replaced with the one from MyGlobals; the value read into x is not
-            // used.
             request.UserAgent = MyGlobals.AndroidUserAgent;
             // Send the request to the server and wait for the response:
             using (WebResponse response = await request.GetResponseAsync())

@@ -38,7 +38,7 @@ namespace CalraNia
 {
 	internal class PrayerSettingAdapter : BaseAdapter<string>, ILocationListener
 	{
-		private string[] lines1, lines2;
+		private string[] titles, descriptions;
 		private Activity context;
 		private LocationManager locMgr;
 		private System.Threading.Timer TextUpdater;
@@ -49,11 +49,11 @@ namespace CalraNia
 		private bool LocationByNetwork = false;
         private bool oreo = false;
 
-        public PrayerSettingAdapter (Activity context, string[] lines1, string[] lines2, bool oreo) : base ()
+        public PrayerSettingAdapter (Activity context, string[] titles, string[] descriptions, bool oreo) : base ()
 		{
 			this.context = context;
-			this.lines1 = lines1;
-			this.lines2 = lines2;
+			this.titles = titles;
+			this.descriptions = descriptions;
             this.oreo = oreo;
 		}
 
@@ -128,24 +128,17 @@ namespace CalraNia
 
         public double GetGMT (Java.Util.TimeZone timezone)
 		{
-			var tz = timezone;
+			var hours = TimeUnit.Milliseconds.ToHours (timezone.RawOffset);
+			var minutes = TimeUnit.Milliseconds.ToMinutes (timezone.RawOffset) - TimeUnit.Hours.ToMinutes (hours);
 
-			var hours = TimeUnit.Milliseconds.ToHours (tz.RawOffset);
-			var minutes = TimeUnit.Milliseconds.ToMinutes (tz.RawOffset) - TimeUnit.Hours.ToMinutes (hours);
-
-			double tz_gmt = Double.Parse (hours.ToString (), CultureInfo.InvariantCulture) + Double.Parse (minutes.ToString (), CultureInfo.InvariantCulture) / 60; 
-
-			return tz_gmt;
+			return hours + minutes / 60.0;
 		}
 
 		public override View GetView (int position, View convertView, ViewGroup parent)
 		{
-			var topBotOne = lines1 [position];
-			var topBotTwo = lines2 [position];
-
 			convertView = context.LayoutInflater.Inflate (Resource.Layout.prayersettingsrowview, null);
-			convertView.FindViewById<TextView> (Resource.Id.topBot1).Text = topBotOne.ToString ();
-			convertView.FindViewById<TextView> (Resource.Id.topBot2).Text = topBotTwo.ToString ();
+			convertView.FindViewById<TextView> (Resource.Id.topBot1).Text = titles [position];
+			convertView.FindViewById<TextView> (Resource.Id.topBot2).Text = descriptions [position];
 
 			convertView.Click += delegate 
 			{
@@ -161,9 +154,9 @@ namespace CalraNia
                     ListView dialoglist = dialog.FindViewById<ListView>(Resource.Id.MyList);
 
 					Database db = new Database();
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 14;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 14;");
 
-					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, invitees, true, "On/Off Prayer", "Enable or disable prayer times calculation");
+					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, settingItems, true, "On/Off Prayer", "Enable or disable prayer times calculation");
 					dialog.Show();
 
 				}
@@ -185,9 +178,9 @@ namespace CalraNia
 					ListView dialoglist = dialog.FindViewById<ListView>(Resource.Id.MyList);
 
 					Database db = new Database();
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 1 order by methodid;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 1 order by methodid;");
 
-					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, invitees, false, "My Method", "Set prayer time calculation method");
+					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, settingItems, false, "My Method", "Set prayer time calculation method");
 					dialog.Show();
 				}
 				else if(position == 0)
@@ -210,9 +203,9 @@ namespace CalraNia
 					ListView dialoglist = dialog.FindViewById<ListView>(Resource.Id.MyList);
 
 					Database db = new Database();
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 2;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 2;");
 
-					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, invitees, false, "My Asr", "Set Asr calculation method");
+					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, settingItems, false, "My Asr", "Set Asr calculation method");
 					dialog.Show();
 				}
 				else if(position == 4)
@@ -228,9 +221,9 @@ namespace CalraNia
 					ListView dialoglist = dialog.FindViewById<ListView>(Resource.Id.MyList);
 
 					Database db = new Database();
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 3;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 3;");
 
-					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, invitees, false, "High Latitude", "Set high latitude method");
+					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, settingItems, false, "High Latitude", "Set high latitude method");
 					dialog.Show();
 				}
 				else if(position == 5)
@@ -260,10 +253,10 @@ namespace CalraNia
 						db.ExecuteQuery(desc);
 					}
 
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 15 order by methodid;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 15 order by methodid;");
 					db = null;
 
-					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, invitees, false, "Daylight Saving", "Set daylight saving according to the timezone of your city");
+					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, settingItems, false, "Daylight Saving", "Set daylight saving according to the timezone of your city");
 					dialog.Show();
 				}
 				else if(position == 6)
@@ -279,9 +272,9 @@ namespace CalraNia
 					ListView dialoglist = dialog.FindViewById<ListView>(Resource.Id.MyList);
 
 					Database db = new Database();
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 8;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 8;");
 
-					dialoglist.Adapter = new PrayerSettingAdjustmentAdapter(dialog, context, invitees, 30, 0, "Sunrise", "Set duration of sunraise");
+					dialoglist.Adapter = new PrayerSettingAdjustmentAdapter(dialog, context, settingItems, 30, 0, "Sunrise", "Set duration of sunraise");
 					dialog.Show();
 				}
 				else if(position == 7)
@@ -297,9 +290,9 @@ namespace CalraNia
 					ListView dialoglist = dialog.FindViewById<ListView>(Resource.Id.MyList);
 
 					Database db = new Database();
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 10;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 10;");
 
-					dialoglist.Adapter = new PrayerSettingAdjustmentAdapter(dialog, context, invitees, 10, -10, "Maghrib", "Set duration after sunset");
+					dialoglist.Adapter = new PrayerSettingAdjustmentAdapter(dialog, context, settingItems, 10, -10, "Maghrib", "Set duration after sunset");
 					dialog.Show();
 				}
 				else if(position == 8)
@@ -315,9 +308,9 @@ namespace CalraNia
 					ListView dialoglist = dialog.FindViewById<ListView>(Resource.Id.MyList);
 
 					Database db = new Database();
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 9;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 9;");
 
-					dialoglist.Adapter = new PrayerSettingAdjustmentAdapter(dialog, context, invitees, 20, -5, "Awabin", "Set maghrib to awabin duration");
+					dialoglist.Adapter = new PrayerSettingAdjustmentAdapter(dialog, context, settingItems, 20, -5, "Awabin", "Set maghrib to awabin duration");
 					dialog.Show();
 				}
 
@@ -334,9 +327,9 @@ namespace CalraNia
 					ListView dialoglist = dialog.FindViewById<ListView>(Resource.Id.MyList);
 
 					Database db = new Database();
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 56;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 56;");
 
-					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, invitees, false, "Tahajud Juristic", "Set night portion for tahajud");
+					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, settingItems, false, "Tahajud Juristic", "Set night portion for tahajud");
 					dialog.Show();
 				}
 				else if(position == 10)
@@ -353,9 +346,9 @@ namespace CalraNia
 
 					Database db = new Database();
 
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 4;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 4;");
 
-					dialoglist.Adapter = new PrayerSettingAdjustmentAdapter(dialog, context, invitees, 60, -60, "My Corrections", "Adjust prayer times by few minutes");
+					dialoglist.Adapter = new PrayerSettingAdjustmentAdapter(dialog, context, settingItems, 60, -60, "My Corrections", "Adjust prayer times by few minutes");
 					dialog.Show();
 				}
 				else if(position == 11)
@@ -373,9 +366,9 @@ namespace CalraNia
 					Database db = new Database();
 
 
-					List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 7;");
+					List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 7;");
 
-					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, invitees, false, "Time Format", "Choose your prayer time format");
+					dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, settingItems, false, "Time Format", "Choose your prayer time format");
 					dialog.Show();
 				}
 
@@ -415,9 +408,9 @@ namespace CalraNia
 
                         Database db = new Database();
 
-                        List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 5;");
+                        List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 5;");
 
-                        dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, invitees, true, "My Alarm", "Enable or disable alarm sound for prayer");
+                        dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, settingItems, true, "My Alarm", "Enable or disable alarm sound for prayer");
                         dialog.Show();
                     }
 
@@ -435,10 +428,8 @@ namespace CalraNia
 
                         Database db = new Database();
 
-                        List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 6;");
-                        int soundindex = db.GetIntQuery("select MethodID from Prayer where id = 6 and Value = 1;");
-                        dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, invitees, false, "Alarm sound", "set alarm sound to be played for prayers");
-                        soundindex = db.GetIntQuery("select MethodID from Prayer where id = 6 and Value = 1;");
+                        List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 6;");
+                        dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, settingItems, false, "Alarm sound", "set alarm sound to be played for prayers");
                         db = null;
                         dialog.Show();
                     }
@@ -457,9 +448,9 @@ namespace CalraNia
 
                         Database db = new Database();
 
-                        List<PrayerSettingItem> invitees = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 11;");
+                        List<PrayerSettingItem> settingItems = db.GetQuery<PrayerSettingItem>("select * from prayer where id = 11;");
 
-                        dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, invitees, false, "Extra sound", "set alarm sound to be played for other notifications");
+                        dialoglist.Adapter = new PrayerSettingSelectorAdapter(dialog, context, settingItems, false, "Extra sound", "set alarm sound to be played for other notifications");
                         dialog.Show();
                     }
 
@@ -529,21 +520,21 @@ namespace CalraNia
 		private void IntailizeGroupToggle(Dialog dialog, int index)
 		{
 			Database db = new Database ();
-			int jumat = int.Parse(db.GetStringQuery ("SELECT VALUE FROM PRAYSETTINGS WHERE ID = " + index + ";"));
+			int selected = int.Parse(db.GetStringQuery ("SELECT VALUE FROM PRAYSETTINGS WHERE ID = " + index + ";"));
 
-			if (jumat == 0) {
+			if (selected == 0) {
 				dialog.FindViewById<ToggleButton> (Resource.Id.tb1).Checked = true;
-			} else if (jumat == 1) {
+			} else if (selected == 1) {
 				dialog.FindViewById<ToggleButton> (Resource.Id.tb2).Checked = true;
-			} else if (jumat == 2) {
+			} else if (selected == 2) {
 				dialog.FindViewById<ToggleButton> (Resource.Id.tb3).Checked = true;
-			} else if (jumat == 3) {
+			} else if (selected == 3) {
 				dialog.FindViewById<ToggleButton> (Resource.Id.tb4).Checked = true;
-			} else if (jumat == 4) {
+			} else if (selected == 4) {
 				dialog.FindViewById<ToggleButton> (Resource.Id.tb5).Checked = true;
-			} else if (jumat == 5) {
+			} else if (selected == 5) {
 				dialog.FindViewById<ToggleButton> (Resource.Id.tb6).Checked = true;
-			} else if (jumat == 7) {
+			} else if (selected == 7) {
 				dialog.FindViewById<ToggleButton> (Resource.Id.tb7).Checked = true;
 			}
 		}
@@ -577,8 +568,7 @@ namespace CalraNia
 				d.FindViewById<ToggleButton> (Resource.Id.tb7).Checked = false;
 			}
 
-			var temp = (ToggleButton)sender;
-			temp.Checked = true;
+			((ToggleButton)sender).Checked = true;
 
 			Database db = new Database ();
 			db.ExecuteQuery ("update Praysettings set value =" + typeindex + " where id = " + settingID + ";");
@@ -586,12 +576,12 @@ namespace CalraNia
 
 		public override int Count
 		{
-			get { return lines1.Count (); }
+			get { return titles.Count (); }
 		}
 
 		public override string this [int index]
 		{
-			get { return lines1 [index]; }
+			get { return titles [index]; }
 		}
 
 		#region ILocationListener implementation
@@ -642,12 +632,12 @@ namespace CalraNia
 			db.ExecuteQuery (Index);
 
 			MyGlobals.Latitude = lat;
-			MyGlobals.Logitude = lng;
+			MyGlobals.Longitude = lng;
 		}
 
 		public void UpdateLocationParameters (MyLocation l)
 		{
-			string ltd = "update Praysettings set value =" + Convert.ToString (l.Latitide, CultureInfo.InvariantCulture) + " where id =22;";
+			string ltd = "update Praysettings set value =" + Convert.ToString (l.Latitude, CultureInfo.InvariantCulture) + " where id =22;";
 			string lgd = "update Praysettings set value =" + Convert.ToString (l.Longitude, CultureInfo.InvariantCulture) + " where id =23;";
 			string tmzd = "update Praysettings set value =" + Convert.ToString (l.Timezone, CultureInfo.InvariantCulture) + " where id =24;";
 			string Name = "update Praysettings set value ='" + (l.Name ?? string.Empty).Replace ("'", "''") + "' where id =52;";
@@ -658,8 +648,8 @@ namespace CalraNia
 			db.ExecuteQuery (tmzd);
 			db.ExecuteQuery (Name);
 
-			MyGlobals.Latitude = l.Latitide;
-			MyGlobals.Logitude = l.Longitude;
+			MyGlobals.Latitude = l.Latitude;
+			MyGlobals.Longitude = l.Longitude;
 		}
 	}
 }

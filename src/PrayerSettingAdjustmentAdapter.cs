@@ -53,10 +53,10 @@ namespace CalraNia
             context.FindViewById<TextView>(Resource.Id.VersionTextView).Text = Line2;
             // Cancelling the dialog re-reads the show-times flag and reschedules or cancels the
             // alarm, so edits made here take effect on close.
-            context.CancelEvent += async delegate { await DialogCancelationDBUpdation(); };
+            context.CancelEvent += async delegate { await RescheduleAlarm(); };
         }
 
-        async Task DialogCancelationDBUpdation()
+        async Task RescheduleAlarm()
         {
             // The database read and alarm work run off the UI thread.
             await Task.Run(() =>
@@ -66,7 +66,7 @@ namespace CalraNia
                 Intializer myintializer = new Intializer();
                 // Alarm 666 is set only when prayer times are shown and both coordinates differ
                 // from the 99999999 marker; otherwise it is cancelled.
-                if (MyGlobals.ShowPrayerTimes == 1 & MyGlobals.Latitude != 99999999 & MyGlobals.Logitude != 99999999)
+                if (MyGlobals.ShowPrayerTimes == 1 & MyGlobals.Latitude != 99999999 & MyGlobals.Longitude != 99999999)
                 {
                     myintializer.SetNextAlarm(ParentContext, 666);
                 }

@@ -52,17 +52,17 @@ namespace CalraNia
             context.FindViewById<TextView>(Resource.Id.VersionTextView).Text = Line2;
             // Closing the dialog re-reads the show-times flag and updates alarm 666, as in the
             // adjustment dialog.
-            context.CancelEvent += async delegate { await DialogCancelationDBUpdation(); };
+            context.CancelEvent += async delegate { await RescheduleAlarm(); };
         }
 
-        async Task DialogCancelationDBUpdation()
+        async Task RescheduleAlarm()
         {
             await Task.Run(() =>
             {
                 Database mydb = new Database();
                 MyGlobals.ShowPrayerTimes = mydb.GetIntQuery("select value from Prayer where id =14;");
                 Intializer myintializer = new Intializer();
-                if (MyGlobals.ShowPrayerTimes == 1 & MyGlobals.Latitude != 99999999 & MyGlobals.Logitude != 99999999)
+                if (MyGlobals.ShowPrayerTimes == 1 & MyGlobals.Latitude != 99999999 & MyGlobals.Longitude != 99999999)
                 {
                     myintializer.SetNextAlarm(ParentContext, 666);
                 }
@@ -81,9 +81,9 @@ namespace CalraNia
         void NativeToggleHandler(object sender, System.EventArgs e, SettingItemViewHolder holder)
         {
             Database mydb = new Database();
-            if (MultiSelect == true)
+            if (MultiSelect)
             {
-                if ((sender as ToggleButton).Checked == true)
+                if ((sender as ToggleButton).Checked)
                 {
                     items[holder.Index].Value = 1;
                     mydb.ExecuteQuery("update Prayer set Value = 1 where id = " + holder.ID.ToString() + " and methodid =" + holder.Index.ToString() + ";");

@@ -16,31 +16,31 @@ namespace CalraNia
             base.OnCreate(bundle);
             RequestWindowFeature(Android.Views.WindowFeatures.NoTitle);
             SetContentView(Resource.Layout.PrayerSettings);
-            string[] TV1;
-            string[] TV2;
+            string[] titles;
+            string[] descriptions;
             // From API 26 the list has 12 rows and no "Prayer Alarm" entry. The same bool is
             // passed to the adapter, so the titles and descriptions must stay index-aligned with
             // its rows.
             if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
             {
-                TV1 = new string[] {"Enable Prayer Times", "Location", "Calculation Method", "Asr Juristic", "Higher Latitudes",
+                titles = new string[] {"Enable Prayer Times", "Location", "Calculation Method", "Asr Juristic", "Higher Latitudes",
                "Daylight Saving", "Sunraise Duration", "Magrib Minutes", "Awabin Minutes", "Tahajud Juristic","Manual Correction","Time Format" };
-                TV2 = new string[] {"You can easily enable or disable prayer times calculation in this app", "Set location for which prayer time is to be calculated",
+                descriptions = new string[] {"You can easily enable or disable prayer times calculation in this app", "Set location for which prayer time is to be calculated",
                 "Set method for prayer time calculation", "You can set method for Asr calculation", "Select high latitude method", "You can set daylight saving according to the timezone of your city",
                 "You can set duration of sunraise zawal time", "You can set minutes after sunset, magrib time starts", "You can set minutes after magrib, awabin time starts", "You can set adjust time of tahajud prayer", "You can easily adjust prayer times by few minutes if needed","You can choose specific time format" };
             }
             else
             {
-                TV1 = new string[] {"On/Off Prayer Times", "Location", "Calculation Method", "Asr Juristic", "Higher Latitudes",
+                titles = new string[] {"On/Off Prayer Times", "Location", "Calculation Method", "Asr Juristic", "Higher Latitudes",
                "Daylight Saving", "Sunraise Duration", "Magrib Minutes", "Awabin Minutes", "Tahajud Juristic","Manual Correction","Time Format","Prayer Alarm"  };
-                TV2 = new string[] {"You can easily enable or disable prayer times calculation in this app", "Set location for which prayer time is to be calculated",
+                descriptions = new string[] {"You can easily enable or disable prayer times calculation in this app", "Set location for which prayer time is to be calculated",
                 "Set method for prayer time calculation", "You can set method for Asr calculation", "Select high latitude method", "You can set daylight saving according to the timezone of your city",
                 "You can set duration of sunraise zawal time", "You can set minutes after sunset, magrib time starts", "You can set minutes after magrib, awabin time starts", "You can set adjust time of tahajud prayer", "You can easily adjust prayer times by few minutes if needed","You can choose specific time format",
                 "You can easily enable or disable alarm for each individual prayer"};
             }
             FindViewById<MyTextView>(Resource.Id.Title).Text = "Prayer Settings";
-            ListView pr = FindViewById<ListView>(Resource.Id.Prayer);
-            pr.Adapter = new PrayerSettingAdapter(this, TV1, TV2, (int)Android.OS.Build.VERSION.SdkInt >= 26 ? true : false);
+            ListView prayerSettingList = FindViewById<ListView>(Resource.Id.Prayer);
+            prayerSettingList.Adapter = new PrayerSettingAdapter(this, titles, descriptions, (int)Android.OS.Build.VERSION.SdkInt >= 26);
         }
         public override void OnBackPressed()
         {
@@ -54,25 +54,25 @@ namespace CalraNia
             // explanation dialog.
             if (requestCode == 5 && grantResults.Length > 0 && grantResults[0] == Permission.Denied)
             {
-                Dialog d = new Dialog(this);
-                d.RequestWindowFeature(1);
-                d.SetContentView(Resource.Layout.MessageDesign);
-                d.SetCancelable(true);
-                d.SetCanceledOnTouchOutside(true);
-                var d1 = d.FindViewById<MyTextView>(Resource.Id.Message);
+                Dialog dialog = new Dialog(this);
+                dialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
+                dialog.SetContentView(Resource.Layout.MessageDesign);
+                dialog.SetCancelable(true);
+                dialog.SetCanceledOnTouchOutside(true);
+                var message = dialog.FindViewById<MyTextView>(Resource.Id.Message);
                 // If a rationale may still be shown, closing the dialog asks again. If not (the
                 // user chose don't ask again), closing opens this app's system settings page
                 // instead.
                 if (ShouldShowRequestPermissionRationale(Android.Manifest.Permission.AccessFineLocation))
                 {
-                    d1.Text =  "Access to location is required to calculate paryer time for your location, Please provide the access.";
+                    message.Text =  "Access to location is required to calculate paryer time for your location, Please provide the access.";
                 }
                 else
                 {
                     Continue = true;
-                    d1.Text = "Access to location is required to calculate acurate paryer time for your location, You can anytime provide access to location via phone setting screen. Go to Setting > Apps > "+ GetString(Resource.String.app_name) + " > Permissions";
+                    message.Text = "Access to location is required to calculate acurate paryer time for your location, You can anytime provide access to location via phone setting screen. Go to Setting > Apps > "+ GetString(Resource.String.app_name) + " > Permissions";
                 }
-                d.CancelEvent += (object sender, System.EventArgs e) =>
+                dialog.CancelEvent += (object sender, System.EventArgs e) =>
                 {
                     if (!Continue)
                 {
@@ -89,7 +89,7 @@ namespace CalraNia
                 }
             
                 };
-                d.Show();
+                dialog.Show();
             }
         }
     }

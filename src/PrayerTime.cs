@@ -506,7 +506,7 @@ namespace CalraNia
                 FindViewById<MyTextView>(Resource.Id.prayerlayout2).Text = "Click here jump to prayer settings";
                 return;
             }
-            else if (MyGlobals.ShowPrayerTimes == 1 & MyGlobals.Latitude == 9.9999999e+07 & MyGlobals.Logitude == 9.9999999e+07)
+            else if (MyGlobals.ShowPrayerTimes == 1 & MyGlobals.Latitude == 9.9999999e+07 & MyGlobals.Longitude == 9.9999999e+07)
             {
                 prayerlayout.Visibility = ViewStates.Visible;
                 FindViewById<MyTextView>(Resource.Id.prayerlayout1).Text = "Location not set";

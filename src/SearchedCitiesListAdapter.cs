@@ -47,7 +47,7 @@ namespace CalraNia
 
         void NativeToggleHandler(object sender, System.EventArgs e, CitiesViewHolder holder)
         {
-            if ((sender as ToggleButton).Checked == true)
+            if ((sender as ToggleButton).Checked)
             {
                 // Unchecking the previous toggle keeps at most one city selected.
                 if (CurrentToggle != null) { CurrentToggle.Checked = false; }
@@ -75,7 +75,7 @@ namespace CalraNia
             {
                 convertView = context.LayoutInflater.Inflate(Resource.Layout.PopWindowRow, null);
                 holder = new CitiesViewHolder();
-                holder.Tittle = convertView.FindViewById<MyTextView>(Resource.Id.myTextView1);
+                holder.Title = convertView.FindViewById<MyTextView>(Resource.Id.myTextView1);
                 holder.Toggle = convertView.FindViewById<ToggleButton>(Resource.Id.mySwitch1);
                 holder.ToggleHandler = new System.EventHandler((object s, System.EventArgs e) => { NativeToggleHandler(s, e, holder); });
                 convertView.Tag = holder;
@@ -88,7 +88,7 @@ namespace CalraNia
             }
 
             var v = items[position];
-            holder.Latitide = v.Latitide;
+            holder.Latitude = v.Latitude;
             holder.Longitude = v.Longitude;
             holder.Name = v.Name;
             holder.Country = v.Country;
@@ -100,10 +100,9 @@ namespace CalraNia
             holder.Timezone = v.Timezone;
             holder.DSTTimezone = v.DSTTimezone;
             holder.TimezoneId = v.TimezoneId;
-            holder.Timezone = v.Timezone;
 
             holder.Toggle.Click += holder.ToggleHandler;
-            holder.Tittle.Text = v.Name + ", " + v.AdminName1;
+            holder.Title.Text = v.Name + ", " + v.AdminName1;
             holder.Index = position;
             // The checked state comes from SelectedIndex, so a recycled view never shows a stale
             // check, and CurrentToggle follows the view that shows the selected city.
@@ -114,9 +113,9 @@ namespace CalraNia
 
         class CitiesViewHolder : Java.Lang.Object
         {
-            public MyTextView Tittle;
+            public MyTextView Title;
             public ToggleButton Toggle;
-            public double Latitide;
+            public double Latitude;
             public double Longitude;
             public double Timezone;
             public string Name;

@@ -275,7 +275,7 @@ namespace CalraNia
 				int install = int.Parse(db.GetIntQuery(qry).ToString());
 				MyGlobals.ShowPrayerTimes = db.GetIntQuery("select value from Prayer where id =14;");
 				MyGlobals.Latitude = db.GetDoubleQuery("select value from PraySettings where id =22;");
-				MyGlobals.Logitude = db.GetDoubleQuery("select value from PraySettings where id =23;");
+				MyGlobals.Longitude = db.GetDoubleQuery("select value from PraySettings where id =23;");
 				if (install == 0)
 				{				
 					Intializer i = new Intializer();
@@ -286,7 +286,7 @@ namespace CalraNia
 					i.SetHadithAlarm(this,20, 0, 0, 2);
 					RunOnUiThread(() => { this.FixLocation(0); });					
 				}
-				else if (install == 1 & MyGlobals.ShowPrayerTimes == 1 & (MyGlobals.Latitude == 0 || MyGlobals.Logitude == 0 || MyGlobals.Latitude == 99999999 || MyGlobals.Logitude == 99999999))
+				else if (install == 1 & MyGlobals.ShowPrayerTimes == 1 & (MyGlobals.Latitude == 0 || MyGlobals.Longitude == 0 || MyGlobals.Latitude == 99999999 || MyGlobals.Longitude == 99999999))
 				{
 					RunOnUiThread(() => { this.FixLocation(0); });
 				}
