@@ -128,9 +128,9 @@ namespace CalraNia
             Database db = new Database(); 
 
             // Launches are counted only while setting 20 is 0.
-            if (int.Parse(db.GetIntQuery("select value from settings where id =20;").ToString()) == 0)
+            if (db.GetIntQuery("select value from settings where id =20;") == 0)
             {
-                int openTimes = int.Parse(db.GetIntQuery("select value from settings where id =21;").ToString());
+                int openTimes = db.GetIntQuery("select value from settings where id =21;");
                 db.ExecuteQuery("update settings set value = " + (openTimes + 1).ToString() + " where id =21;");
                 // openTimes + 1 is the count including this launch, so the rater flag is raised on
                 // the 5th, 10th, 15th launch and so on.
@@ -145,8 +145,8 @@ namespace CalraNia
 
             // The stored size steps are scaled by screen density. A step of 2 at density 1.5 gives
             // 2 * 1.5 * 4 = 12 for Arabic and 2 * 1.5 * 2 = 6 for English.
-            float arabicFontAdjustment =  int.Parse(db.GetIntQuery(arabicFontSizeQuery).ToString()) * density * 4f;
-            float englishFontAdjustment = int.Parse(db.GetIntQuery(englishFontSizeQuery).ToString()) *density * 2f;
+            float arabicFontAdjustment = db.GetIntQuery(arabicFontSizeQuery) * density * 4f;
+            float englishFontAdjustment = db.GetIntQuery(englishFontSizeQuery) * density * 2f;
             int index =db.GetIntQuery("Select value from settings where id =17;");
 
             // An index outside 0 to 3 leaves the previously saved font name unchanged.
@@ -165,13 +165,13 @@ namespace CalraNia
 
             MyGlobals.Setting = true;
                     
-            string latitudeString = db.GetStringQuery("select value from Praysettings where id =22;").ToString();
-            string longituteString = db.GetStringQuery("select value from Praysettings where id =23;").ToString();
-            string timezoneString = db.GetStringQuery("select value from Praysettings where id =24;").ToString();
+            string latitudeString = db.GetStringQuery("select value from Praysettings where id =22;");
+            string longitudeString = db.GetStringQuery("select value from Praysettings where id =23;");
+            string timezoneString = db.GetStringQuery("select value from Praysettings where id =24;");
 
             // A blank stored value is read as 0.0. A non-blank value that is not a number throws.
             double latitude = double.Parse(latitudeString.Trim() == string.Empty ? "0.0" : latitudeString, CultureInfo.InvariantCulture);
-            double longitute = double.Parse(longituteString.Trim() == string.Empty ? "0.0" : longituteString, CultureInfo.InvariantCulture);
+            double longitude = double.Parse(longitudeString.Trim() == string.Empty ? "0.0" : longitudeString, CultureInfo.InvariantCulture);
             double timezone = double.Parse(timezoneString.Trim() == string.Empty ? "0.0" : timezoneString, CultureInfo.InvariantCulture);
 
             if (timezone == 0.0)
@@ -200,97 +200,97 @@ namespace CalraNia
             int magribMinutes2 = 0;
             int ishaDelayMinutes = 0;
             int daylightsavingvalue = 0;
-            double daylightSavingamotc = 0.0;
+            double daylightSavingAmount = 0.0;
 
             if (daylightsavingvalue == 0)
             {
-                string timezoneIdStr2 = "Africa/Tripoli";
-                TimeZoneInfo info2 = TimeZoneInfo.FindSystemTimeZoneById(timezoneIdStr2);
-                DateTime now2;
+                string timezoneId = "Africa/Tripoli";
+                TimeZoneInfo timeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById(timezoneId);
+                DateTime date;
                 if (yyyy == 0 && mm == 0 && dd == 0)
                 {
-                    now2 = DateTime.Now;
+                    date = DateTime.Now;
                 }
                 else
                 {
                     // When all three date parts are 0 the current time is used. Otherwise they
                     // must form a valid day-month-year, or ParseExact throws.
-                    now2 = DateTime.ParseExact(dd.ToString("00") + "-" + mm.ToString("00") + "-" + yyyy.ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture);
+                    date = DateTime.ParseExact(dd.ToString("00") + "-" + mm.ToString("00") + "-" + yyyy.ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture);
                 }
 
-                if (info2.IsDaylightSavingTime(now2))
+                if (timeZoneInfo.IsDaylightSavingTime(date))
                 {
-                    daylightSavingamotc = Java.Util.Concurrent.TimeUnit.Milliseconds.ToHours((string.IsNullOrEmpty(timezoneIdStr2) ? Java.Util.TimeZone.Default : Java.Util.TimeZone.GetTimeZone(timezoneIdStr2)).DSTSavings);
+                    daylightSavingAmount = Java.Util.Concurrent.TimeUnit.Milliseconds.ToHours((string.IsNullOrEmpty(timezoneId) ? Java.Util.TimeZone.Default : Java.Util.TimeZone.GetTimeZone(timezoneId)).DSTSavings);
                 }
             }
             else if (daylightsavingvalue == 1)
             {
-                daylightSavingamotc = -1;
+                daylightSavingAmount = -1;
             }
             else if (daylightsavingvalue == 2)
             {
-                daylightSavingamotc = 0;
+                daylightSavingAmount = 0;
             }
             else if (daylightsavingvalue == 3)
             {
-                daylightSavingamotc = 1;
+                daylightSavingAmount = 1;
             }
 
-            PrayTimesV2 ptHijry = new PrayTimesV2();
-            ptHijry.setFajrAngle(16);
+            PrayTimesV2 prayTimes = new PrayTimesV2();
+            prayTimes.setFajrAngle(16);
             // Forcing mins to 0 means the setFajirMinutes branch below never runs.
             mins = 0;
 
-            ptHijry.setLatitude(32.1194242);
-            ptHijry.setLongitude(20.0867909);
-            ptHijry.setTimezone(2.0 + daylightSavingamotc);
-            ptHijry.setCalcMethod(43);
-            ptHijry.setAsrMethod(Int32.Parse("0"));
-            ptHijry.setHighLatsMethod(Int32.Parse("0"));
+            prayTimes.setLatitude(32.1194242);
+            prayTimes.setLongitude(20.0867909);
+            prayTimes.setTimezone(2.0 + daylightSavingAmount);
+            prayTimes.setCalcMethod(PrayTimesV2.Custom);
+            prayTimes.setAsrMethod(PrayTimesV2.Shafii);
+            prayTimes.setHighLatsMethod(PrayTimesV2.None);
 
             string countrystr = "Libya";
-            string countrystr2 = "As Salmani al Gharbi";
+            string locationStr = "As Salmani al Gharbi";
             string adminName1 = "Banghazi";
             string adminName2 = "#########";
             string adminName3 = "#########";
             string adminName4 = "#########";
             string adminName5 = "#########";
 
-            ptHijry.setCountry(countrystr);
-            ptHijry.setName(countrystr2);
-            ptHijry.setAdminName1(adminName1);
-            ptHijry.setAdminName2(adminName2);
-            ptHijry.setAdminName3(adminName3);
-            ptHijry.setAdminName4(adminName4);
-            ptHijry.setAdminName5(adminName5);
-            ptHijry.setStaticMethod(0);
-            ptHijry.setTahajudJuristic(1);
-            ptHijry.setDaylightSaving(daylightSavingamotc);
+            prayTimes.setCountry(countrystr);
+            prayTimes.setName(locationStr);
+            prayTimes.setAdminName1(adminName1);
+            prayTimes.setAdminName2(adminName2);
+            prayTimes.setAdminName3(adminName3);
+            prayTimes.setAdminName4(adminName4);
+            prayTimes.setAdminName5(adminName5);
+            prayTimes.setStaticMethod(0);
+            prayTimes.setTahajudJuristic(1);
+            prayTimes.setDaylightSaving(daylightSavingAmount);
 
             if(sunRaiseDuration != 0)
-                ptHijry.setSunRaiseDurationMinutes(sunRaiseDuration);
+                prayTimes.setSunRaiseDurationMinutes(sunRaiseDuration);
             if(maghribMinutes != 0)
-                ptHijry.setMaghribMinutes(maghribMinutes);
+                prayTimes.setMaghribMinutes(maghribMinutes);
 
             if(awwabinDuration != 0)
-                ptHijry.setAwwabinMinutes(awwabinDuration);
+                prayTimes.setAwwabinMinutes(awwabinDuration);
 
             if(mins != 0)
-                ptHijry.setFajirMinutes(mins);
+                prayTimes.setFajirMinutes(mins);
 
             if(dhuhrMinutes != 0)
-                ptHijry.setDhuhrMinutes(dhuhrMinutes);
+                prayTimes.setDhuhrMinutes(dhuhrMinutes);
 
             if(asrMinutes != 0)
-                ptHijry.setAsrMinutes(asrMinutes);
+                prayTimes.setAsrMinutes(asrMinutes);
 
             if(magribMinutes2 != 0)
-                ptHijry.setMagribMinutes2(magribMinutes2);
+                prayTimes.setMagribMinutes2(magribMinutes2);
 
             if(ishaDelayMinutes != 0)
-                ptHijry.SetIshaDelayMinutes(ishaDelayMinutes);
+                prayTimes.SetIshaDelayMinutes(ishaDelayMinutes);
 
-            ptHijry.setTimeFormat(timeformat);
+            prayTimes.setTimeFormat(timeformat);
 
             int[] alarms = new int[11];
             alarms[0] = 1;
@@ -305,9 +305,9 @@ namespace CalraNia
             alarms[9] = 1;
             alarms[10] = 1;
 
-             ptHijry.setAlarms(alarms);
+             prayTimes.setAlarms(alarms);
 
-            return ptHijry;
+            return prayTimes;
         }
         /// <summary>
         /// Builds the prayer calculator for the given date, or for now when the date is all zeros,
@@ -327,10 +327,10 @@ namespace CalraNia
 
             Database db = new Database();
 
-            double daylightSavingamotc = 0.0;
+            double daylightSavingAmount = 0.0;
 
             double latitude = 0.0;
-            double longitute = 0.0;
+            double longitude = 0.0;
             double timezone = 0.0;
 
             string countryStr = "";
@@ -341,7 +341,7 @@ namespace CalraNia
             string adminName4 = "";
             string adminName5 = "";
 
-            string timezoneIdStr2 = "";
+            string timezoneId = "";
             // staticMethod comes from the map row of the currently selected calculation method
             // (Prayer id 1 with value 1).
             int staticMethod = db.GetIntQuery("SELECT isStatic FROM StaticMethodMap WHERE MethodID in (SELECT MethodID FROM Prayer WHERE ID = 1 and value = 1);");
@@ -362,174 +362,174 @@ namespace CalraNia
             int ishaDelayMins = 0;
 
 
-            int dst56 = 1;
-            int sunRaiseAlarm = 1;
-            int jouzaaAlarm = 1;
-            int khatamAlarm = 1;
-            int batemAlarm = 1;
+            int tahajudJuristic = 1;
+            int fajrAlarm = 1;
+            int sunriseAlarm = 1;
+            int ishraqAlarm = 1;
+            int midDayAlarm = 1;
+            int dhuhrAlarm = 1;
+            int asrAlarm = 1;
+            int sunsetAlarm = 1;
             int maghribAlarm = 1;
-            int gabgoobAlarm = 1;
-            int nisfNahar = 1;
             int awwabinAlarm = 1;
-            int nisfYaom = 1;
-            int magribAlarm = 1;
-            int magrib2Alarm = 1;
+            int ishaAlarm = 1;
+            int tahajjudAlarm = 1;
             
             List<PrayerSetting> prayerSettings = db.GetQuery<PrayerSetting>(prayerSetting);
 
             // Rows are matched by Id first and then, for ids 4 and 5, by MethodId. If more than
             // one row carries the same key, the last one returned wins. An id with no row keeps
             // the default set above.
-            foreach (PrayerSetting qus in prayerSettings)
+            foreach (PrayerSetting setting in prayerSettings)
             {
-                if (qus.Id == 22)
+                if (setting.Id == 22)
                 {
-                    latitude = double.Parse(qus.Value, CultureInfo.InvariantCulture);
+                    latitude = double.Parse(setting.Value, CultureInfo.InvariantCulture);
                 }
-                else if (qus.Id == 23)
+                else if (setting.Id == 23)
                 {
-                    longitute = double.Parse(qus.Value, CultureInfo.InvariantCulture);
+                    longitude = double.Parse(setting.Value, CultureInfo.InvariantCulture);
                 }
-                else if (qus.Id == 24)
+                else if (setting.Id == 24)
                 {
-                    timezone = double.Parse(qus.Value, CultureInfo.InvariantCulture);
+                    timezone = double.Parse(setting.Value, CultureInfo.InvariantCulture);
                 }
-                else if (qus.Id == 58)
+                else if (setting.Id == 58)
                 {
-                    countryStr =qus.Value;
+                    countryStr =setting.Value;
                 }
-                else if (qus.Id == 59)
+                else if (setting.Id == 59)
                 {
-                    locationStr = qus.Value;
+                    locationStr = setting.Value;
                 }
-                else if (qus.Id == 60)
+                else if (setting.Id == 60)
                 {
-                    adminName1 = qus.Value;
+                    adminName1 = setting.Value;
                 }
-                else if (qus.Id == 61)
+                else if (setting.Id == 61)
                 {
-                    adminName2 = qus.Value;
+                    adminName2 = setting.Value;
                 }
-                else if (qus.Id == 62)
+                else if (setting.Id == 62)
                 {
-                    adminName3 = qus.Value;
+                    adminName3 = setting.Value;
                 }
-                else if (qus.Id == 63)
+                else if (setting.Id == 63)
                 {
-                    adminName4 = qus.Value;
+                    adminName4 = setting.Value;
                 }
-                else if (qus.Id == 64)
+                else if (setting.Id == 64)
                 {
-                    adminName5 = qus.Value;
+                    adminName5 = setting.Value;
                 }
-                else if (qus.Id == 65)
+                else if (setting.Id == 65)
                 {
-                    timezoneIdStr2 = qus.Value;
+                    timezoneId = setting.Value;
                 }
-                else if (qus.Id == 1)
+                else if (setting.Id == 1)
                 {
-                    calcMethod = qus.MethodId;
+                    calcMethod = setting.MethodId;
                 }
-                else if (qus.Id == 2)
+                else if (setting.Id == 2)
                 {
-                    asrMethod = qus.MethodId;
+                    asrMethod = setting.MethodId;
                 }
-                else if (qus.Id == 3)
+                else if (setting.Id == 3)
                 {
-                    highLatsMethod = qus.MethodId;
+                    highLatsMethod = setting.MethodId;
                 }
-                else if (qus.Id == 7)
+                else if (setting.Id == 7)
                 {
-                    timeformat = qus.MethodId;
+                    timeformat = setting.MethodId;
                 }
-                else if (qus.Id == 15)
+                else if (setting.Id == 15)
                 {
-                    daylightsavingvalue = qus.MethodId;
+                    daylightsavingvalue = setting.MethodId;
                 }
-                else if (qus.Id == 56)
+                else if (setting.Id == 56)
                 {
-                    dst56 = qus.MethodId;
+                    tahajudJuristic = setting.MethodId;
                 }
 
 
                 // prayer times adjustments
-                else if (qus.Id == 4 && qus.MethodId == 0)
+                else if (setting.Id == 4 && setting.MethodId == 0)
                 {
-                    fajrMins = int.Parse(qus.Value) ;
+                    fajrMins = int.Parse(setting.Value) ;
                 }
-                else if (qus.Id == 4 && qus.MethodId == 1)
+                else if (setting.Id == 4 && setting.MethodId == 1)
                 {
-                    dhuhrMins = int.Parse(qus.Value);
+                    dhuhrMins = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 4 && qus.MethodId == 2)
+                else if (setting.Id == 4 && setting.MethodId == 2)
                 {
-                    asrMins = int.Parse(qus.Value);
+                    asrMins = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 4 && qus.MethodId == 3)
+                else if (setting.Id == 4 && setting.MethodId == 3)
                 {
-                    magribMins = int.Parse(qus.Value);
+                    magribMins = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 4 && qus.MethodId == 4)
+                else if (setting.Id == 4 && setting.MethodId == 4)
                 {
-                    ishaDelayMins = int.Parse(qus.Value);
+                    ishaDelayMins = int.Parse(setting.Value);
                 }
                 // alarm offs
-                else if (qus.Id == 5 && qus.MethodId == 0)
+                else if (setting.Id == 5 && setting.MethodId == 0)
                 {
-                    sunRaiseAlarm = int.Parse(qus.Value);
+                    fajrAlarm = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 5 && qus.MethodId == 1)
+                else if (setting.Id == 5 && setting.MethodId == 1)
                 {
-                    jouzaaAlarm = int.Parse(qus.Value);
+                    sunriseAlarm = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 5 && qus.MethodId == 2)
+                else if (setting.Id == 5 && setting.MethodId == 2)
                 {
-                    khatamAlarm = int.Parse(qus.Value);
+                    ishraqAlarm = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 5 && qus.MethodId == 3)
+                else if (setting.Id == 5 && setting.MethodId == 3)
                 {
-                    batemAlarm = int.Parse(qus.Value);
+                    midDayAlarm = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 5 && qus.MethodId == 4)
+                else if (setting.Id == 5 && setting.MethodId == 4)
                 {
-                    maghribAlarm = int.Parse(qus.Value);
+                    dhuhrAlarm = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 5 && qus.MethodId == 5)
+                else if (setting.Id == 5 && setting.MethodId == 5)
                 {
-                    gabgoobAlarm = int.Parse(qus.Value);
+                    asrAlarm = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 5 && qus.MethodId == 6)
+                else if (setting.Id == 5 && setting.MethodId == 6)
                 {
-                    nisfNahar = int.Parse(qus.Value);
+                    sunsetAlarm = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 5 && qus.MethodId == 7)
+                else if (setting.Id == 5 && setting.MethodId == 7)
                 {
-                    awwabinAlarm = int.Parse(qus.Value);
+                    maghribAlarm = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 5 && qus.MethodId == 8)
+                else if (setting.Id == 5 && setting.MethodId == 8)
                 {
-                    nisfYaom = int.Parse(qus.Value);
+                    awwabinAlarm = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 5 && qus.MethodId == 9)
+                else if (setting.Id == 5 && setting.MethodId == 9)
                 {
-                    magribAlarm = int.Parse(qus.Value);
+                    ishaAlarm = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 5 && qus.MethodId == 10)
+                else if (setting.Id == 5 && setting.MethodId == 10)
                 {
-                    magrib2Alarm = int.Parse(qus.Value);
+                    tahajjudAlarm = int.Parse(setting.Value);
                 }
 
-                else if (qus.Id == 8)
+                else if (setting.Id == 8)
                 {
-                    sunRaiseDuration = int.Parse(qus.Value);
+                    sunRaiseDuration = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 9)
+                else if (setting.Id == 9)
                 {
-                    awwabinDuration = int.Parse(qus.Value);
+                    awwabinDuration = int.Parse(setting.Value);
                 }
-                else if (qus.Id == 10)
+                else if (setting.Id == 10)
                 {
-                    maghribMinutes = int.Parse(qus.Value);
+                    maghribMinutes = int.Parse(setting.Value);
                 }
             }
 
@@ -541,102 +541,102 @@ namespace CalraNia
             {
                 // FindSystemTimeZoneById throws if id 65 is empty or unknown, and only when
                 // automatic daylight saving is chosen.
-                TimeZoneInfo info2 = TimeZoneInfo.FindSystemTimeZoneById(timezoneIdStr2);
-                DateTime now2;
+                TimeZoneInfo timeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById(timezoneId);
+                DateTime date;
                 if (yyyy == 0 && mm == 0 && dd == 0)
                 {
-                    now2 = DateTime.Now;
+                    date = DateTime.Now;
                 }
                 else
                 {
-                    now2 = DateTime.ParseExact(dd.ToString("00") + "-" + mm.ToString("00") + "-" + yyyy.ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture);
+                    date = DateTime.ParseExact(dd.ToString("00") + "-" + mm.ToString("00") + "-" + yyyy.ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture);
                 }
 
-                if (info2.IsDaylightSavingTime(now2))
+                if (timeZoneInfo.IsDaylightSavingTime(date))
                 {
                     // DSTSavings is in milliseconds and ToHours truncates. 3600000 becomes 1, but
                     // a 30-minute saving of 1800000 becomes 0.
-                    daylightSavingamotc = Java.Util.Concurrent.TimeUnit.Milliseconds.ToHours((string.IsNullOrEmpty(timezoneIdStr2) ? Java.Util.TimeZone.Default : Java.Util.TimeZone.GetTimeZone(timezoneIdStr2)).DSTSavings);
+                    daylightSavingAmount = Java.Util.Concurrent.TimeUnit.Milliseconds.ToHours((string.IsNullOrEmpty(timezoneId) ? Java.Util.TimeZone.Default : Java.Util.TimeZone.GetTimeZone(timezoneId)).DSTSavings);
                 }
             }
             else if (daylightsavingvalue == 1)
             {
-                daylightSavingamotc = -1;
+                daylightSavingAmount = -1;
             }
             else if (daylightsavingvalue == 2)
             {
-                daylightSavingamotc = 0;
+                daylightSavingAmount = 0;
             }
             else if (daylightsavingvalue == 3)
             {
-                daylightSavingamotc = 1;
+                daylightSavingAmount = 1;
             }
 
-            PrayTimesV2 ptHijry = new PrayTimesV2();
+            PrayTimesV2 prayTimes = new PrayTimesV2();
 
-            ptHijry.setLatitude(latitude);
-            ptHijry.setLongitude(longitute);
+            prayTimes.setLatitude(latitude);
+            prayTimes.setLongitude(longitude);
             // The daylight shift is added to the base offset here and also passed on its own
             // below, so the base offset stored at id 24 must not already include it.
-            ptHijry.setTimezone(timezone + daylightSavingamotc);
-            ptHijry.setCalcMethod(calcMethod);
-            ptHijry.setAsrMethod(asrMethod);
-            ptHijry.setHighLatsMethod(highLatsMethod);
+            prayTimes.setTimezone(timezone + daylightSavingAmount);
+            prayTimes.setCalcMethod(calcMethod);
+            prayTimes.setAsrMethod(asrMethod);
+            prayTimes.setHighLatsMethod(highLatsMethod);
            
-            ptHijry.setCountry(countryStr);
-            ptHijry.setName(locationStr);
-            ptHijry.setAdminName1(adminName1);
-            ptHijry.setAdminName2(adminName2);
-            ptHijry.setAdminName3(adminName3);
-            ptHijry.setAdminName4(adminName4);
-            ptHijry.setAdminName5(adminName5);
-            ptHijry.setStaticMethod(staticMethod);            
-            ptHijry.setTahajudJuristic(dst56);
-            ptHijry.setDaylightSaving(daylightSavingamotc);
+            prayTimes.setCountry(countryStr);
+            prayTimes.setName(locationStr);
+            prayTimes.setAdminName1(adminName1);
+            prayTimes.setAdminName2(adminName2);
+            prayTimes.setAdminName3(adminName3);
+            prayTimes.setAdminName4(adminName4);
+            prayTimes.setAdminName5(adminName5);
+            prayTimes.setStaticMethod(staticMethod);            
+            prayTimes.setTahajudJuristic(tahajudJuristic);
+            prayTimes.setDaylightSaving(daylightSavingAmount);
 
             // Zero means "keep the PrayTimesV2 default", so none of these values can be set to
             // exactly zero through this path.
             if (sunRaiseDuration != 0)
-                ptHijry.setSunRaiseDurationMinutes(sunRaiseDuration);
+                prayTimes.setSunRaiseDurationMinutes(sunRaiseDuration);
             if (maghribMinutes != 0)
-                ptHijry.setMaghribMinutes(maghribMinutes);
+                prayTimes.setMaghribMinutes(maghribMinutes);
 
             if (awwabinDuration != 0)
-                ptHijry.setAwwabinMinutes(awwabinDuration);
+                prayTimes.setAwwabinMinutes(awwabinDuration);
 
             if (fajrMins != 0)
-                ptHijry.setFajirMinutes(fajrMins);
+                prayTimes.setFajirMinutes(fajrMins);
 
             if (dhuhrMins != 0)
-                ptHijry.setDhuhrMinutes(dhuhrMins);
+                prayTimes.setDhuhrMinutes(dhuhrMins);
             if (asrMins != 0)
-                ptHijry.setAsrMinutes(asrMins);
+                prayTimes.setAsrMinutes(asrMins);
             if (magribMins != 0)
-                ptHijry.setMagribMinutes2(magribMins);
+                prayTimes.setMagribMinutes2(magribMins);
             if (ishaDelayMins != 0)
-                ptHijry.SetIshaDelayMinutes(ishaDelayMins);
+                prayTimes.SetIshaDelayMinutes(ishaDelayMins);
 
-            ptHijry.setTimeFormat(timeformat);
+            prayTimes.setTimeFormat(timeformat);
 
             // The array order must match MethodId 0 to 10 of Prayer id 5. A row that is missing
             // keeps its alarm at 1.
             int[] alarms = new int[11];
-            alarms[0] = sunRaiseAlarm;
-            alarms[1] = jouzaaAlarm;
-            alarms[2] = khatamAlarm;
-            alarms[3] = batemAlarm;
-            alarms[4] = maghribAlarm;
-            alarms[5] = gabgoobAlarm;
-            alarms[6] = nisfNahar;
-            alarms[7] = awwabinAlarm;
-            alarms[8] = nisfYaom;
-            alarms[9] = magribAlarm;
-            alarms[10] = magrib2Alarm;
+            alarms[0] = fajrAlarm;
+            alarms[1] = sunriseAlarm;
+            alarms[2] = ishraqAlarm;
+            alarms[3] = midDayAlarm;
+            alarms[4] = dhuhrAlarm;
+            alarms[5] = asrAlarm;
+            alarms[6] = sunsetAlarm;
+            alarms[7] = maghribAlarm;
+            alarms[8] = awwabinAlarm;
+            alarms[9] = ishaAlarm;
+            alarms[10] = tahajjudAlarm;
 
 
-            ptHijry.setAlarms(alarms);
+            prayTimes.setAlarms(alarms);
                         
-            return ptHijry;
+            return prayTimes;
         }
         /// <summary>
         /// Same result as GetPrayer but with one query per value. int.Parse throws if any selected
@@ -647,7 +647,7 @@ namespace CalraNia
             Database db = new Database();
 
             double latitude = double.Parse(db.GetStringQuery("SELECT VALUE FROM PRAYSETTINGS WHERE ID = 22;"), CultureInfo.InvariantCulture);
-            double longitute = double.Parse(db.GetStringQuery("SELECT VALUE FROM PRAYSETTINGS WHERE ID = 23;"), CultureInfo.InvariantCulture);
+            double longitude = double.Parse(db.GetStringQuery("SELECT VALUE FROM PRAYSETTINGS WHERE ID = 23;"), CultureInfo.InvariantCulture);
             double timezone = double.Parse(db.GetStringQuery("SELECT VALUE FROM PRAYSETTINGS WHERE ID = 24;"), CultureInfo.InvariantCulture);
 
             int calcMethod = int.Parse(db.GetStringQuery("SELECT MethodID FROM Prayer WHERE ID = 1 and value =1;"));
@@ -673,38 +673,38 @@ namespace CalraNia
             }
 
             int daylightsavingvalue = int.Parse(db.GetStringQuery("SELECT MethodID FROM Prayer WHERE ID = 15 and value =1;"));
-            double daylightSavingamotc = 0.0;
+            double daylightSavingAmount = 0.0;
 
             if (daylightsavingvalue == 0)
             {
-                string timezoneIdStr2 = db.GetStringQuery("SELECT VALUE FROM PRAYSETTINGS WHERE ID = 65;");
-                TimeZoneInfo info2 = TimeZoneInfo.FindSystemTimeZoneById(timezoneIdStr2);
-                DateTime now2;
+                string timezoneId = db.GetStringQuery("SELECT VALUE FROM PRAYSETTINGS WHERE ID = 65;");
+                TimeZoneInfo timeZoneInfo = TimeZoneInfo.FindSystemTimeZoneById(timezoneId);
+                DateTime date;
                 if (yyyy == 0 && mm == 0 && dd == 0)
                 {
-                    now2 = DateTime.Now;
+                    date = DateTime.Now;
                 }
                 else
                 {
-                    now2 = DateTime.ParseExact(dd.ToString("00") + "-" + mm.ToString("00") + "-" + yyyy.ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture);
+                    date = DateTime.ParseExact(dd.ToString("00") + "-" + mm.ToString("00") + "-" + yyyy.ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture);
                 }
 
-                if (info2.IsDaylightSavingTime(now2))
+                if (timeZoneInfo.IsDaylightSavingTime(date))
                 {
-                    daylightSavingamotc = Java.Util.Concurrent.TimeUnit.Milliseconds.ToHours((string.IsNullOrEmpty(timezoneIdStr2) ? Java.Util.TimeZone.Default : Java.Util.TimeZone.GetTimeZone(timezoneIdStr2)).DSTSavings);
+                    daylightSavingAmount = Java.Util.Concurrent.TimeUnit.Milliseconds.ToHours((string.IsNullOrEmpty(timezoneId) ? Java.Util.TimeZone.Default : Java.Util.TimeZone.GetTimeZone(timezoneId)).DSTSavings);
                 }
             }
             else if (daylightsavingvalue == 1)
             {
-                daylightSavingamotc = -1;
+                daylightSavingAmount = -1;
             }
             else if (daylightsavingvalue == 2)
             {
-                daylightSavingamotc = 0;
+                daylightSavingAmount = 0;
             }
             else if (daylightsavingvalue == 3)
             {
-                daylightSavingamotc = 1;
+                daylightSavingAmount = 1;
             }
 
             string countryStr = db.GetStringQuery("SELECT value FROM PRAYSETTINGS WHERE ID = 58;");
@@ -715,48 +715,48 @@ namespace CalraNia
             string adminName4 = db.GetStringQuery("SELECT value FROM PRAYSETTINGS WHERE ID = 63;");
             string adminName5 = db.GetStringQuery("SELECT value FROM PRAYSETTINGS WHERE ID = 64;");
             int staticMethod = int.Parse(db.GetStringQuery("SELECT isStatic FROM StaticMethodMap WHERE MethodID in (SELECT MethodID FROM Prayer WHERE ID = 1 and value = 1);"));
-            int dst56 = int.Parse(db.GetStringQuery("SELECT MethodID FROM Prayer WHERE ID = 56 and value =1;"));
+            int tahajudJuristic = int.Parse(db.GetStringQuery("SELECT MethodID FROM Prayer WHERE ID = 56 and value =1;"));
             db = null;
 
-            PrayTimesV2 ptHijry = new PrayTimesV2();
-            ptHijry.setLatitude(latitude);
-            ptHijry.setLongitude(longitute);
-            ptHijry.setTimezone(timezone + daylightSavingamotc);
-            ptHijry.setCalcMethod(calcMethod);
-            ptHijry.setAsrMethod(asrMethod);
-            ptHijry.setHighLatsMethod(highLatsMethod);
-            ptHijry.setCountry(countryStr);
-            ptHijry.setName(locationStr);
-            ptHijry.setAdminName1(adminName1);
-            ptHijry.setAdminName2(adminName2);
-            ptHijry.setAdminName3(adminName3);
-            ptHijry.setAdminName4(adminName4);
-            ptHijry.setAdminName5(adminName5);
-            ptHijry.setStaticMethod(staticMethod);
-            ptHijry.setTahajudJuristic(dst56);
-            ptHijry.setDaylightSaving(daylightSavingamotc);
+            PrayTimesV2 prayTimes = new PrayTimesV2();
+            prayTimes.setLatitude(latitude);
+            prayTimes.setLongitude(longitude);
+            prayTimes.setTimezone(timezone + daylightSavingAmount);
+            prayTimes.setCalcMethod(calcMethod);
+            prayTimes.setAsrMethod(asrMethod);
+            prayTimes.setHighLatsMethod(highLatsMethod);
+            prayTimes.setCountry(countryStr);
+            prayTimes.setName(locationStr);
+            prayTimes.setAdminName1(adminName1);
+            prayTimes.setAdminName2(adminName2);
+            prayTimes.setAdminName3(adminName3);
+            prayTimes.setAdminName4(adminName4);
+            prayTimes.setAdminName5(adminName5);
+            prayTimes.setStaticMethod(staticMethod);
+            prayTimes.setTahajudJuristic(tahajudJuristic);
+            prayTimes.setDaylightSaving(daylightSavingAmount);
 
             if (sunRaiseDuration != 0)
-                ptHijry.setSunRaiseDurationMinutes(sunRaiseDuration);
+                prayTimes.setSunRaiseDurationMinutes(sunRaiseDuration);
             if (maghribMinutes != 0)
-                ptHijry.setMaghribMinutes(maghribMinutes);
+                prayTimes.setMaghribMinutes(maghribMinutes);
             if (awwabinDuration != 0)
-                ptHijry.setAwwabinMinutes(awwabinDuration);
+                prayTimes.setAwwabinMinutes(awwabinDuration);
             if (adjustments[0] != 0)
-                ptHijry.setFajirMinutes(adjustments[0]);
+                prayTimes.setFajirMinutes(adjustments[0]);
             if (adjustments[1] != 0)
-                ptHijry.setDhuhrMinutes(adjustments[1]);
+                prayTimes.setDhuhrMinutes(adjustments[1]);
             if (adjustments[2] != 0)
-                ptHijry.setAsrMinutes(adjustments[2]);
+                prayTimes.setAsrMinutes(adjustments[2]);
             if (adjustments[3] != 0)
-                ptHijry.setMagribMinutes2(adjustments[3]);
+                prayTimes.setMagribMinutes2(adjustments[3]);
             if (adjustments[4] != 0)
-                ptHijry.SetIshaDelayMinutes(adjustments[4]);
+                prayTimes.SetIshaDelayMinutes(adjustments[4]);
 
-            ptHijry.setTimeFormat(timeformat);
-            ptHijry.setAlarms(alarms);
+            prayTimes.setTimeFormat(timeformat);
+            prayTimes.setAlarms(alarms);
 
-            return ptHijry;
+            return prayTimes;
         }
         public void SetNextAlarm(Context context, int requestcode)
         {
@@ -764,8 +764,7 @@ namespace CalraNia
             // keeps its old value.
             try
             {
-                PrayTimesV2 ptHijry = this.GetPrayer();
-                NotificationAlertReciever nar = new NotificationAlertReciever();
+                PrayTimesV2 prayTimes = this.GetPrayer();
 
                 DateFormat pyearFormat = new SimpleDateFormat("yyyy", Java.Util.Locale.Us);
                 DateFormat pmonthFormat = new SimpleDateFormat("MM", Java.Util.Locale.Us);
@@ -773,11 +772,11 @@ namespace CalraNia
 
                 Calendar instance = Calendar.GetInstance(Java.Util.Locale.Default);
 
-                // The time format is forced to 0 before asking for the next prayer, whatever the
+                // The time format is forced to Time24 before asking for the next prayer, whatever the
                 // user's setting. pt holds the prayer index followed by year, month, day, hour,
                 // minute and second, in the order SetPrayerAlarm takes them.
-                ptHijry.setTimeFormat(0);
-                int[] pt = ptHijry.GetNextPrayer(int.Parse(pyearFormat.Format(instance.Time)), int.Parse(pmonthFormat.Format(instance.Time)), int.Parse(pdayFormat.Format(instance.Time)));
+                prayTimes.setTimeFormat(PrayTimesV2.Time24);
+                int[] pt = prayTimes.GetNextPrayer(int.Parse(pyearFormat.Format(instance.Time)), int.Parse(pmonthFormat.Format(instance.Time)), int.Parse(pdayFormat.Format(instance.Time)));
 
                 // The cancel uses the caller's request code, while the new alarm below is always
                 // registered under 666.
@@ -826,20 +825,20 @@ namespace CalraNia
             intent.PutExtra("RequestCode", requestCode.ToString());
 
             long mills = 0;
-            Calendar NotificationCurrentTicks1 = Calendar.Instance;
-            Calendar CurrentTicks1 = Calendar.Instance;
-            NotificationCurrentTicks1.Set(CalendarField.HourOfDay, notifyHour);
-            NotificationCurrentTicks1.Set(CalendarField.Minute, notifyMinutes);
-            NotificationCurrentTicks1.Set(CalendarField.Second, notifySeconds);
-            if (NotificationCurrentTicks1.TimeInMillis <= CurrentTicks1.TimeInMillis)
+            Calendar notificationTime = Calendar.Instance;
+            Calendar currentTime = Calendar.Instance;
+            notificationTime.Set(CalendarField.HourOfDay, notifyHour);
+            notificationTime.Set(CalendarField.Minute, notifyMinutes);
+            notificationTime.Set(CalendarField.Second, notifySeconds);
+            if (notificationTime.TimeInMillis <= currentTime.TimeInMillis)
             {
                 // 86400001 ms is one day plus one millisecond. A time of day that is already past
                 // today, or equal to now, is moved to the same clock time tomorrow.
-                mills = NotificationCurrentTicks1.TimeInMillis + 86400001;
+                mills = notificationTime.TimeInMillis + 86400001;
             }
             else
             {
-                mills = NotificationCurrentTicks1.TimeInMillis;
+                mills = notificationTime.TimeInMillis;
             }
             intent.PutExtra("AlarmMills", mills);
 
@@ -870,22 +869,22 @@ namespace CalraNia
             intent.PutExtra("Type", "Prayer");
             intent.PutExtra("PrayerIndex", prayerIndex);
 
-            Calendar NotificationCurrentTicks1 = Calendar.Instance;
-            Calendar CurrentTicks1 = Calendar.Instance;
-            NotificationCurrentTicks1.Set(CalendarField.Year, notifyYear);
+            Calendar notificationTime = Calendar.Instance;
+            Calendar currentTime = Calendar.Instance;
+            notificationTime.Set(CalendarField.Year, notifyYear);
             // Calendar.Month is zero-based, so notifyMonth must be zero-based too, as
             // GetNextPrayer's output is passed straight through.
-            NotificationCurrentTicks1.Set(CalendarField.Month, notifyMonth);
-            NotificationCurrentTicks1.Set(CalendarField.DayOfMonth, notifyDay);
-            NotificationCurrentTicks1.Set(CalendarField.HourOfDay, notifyHour);
-            NotificationCurrentTicks1.Set(CalendarField.Minute, notifyMinutes);
-            NotificationCurrentTicks1.Set(CalendarField.Second, notifySeconds);
+            notificationTime.Set(CalendarField.Month, notifyMonth);
+            notificationTime.Set(CalendarField.DayOfMonth, notifyDay);
+            notificationTime.Set(CalendarField.HourOfDay, notifyHour);
+            notificationTime.Set(CalendarField.Minute, notifyMinutes);
+            notificationTime.Set(CalendarField.Second, notifySeconds);
             long mills = 0;
             // A target time already in the past leaves mills at 0. AlarmManager fires a trigger
             // time in the past at once.
-            if (NotificationCurrentTicks1.TimeInMillis >= CurrentTicks1.TimeInMillis)
+            if (notificationTime.TimeInMillis >= currentTime.TimeInMillis)
             {
-                mills = NotificationCurrentTicks1.TimeInMillis;
+                mills = notificationTime.TimeInMillis;
             }
             intent.PutExtra("AlarmMills", mills);
             PendingIntent sender = PendingIntent.GetBroadcast(context, requestCode, intent, PendingIntentFlags.UpdateCurrent);
@@ -903,28 +902,28 @@ namespace CalraNia
             AlarmManager am = (AlarmManager)context.GetSystemService(Context.AlarmService);
 
             Intent intent = new Intent(context, typeof(NotificationAlertReciever));
-            Calendar NotificationCurrentTicks1 = Calendar.Instance;
-            Calendar CurrentTicks1 = Calendar.Instance;
+            Calendar notificationTime = Calendar.Instance;
+            Calendar currentTime = Calendar.Instance;
 
             // 777 schedules relative to now (an offset of hours, minutes and seconds). 778
             // schedules an absolute clock time today. Any other code fires now.
             if (requestCode == 777)
             {
-                NotificationCurrentTicks1.Add(CalendarField.HourOfDay, notifyHour);
-                NotificationCurrentTicks1.Add(CalendarField.Minute, notifyMinutes);
-                NotificationCurrentTicks1.Add(CalendarField.Second, notifySeconds);
+                notificationTime.Add(CalendarField.HourOfDay, notifyHour);
+                notificationTime.Add(CalendarField.Minute, notifyMinutes);
+                notificationTime.Add(CalendarField.Second, notifySeconds);
             }
             else if (requestCode == 778)
             {
-                NotificationCurrentTicks1.Set(CalendarField.HourOfDay, notifyHour);
-                NotificationCurrentTicks1.Set(CalendarField.Minute, notifyMinutes);
-                NotificationCurrentTicks1.Set(CalendarField.Second, notifySeconds);
+                notificationTime.Set(CalendarField.HourOfDay, notifyHour);
+                notificationTime.Set(CalendarField.Minute, notifyMinutes);
+                notificationTime.Set(CalendarField.Second, notifySeconds);
             }
             else
             {
-                NotificationCurrentTicks1.Add(CalendarField.HourOfDay, 0);
-                NotificationCurrentTicks1.Add(CalendarField.Minute, 0);
-                NotificationCurrentTicks1.Add(CalendarField.Second,0);
+                notificationTime.Add(CalendarField.HourOfDay, 0);
+                notificationTime.Add(CalendarField.Minute, 0);
+                notificationTime.Add(CalendarField.Second,0);
 
            }
             if (requestCode == 777 || requestCode == 778)
@@ -932,14 +931,14 @@ namespace CalraNia
                 Database db = new Database();
                 // The date is written unpadded, with Calendar's zero-based month. A reader of
                 // setting 23 must add one to get the calendar month.
-                db.ExecuteQuery("update settings set value = '" + NotificationCurrentTicks1.Get(CalendarField.Year).ToString()
-                        + "-" + NotificationCurrentTicks1.Get(CalendarField.Month).ToString()
-                        + "-" + NotificationCurrentTicks1.Get(CalendarField.DayOfMonth).ToString() + "'where id = 23;");
+                db.ExecuteQuery("update settings set value = '" + notificationTime.Get(CalendarField.Year).ToString()
+                        + "-" + notificationTime.Get(CalendarField.Month).ToString()
+                        + "-" + notificationTime.Get(CalendarField.DayOfMonth).ToString() + "'where id = 23;");
                 // The time is written as unpadded hour-minute-second, so 9:05:03 is stored as
                 // "9-5-3".
-                db.ExecuteQuery("update settings set value = '" + NotificationCurrentTicks1.Get(CalendarField.HourOfDay).ToString()
-                        + "-" + NotificationCurrentTicks1.Get(CalendarField.Minute).ToString()
-                        + "-" + NotificationCurrentTicks1.Get(CalendarField.Second).ToString() + "'where id = 24;");
+                db.ExecuteQuery("update settings set value = '" + notificationTime.Get(CalendarField.HourOfDay).ToString()
+                        + "-" + notificationTime.Get(CalendarField.Minute).ToString()
+                        + "-" + notificationTime.Get(CalendarField.Second).ToString() + "'where id = 24;");
                 // Setting 22 is reset to 0 whenever an end-of-profile alarm is scheduled.
                 db.ExecuteQuery("update settings set value = 0 where id = 22;");
                 db = null;
@@ -965,9 +964,9 @@ namespace CalraNia
                 }
             }
             long mills = 0;
-            if (NotificationCurrentTicks1.TimeInMillis >= CurrentTicks1.TimeInMillis)
+            if (notificationTime.TimeInMillis >= currentTime.TimeInMillis)
             {
-                mills = NotificationCurrentTicks1.TimeInMillis;
+                mills = notificationTime.TimeInMillis;
             }
             intent.PutExtra("AlarmMills", mills);
             PendingIntent sender = PendingIntent.GetBroadcast(context, requestCode, intent, PendingIntentFlags.UpdateCurrent);
@@ -986,7 +985,7 @@ namespace CalraNia
 
             Intent intent = new Intent(context, typeof(NotificationAlertReciever));
             
-            Calendar CurrentTicks1 = Calendar.Instance;
+            Calendar currentTime = Calendar.Instance;
             intent.PutExtra("RequestCode", "0");
 
             if (requestCode == 777)
@@ -1014,13 +1013,13 @@ namespace CalraNia
             long mills = 0;
             // Only code 777 uses the given calendar, and only when it is not in the past. Every
             // other case fires immediately.
-            if (cal.TimeInMillis >= CurrentTicks1.TimeInMillis && requestCode == 777)
+            if (cal.TimeInMillis >= currentTime.TimeInMillis && requestCode == 777)
             {
                 mills = cal.TimeInMillis;
             }
             else
             {
-                mills = CurrentTicks1.TimeInMillis;
+                mills = currentTime.TimeInMillis;
             }
             intent.PutExtra("AlarmMills", mills);
             PendingIntent sender = PendingIntent.GetBroadcast(context, requestCode, intent, PendingIntentFlags.UpdateCurrent);
@@ -1036,23 +1035,23 @@ namespace CalraNia
 
 
             Intent intent = new Intent(context, typeof(NotificationAlertReciever));
-            Calendar NotificationCurrentTicks1 = Calendar.Instance;
-            Calendar CurrentTicks1 = Calendar.Instance;
-            NotificationCurrentTicks1.Set(CalendarField.Year, notifyYear);
-            NotificationCurrentTicks1.Set(CalendarField.Month, notifyMonth);
-            NotificationCurrentTicks1.Set(CalendarField.DayOfMonth, notifyDay);
-            NotificationCurrentTicks1.Set(CalendarField.HourOfDay, notifyHour);
-            NotificationCurrentTicks1.Set(CalendarField.Minute, notifyMinutes);
-            NotificationCurrentTicks1.Set(CalendarField.Second, notifySeconds);
+            Calendar notificationTime = Calendar.Instance;
+            Calendar currentTime = Calendar.Instance;
+            notificationTime.Set(CalendarField.Year, notifyYear);
+            notificationTime.Set(CalendarField.Month, notifyMonth);
+            notificationTime.Set(CalendarField.DayOfMonth, notifyDay);
+            notificationTime.Set(CalendarField.HourOfDay, notifyHour);
+            notificationTime.Set(CalendarField.Minute, notifyMinutes);
+            notificationTime.Set(CalendarField.Second, notifySeconds);
             Database db = new Database();
             // A profile alarm restored at boot always ends the profile, so setting 22 is cleared
             // here.
             db.ExecuteQuery("update settings set value = 0 where id = 22;");
             intent.PutExtra("Type", "ProfileSwitcherEnd");
             long mills = 0;
-            if (NotificationCurrentTicks1.TimeInMillis >= CurrentTicks1.TimeInMillis)
+            if (notificationTime.TimeInMillis >= currentTime.TimeInMillis)
             {
-                mills = NotificationCurrentTicks1.TimeInMillis;
+                mills = notificationTime.TimeInMillis;
             }
             intent.PutExtra("AlarmMills", mills);
             PendingIntent sender = PendingIntent.GetBroadcast(context, requestCode, intent, PendingIntentFlags.UpdateCurrent);
@@ -1082,16 +1081,14 @@ namespace CalraNia
 
         public double GetGMT(TimeZone timezone)
         {
-            TimeZone tz = timezone;
-            long hours = Java.Util.Concurrent.TimeUnit.Milliseconds.ToHours(tz.RawOffset);
-            long minutes = Java.Util.Concurrent.TimeUnit.Milliseconds.ToMinutes(tz.RawOffset) - Java.Util.Concurrent.TimeUnit.Hours.ToMinutes(hours);
+            long hours = Java.Util.Concurrent.TimeUnit.Milliseconds.ToHours(timezone.RawOffset);
+            long minutes = Java.Util.Concurrent.TimeUnit.Milliseconds.ToMinutes(timezone.RawOffset) - Java.Util.Concurrent.TimeUnit.Hours.ToMinutes(hours);
 
             // Integer hours plus the leftover minutes as a fraction. A raw offset of 19800000 ms
             // gives 5 hours and 330 - 300 = 30 minutes, so 5.5. Both parts keep the offset's sign,
             // so -12600000 ms gives -3 and -210 - (-180) = -30, so -3.5. The result ignores
             // daylight saving because only RawOffset is read.
-            double result = double.Parse(hours.ToString(), CultureInfo.InvariantCulture) + double.Parse(minutes.ToString(), CultureInfo.InvariantCulture) / 60;
-            return result;
+            return hours + minutes / 60.0;
         }
 
 

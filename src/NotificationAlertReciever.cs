@@ -44,7 +44,7 @@ namespace CalraNia
                 string type = intent.GetStringExtra("Type");
                 // The package name is used as the builder's channel id. On Android O and later,
                 // SetChannelId later replaces it with the per-item channel.
-                string cahnnelId = context.PackageName;
+                string channelId = context.PackageName;
                 Database dBase = new Database();
                 NotificationManager notificationManager = (NotificationManager)context.GetSystemService(Context.NotificationService);
 
@@ -58,8 +58,8 @@ namespace CalraNia
                     // Settings 23 and 24 hold "0" when no silent period is set. Otherwise each
                     // holds three dash-separated numbers, used as year-month-day and
                     // hour-minute-second.
-                    string startDate = dBase_.GetStringQuery("Select value from Settings where id =23;").ToString();
-                    string endDate = dBase_.GetStringQuery("Select value from Settings where id =24;").ToString();
+                    string startDate = dBase_.GetStringQuery("Select value from Settings where id =23;");
+                    string endDate = dBase_.GetStringQuery("Select value from Settings where id =24;");
                     string[] startDates = startDate.Split('-');
                     string[] endDates = endDate.Split('-');
 
@@ -98,11 +98,7 @@ namespace CalraNia
                             dBase_.ExecuteQuery("update settings set value = 0 where id = 22;");
                             dBase_.ExecuteQuery("update settings set value = 0 where id = 23;");
                             dBase_.ExecuteQuery("update settings set value = 0 where id = 24;");
-                            AudioManager audioManager = null;
-                            if (audioManager == null)
-                            {
-                                audioManager = (AudioManager)context.GetSystemService(Context.AudioService);
-                            }
+                            AudioManager audioManager = (AudioManager)context.GetSystemService(Context.AudioService);
                             audioManager.RingerMode = RingerMode.Normal;
                         }
                     }
@@ -139,7 +135,7 @@ namespace CalraNia
                     dBase_.ExecuteQuery("update settings set value = 0 where id = 23;");
                     dBase_.ExecuteQuery("update settings set value = 0 where id = 24;");
                     MyToast.Show(context, "Silent mode ended", ToastLength.Short);
-                    cahnnelId = "Profile Switch";
+                    channelId = "Profile Switch";
                 }
                 else if (type == "Share")
                 {
@@ -154,8 +150,7 @@ namespace CalraNia
                     transparent.PutExtra("Text3", intent.GetStringExtra("Meaning"));
                     transparent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ExcludeFromRecents);
                     // Closes the notification shade so the started activity is visible above it.
-                    Intent temp = new Intent("android.intent.action.CLOSE_SYSTEM_DIALOGS");
-                    context.SendBroadcast(temp);
+                    context.SendBroadcast(new Intent("android.intent.action.CLOSE_SYSTEM_DIALOGS"));
                     context.StartActivity(transparent);
                 }
                 else if (type == "Favorite")
@@ -178,8 +173,7 @@ namespace CalraNia
                     notificationManager.Cancel(0);
                     notificationManager.Dispose();
                     notificationManager = null;
-                    Intent temp = new Intent("android.intent.action.CLOSE_SYSTEM_DIALOGS");
-                    context.SendBroadcast(temp);
+                    context.SendBroadcast(new Intent("android.intent.action.CLOSE_SYSTEM_DIALOGS"));
                 }
                 else if (type == "SharePrayer")
                 {
@@ -193,8 +187,7 @@ namespace CalraNia
                     transparent.PutExtra("Text3", "<br/> " + intent.GetStringExtra("Body") + " at " + intent.GetStringExtra("Location") + "<br/>");
 
                     transparent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ExcludeFromRecents);
-                    Intent temp = new Intent("android.intent.action.CLOSE_SYSTEM_DIALOGS");
-                    context.SendBroadcast(temp);
+                    context.SendBroadcast(new Intent("android.intent.action.CLOSE_SYSTEM_DIALOGS"));
                     context.StartActivity(transparent);
                 }
                 else
@@ -207,14 +200,14 @@ namespace CalraNia
                     Intent notifyIntent;
                     string hadithText = string.Empty;
                     string name = string.Empty;
-                    string _content = string.Empty;
+                    string title = string.Empty;
                     string NotificationId = string.Empty;
-                    string group = string.Empty;
+                    string channelName = string.Empty;
                     string notificationCategoryDescription = string.Empty;
                     string file = string.Empty;
                     Android.Net.Uri alarmSound = null;
                     List<HadithCore.ContentItem> dhContent = null;
-                    string _date = string.Empty;
+                    string groupId = string.Empty;
                     string phTime = string.Empty;
                     string notificationChannelDescription = string.Empty;
                     if (type == "Prayer")
@@ -278,22 +271,22 @@ namespace CalraNia
                     // [7] sound resource id, [8] body. Keys repeat across kinds, so matching must
                     // also compare [2].
                     List<string[]> NotificationItems = new List<string[]>();
-                    NotificationItems.Add(new string[] { "0", "FDP_1", "Prayer Time", "Fajir فجر", "Fajir فجر", "1", "Five Daily Prayers    صلاة الفريضة", 2131099652.ToString(), "Fajir starts at " + phTime });
-                    NotificationItems.Add(new string[] { "1", "DZT_1", "Prayer Time", "Sunrise زوال", "Sunrise زوال", "3", "Daily Zawal Times    وقت الزوال", 2131099658.ToString(), "Sunrise starts at " + phTime + "\nDont prayer right now, it is zawal time" });
-                    NotificationItems.Add(new string[] { "2", "DNP_1", "Prayer Time", "Ishraq اشراق", "Ishraq اشراق", "2", "Daily Nafl Prayers    نفل الصلاة", 2131099654.ToString(), "Ishraq starts at " + phTime + "\nNafl prayer with high reward" });
-                    NotificationItems.Add(new string[] { "3", "DZT_2", "Prayer Time", "Mid Day زوال", "Mid Day زوال", "3", "Daily Zawal Times    وقت الزوال", 2131099656.ToString(), "Mid Day starts at " + phTime + "\nDont prayer right now, it is zawal time" });
-                    NotificationItems.Add(new string[] { "4", "FDP_2", "Prayer Time", "Dhur ظهر", "Dhur ظهر", "1", "Five Daily Prayers    صلاة الفريضة", 2131099650.ToString(), "Dhur starts at " + phTime });
-                    NotificationItems.Add(new string[] { "5", "FDP_3", "Prayer Time", "Asr عصر", "Asr عصر", "1", "Five Daily Prayers    صلاة الفريضة", 2131099648.ToString(), "Asr starts at " + phTime });
-                    NotificationItems.Add(new string[] { "6", "DZT_3", "Prayer Time", "Sunset زوال", "Sunset زوال", "3", "Daily Zawal Times    وقت الزوال", 2131099659.ToString(), "Sunset starts at " + phTime + "\nDont prayer right now, it is zawal time" });
-                    NotificationItems.Add(new string[] { "7", "FDP_4", "Prayer Time", "Maghrib مغرب", "Maghrib مغرب", "1", "Five Daily Prayers    صلاة الفريضة", 2131099655.ToString(), "Maghrib starts at " + phTime });
-                    NotificationItems.Add(new string[] { "8", "DNP_2", "Prayer Time", "Awwabin أوابين", "Awwabin أوابين", "2", "Daily Nafl Prayers    نفل الصلاة", 2131099649.ToString(), "Awwabin starts at " + phTime + "\nNafl prayer with high reward" });
-                    NotificationItems.Add(new string[] { "9", "FDP_5", "Prayer Time", "Isha عشاء", "Isha عشاء", "1", "Five Daily Prayers    صلاة الفريضة", 2131099653.ToString(), "Isha starts at " + phTime });
-                    NotificationItems.Add(new string[] { "10", "DNP_3", "Prayer Time", "Tahajud تهجد", "Tahajud تهجد", "2", "Daily Nafl Prayers    نفل الصلاة", 2131099660.ToString(), "Tahajud starts at " + phTime + "\nNafl prayer with high reward" });
+                    NotificationItems.Add(new string[] { "0", "FDP_1", "Prayer Time", "Fajir فجر", "Fajir فجر", "1", "Five Daily Prayers    صلاة الفريضة", Resource.Raw.Fajir.ToString(), "Fajir starts at " + phTime });
+                    NotificationItems.Add(new string[] { "1", "DZT_1", "Prayer Time", "Sunrise زوال", "Sunrise زوال", "3", "Daily Zawal Times    وقت الزوال", Resource.Raw.sunrise.ToString(), "Sunrise starts at " + phTime + "\nDont prayer right now, it is zawal time" });
+                    NotificationItems.Add(new string[] { "2", "DNP_1", "Prayer Time", "Ishraq اشراق", "Ishraq اشراق", "2", "Daily Nafl Prayers    نفل الصلاة", Resource.Raw.Ishraq.ToString(), "Ishraq starts at " + phTime + "\nNafl prayer with high reward" });
+                    NotificationItems.Add(new string[] { "3", "DZT_2", "Prayer Time", "Mid Day زوال", "Mid Day زوال", "3", "Daily Zawal Times    وقت الزوال", Resource.Raw.Midday.ToString(), "Mid Day starts at " + phTime + "\nDont prayer right now, it is zawal time" });
+                    NotificationItems.Add(new string[] { "4", "FDP_2", "Prayer Time", "Dhur ظهر", "Dhur ظهر", "1", "Five Daily Prayers    صلاة الفريضة", Resource.Raw.Dhuhr.ToString(), "Dhur starts at " + phTime });
+                    NotificationItems.Add(new string[] { "5", "FDP_3", "Prayer Time", "Asr عصر", "Asr عصر", "1", "Five Daily Prayers    صلاة الفريضة", Resource.Raw.Asr.ToString(), "Asr starts at " + phTime });
+                    NotificationItems.Add(new string[] { "6", "DZT_3", "Prayer Time", "Sunset زوال", "Sunset زوال", "3", "Daily Zawal Times    وقت الزوال", Resource.Raw.Sunset.ToString(), "Sunset starts at " + phTime + "\nDont prayer right now, it is zawal time" });
+                    NotificationItems.Add(new string[] { "7", "FDP_4", "Prayer Time", "Maghrib مغرب", "Maghrib مغرب", "1", "Five Daily Prayers    صلاة الفريضة", Resource.Raw.Magrib.ToString(), "Maghrib starts at " + phTime });
+                    NotificationItems.Add(new string[] { "8", "DNP_2", "Prayer Time", "Awwabin أوابين", "Awwabin أوابين", "2", "Daily Nafl Prayers    نفل الصلاة", Resource.Raw.Awwabin.ToString(), "Awwabin starts at " + phTime + "\nNafl prayer with high reward" });
+                    NotificationItems.Add(new string[] { "9", "FDP_5", "Prayer Time", "Isha عشاء", "Isha عشاء", "1", "Five Daily Prayers    صلاة الفريضة", Resource.Raw.Isha.ToString(), "Isha starts at " + phTime });
+                    NotificationItems.Add(new string[] { "10", "DNP_3", "Prayer Time", "Tahajud تهجد", "Tahajud تهجد", "2", "Daily Nafl Prayers    نفل الصلاة", Resource.Raw.Tahajjud.ToString(), "Tahajud starts at " + phTime + "\nNafl prayer with high reward" });
                     // The profile-switch row has an empty sound field and group "99", so its
                     // channel gets no custom sound and joins no group.
                     NotificationItems.Add(new string[] { "0", "PS_1", "Profile Switch", "Silent Mode Active", "Profile Switch", "99", "Others", "", "Profile switched upto " + phTime });
-                    NotificationItems.Add(new string[] { "1", "DH_1", "Daily Hadith", "Morning Hadith", "Morning Hadith", "4", "Daily Hadith    الحديث", 2131099657.ToString(), hadithText });
-                    NotificationItems.Add(new string[] { "2", "DH_2", "Daily Hadith", "Evening Hadith", "Evening Hadith", "4", "Daily Hadith    الحديث", 2131099651.ToString(), hadithText });
+                    NotificationItems.Add(new string[] { "1", "DH_1", "Daily Hadith", "Morning Hadith", "Morning Hadith", "4", "Daily Hadith    الحديث", Resource.Raw.MorningHadith.ToString(), hadithText });
+                    NotificationItems.Add(new string[] { "2", "DH_2", "Daily Hadith", "Evening Hadith", "Evening Hadith", "4", "Daily Hadith    الحديث", Resource.Raw.EveningHadith.ToString(), hadithText });
                     foreach (string[] NotificationItem in NotificationItems)
                     {
                         // PrayerIndex from 0 to 10 selects a prayer row. When nothing matches,
@@ -303,9 +296,9 @@ namespace CalraNia
                         {
                             NotificationId = NotificationItem[1];
                             name = NotificationItem[2];
-                            _content = NotificationItem[3];
-                            group = NotificationItem[4];
-                            _date = NotificationItem[5];
+                            title = NotificationItem[3];
+                            channelName = NotificationItem[4];
+                            groupId = NotificationItem[5];
                             notificationCategoryDescription = NotificationItem[6];
                             notificationChannelDescription = NotificationItem[8];
                             file = NotificationItem[7];
@@ -315,9 +308,9 @@ namespace CalraNia
                         {
                             NotificationId = NotificationItem[1];
                             name = NotificationItem[2];
-                            _content = NotificationItem[3];
-                            group = NotificationItem[4];
-                            _date = NotificationItem[5];
+                            title = NotificationItem[3];
+                            channelName = NotificationItem[4];
+                            groupId = NotificationItem[5];
                             notificationCategoryDescription = NotificationItem[6];
                             notificationChannelDescription = NotificationItem[8];
                             file = NotificationItem[7];
@@ -327,9 +320,9 @@ namespace CalraNia
                         {
                             NotificationId = NotificationItem[1];
                             name = NotificationItem[2];
-                            _content = NotificationItem[3];
-                            group = NotificationItem[4];
-                            _date = NotificationItem[5];
+                            title = NotificationItem[3];
+                            channelName = NotificationItem[4];
+                            groupId = NotificationItem[5];
                             notificationCategoryDescription = NotificationItem[6];
                             notificationChannelDescription = NotificationItem[8];
                             file = NotificationItem[7];
@@ -338,7 +331,7 @@ namespace CalraNia
 
                     // The profile-switch notification is not auto-cancelled. Swiping it away fires
                     // the delete intent, which re-runs ProfileSwitcherStart and posts it again.
-                    var builder = new NotificationCompat.Builder(context, cahnnelId);
+                    var builder = new NotificationCompat.Builder(context, channelId);
                     if (type == "ProfileSwitcherStart")
                     {
                         builder.SetAutoCancel(false);
@@ -373,17 +366,17 @@ namespace CalraNia
                     var resultPendingIntent = stackBuilder.GetPendingIntent(0, (int)PendingIntentFlags.UpdateCurrent);
                     builder.SetContentIntent(resultPendingIntent);
 
-                    builder.SetContentTitle(_content);
+                    builder.SetContentTitle(title);
                     builder.SetContentText(notificationChannelDescription);
 
                     if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                     {
-                        builder.SetSmallIcon(2130837528);
-                        builder.SetColor(ContextCompat.GetColor(context, 2131361807));
+                        builder.SetSmallIcon(Resource.Drawable.ic_action_small_icon);
+                        builder.SetColor(ContextCompat.GetColor(context, Resource.Color.YellowText));
                     }
                     else
                     {
-                        builder.SetSmallIcon(2130837536);
+                        builder.SetSmallIcon(Resource.Drawable.ic_launcher);
                     }
 
                     builder.SetTicker(name);
@@ -399,13 +392,13 @@ namespace CalraNia
                         NotificationChannel notificationChannel = notificationManager.GetNotificationChannel(NotificationId);
                         if (notificationChannel == null)
                         {
-                            if (_date != "99")
+                            if (groupId != "99")
                             {
                                 // The channel sound is a raw resource addressed by its numeric id
                                 // under the package.
                                 alarmSound = Android.Net.Uri.Parse("android.resource://" + context.PackageName + "/" + file);
                             }
-                            notificationChannel = new NotificationChannel(NotificationId, group, NotificationImportance.Max)
+                            notificationChannel = new NotificationChannel(NotificationId, channelName, NotificationImportance.Max)
                             {
                                 LockscreenVisibility = NotificationVisibility.Public
                             };
@@ -415,8 +408,7 @@ namespace CalraNia
                                                     .SetUsage(AudioUsageKind.Notification)
                                                     .Build();
 
-                            long[] vp;
-                            vp = new long[18] { 100, 200, 300, 400, 500, 400, 300, 200, 400, 100, 200, 300, 400, 500, 400, 300, 200, 400 };
+                            long[] vp = new long[18] { 100, 200, 300, 400, 500, 400, 300, 200, 400, 100, 200, 300, 400, 500, 400, 300, 200, 400 };
                             notificationChannel.SetVibrationPattern(vp);
                             notificationChannel.EnableLights(true);
                             notificationChannel.LightColor = (int)Android.Graphics.Color.Green;
@@ -432,17 +424,17 @@ namespace CalraNia
                             // GetNotificationChannelGroup exists.
                             if (Build.VERSION.SdkInt >= BuildVersionCodes.P)
                             {
-                                NotificationChannelGroup notificationChannelGroup = notificationManager.GetNotificationChannelGroup(_date);
+                                NotificationChannelGroup notificationChannelGroup = notificationManager.GetNotificationChannelGroup(groupId);
                                 if (notificationChannelGroup == null)
                                 {
-                                    if (_date != "99")
+                                    if (groupId != "99")
                                     {
-                                        notificationManager.CreateNotificationChannelGroup(new NotificationChannelGroup(_date, notificationCategoryDescription));
+                                        notificationManager.CreateNotificationChannelGroup(new NotificationChannelGroup(groupId, notificationCategoryDescription));
                                     }
                                 }
-                                if (_date != "99")
+                                if (groupId != "99")
                                 {
-                                    notificationChannel.Group = _date;
+                                    notificationChannel.Group = groupId;
                                 }
                             }
                             notificationManager.CreateNotificationChannel(notificationChannel);
@@ -451,7 +443,7 @@ namespace CalraNia
                     }
                     else
                     {
-                        if (_date != "99")
+                        if (groupId != "99")
                         {
                             alarmSound = Android.Net.Uri.Parse("android.resource://" + context.PackageName + "/" + file);
                         }
@@ -491,7 +483,7 @@ namespace CalraNia
                     {
                         Intent intentSwitchMode_2 = new Intent(context, typeof(NotificationAlertReciever));
                         intentSwitchMode_2.PutExtra("Type", "SharePrayer");
-                        intentSwitchMode_2.PutExtra("Header", _content);
+                        intentSwitchMode_2.PutExtra("Header", title);
                         intentSwitchMode_2.PutExtra("Body", notificationChannelDescription);
                         // The date is captured when the notification is built, not when Share is
                         // tapped.
@@ -499,7 +491,7 @@ namespace CalraNia
                         Database db_ = new Database();
                         // PraySettings 52 supplies the location text appended to the shared
                         // message.
-                        intentSwitchMode_2.PutExtra("Location", db_.GetStringQuery("Select value from PraySettings where id =52;").ToString());
+                        intentSwitchMode_2.PutExtra("Location", db_.GetStringQuery("Select value from PraySettings where id =52;"));
                         db_ = null;
                         PendingIntent pendingIntentSwitchMode_2 = PendingIntent.GetBroadcast(context, 1004, intentSwitchMode_2, PendingIntentFlags.CancelCurrent);
                         builder.AddAction(0, "Share", pendingIntentSwitchMode_2);

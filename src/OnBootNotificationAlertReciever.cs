@@ -30,27 +30,27 @@ namespace CalraNia
                 Database dBase = new Database();
                 // Each query indexes [0], so a missing settings row throws here. No catch
                 // surrounds it.
-                int mor = dBase.GetQuery<SingleInteger>("Select value as SingleValue from Settings where id =15;")[0].SingleValue;
-                int eve = dBase.GetQuery<SingleInteger>("Select value as SingleValue from Settings where id =16;")[0].SingleValue;
+                int morningHadith = dBase.GetQuery<SingleInteger>("Select value as SingleValue from Settings where id =15;")[0].SingleValue;
+                int eveningHadith = dBase.GetQuery<SingleInteger>("Select value as SingleValue from Settings where id =16;")[0].SingleValue;
                 string strStartDate = dBase.GetQuery<SingleString>("Select value as SingleValue from Settings where id =23;")[0].SingleValue;
                 string strEndDate = dBase.GetQuery<SingleString>("Select value as SingleValue from Settings where id =24;")[0].SingleValue;
-                string coordinate = dBase.GetQuery<SingleString>("select value as SingleValue from PraySettings where id =22;")[0].SingleValue;
-                string timeZone = dBase.GetQuery<SingleString>("select value as SingleValue from PraySettings where id =23;")[0].SingleValue;
+                string latitude = dBase.GetQuery<SingleString>("select value as SingleValue from PraySettings where id =22;")[0].SingleValue;
+                string longitude = dBase.GetQuery<SingleString>("select value as SingleValue from PraySettings where id =23;")[0].SingleValue;
                 int notificationStatus = dBase.GetQuery<SingleInteger>("select value as SingleValue from Prayer where id =14;")[0].SingleValue;
 
                 Intializer intializer = new Intializer();
-                if (mor == 1)
+                if (morningHadith == 1)
                 {
                     intializer.SetHadithAlarm(context, 8, 0, 0, 1);
                 }
-                if (eve == 1)
+                if (eveningHadith == 1)
                 {
                     intializer.SetHadithAlarm(context, 20, 0, 0, 2);
                 }
                 // The prayer chain restarts only when notifications are enabled and both
-                // coordinate and time zone hold something other than "0" or the "99999999" unset
+                // latitude and longitude hold something other than "0" or the "99999999" unset
                 // marker.
-                if (notificationStatus == 1 & coordinate != "99999999" & timeZone != "99999999" & coordinate != "0" & timeZone != "0")
+                if (notificationStatus == 1 & latitude != "99999999" & longitude != "99999999" & latitude != "0" & longitude != "0")
                 {
                     intializer.SetNextAlarm(context, 666);
                 }
@@ -78,11 +78,7 @@ namespace CalraNia
                         dBase.ExecuteQuery("update settings set value = 0 where id = 22;");
                         dBase.ExecuteQuery("update settings set value = 0 where id = 23;");
                         dBase.ExecuteQuery("update settings set value = 0 where id = 24;");
-                        AudioManager audioManager = null;
-                        if (audioManager == null)
-                        {
-                            audioManager = (AudioManager)context.GetSystemService(Context.AudioService);
-                        }
+                        AudioManager audioManager = (AudioManager)context.GetSystemService(Context.AudioService);
                         audioManager.RingerMode = RingerMode.Normal;
                     }
                 }

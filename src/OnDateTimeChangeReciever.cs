@@ -30,24 +30,24 @@ namespace CalraNia
             {
                 Intializer intializer = new Intializer();
                 Database dBase = new Database();
-                int mor = dBase.GetQuery<SingleInteger>("Select value as SingleValue from Settings where id =15;")[0].SingleValue;
-                int eve = dBase.GetQuery<SingleInteger>("Select value as SingleValue from Settings where id =16;")[0].SingleValue;
+                int morningHadith = dBase.GetQuery<SingleInteger>("Select value as SingleValue from Settings where id =15;")[0].SingleValue;
+                int eveningHadith = dBase.GetQuery<SingleInteger>("Select value as SingleValue from Settings where id =16;")[0].SingleValue;
                 string strStartDate = dBase.GetQuery<SingleString>("Select value as SingleValue from Settings where id =23;")[0].SingleValue;
                 string strEndDate = dBase.GetQuery<SingleString>("Select value as SingleValue from Settings where id =24;")[0].SingleValue;
                 
-                string coordinate = dBase.GetQuery<SingleString>("select value as SingleValue from PraySettings where id =22;")[0].SingleValue;
-                string timeZone = dBase.GetQuery<SingleString>("select value as SingleValue from PraySettings where id =23;")[0].SingleValue;
+                string latitude = dBase.GetQuery<SingleString>("select value as SingleValue from PraySettings where id =22;")[0].SingleValue;
+                string longitude = dBase.GetQuery<SingleString>("select value as SingleValue from PraySettings where id =23;")[0].SingleValue;
                 int notificationStatus = dBase.GetQuery<SingleInteger>("select value as SingleValue from Prayer where id =14;")[0].SingleValue;
 
-                if (notificationStatus == 1 & coordinate != "99999999" & timeZone != "99999999" & coordinate != "0" & timeZone != "0")
+                if (notificationStatus == 1 & latitude != "99999999" & longitude != "99999999" & latitude != "0" & longitude != "0")
                 {
                     intializer.SetNextAlarm(context, 666);
                 }
-                if (mor == 1)
+                if (morningHadith == 1)
                 {
                     intializer.SetHadithAlarm(context, 8, 0, 0, 1);
                 }
-                if (eve == 1)
+                if (eveningHadith == 1)
                 {
                     intializer.SetHadithAlarm(context, 20, 0, 0, 2);
                 }
@@ -73,11 +73,7 @@ namespace CalraNia
                         dBase.ExecuteQuery("update settings set value = 0 where id = 22;");
                         dBase.ExecuteQuery("update settings set value = 0 where id = 23;");
                         dBase.ExecuteQuery("update settings set value = 0 where id = 24;");
-                        AudioManager audioManager = null;
-                        if (audioManager == null)
-                        {
-                            audioManager = (AudioManager)context.GetSystemService(Context.AudioService);
-                        }
+                        AudioManager audioManager = (AudioManager)context.GetSystemService(Context.AudioService);
                         audioManager.RingerMode = RingerMode.Normal;
                     }
                 }

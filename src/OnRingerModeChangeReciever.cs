@@ -28,11 +28,7 @@ namespace CalraNia
             // Setting 22 is 1 only between a profile-switch start and its end or expiry.
             if (dBase.GetQuery<SingleInteger>("Select value as SingleValue from Settings where id =22;")[0].SingleValue == 1)
             {
-                AudioManager audioManager = null;
-                if (audioManager == null)
-                {
-                    audioManager = (AudioManager)context.GetSystemService(Context.AudioService);
-                }
+                AudioManager audioManager = (AudioManager)context.GetSystemService(Context.AudioService);
                 if (audioManager.RingerMode == RingerMode.Normal)
                 {
                     // Ringer changes can throw without Do Not Disturb access. The error is
