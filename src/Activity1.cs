@@ -57,7 +57,7 @@ namespace CalraNia
             base.OnConfigurationChanged(newConfig);
 
         }
-		public void abc() {
+		public void SetDailyHadithAlarm() {
 			var alarm = new NotificationAlertReciever ();
 			alarm.SetAlarm (this, 22, 33, 0, 1);
 		}
@@ -84,12 +84,12 @@ namespace CalraNia
             // row matches, the screen gets whatever GetStringQuery returns for an empty result.
             string query = "SELECT HADITH.HadithText FROM  hadith where HADITH.HadithText like '%prayer%'ORDER BY RANDOM() COLLATE NOCASE LIMIT 1;";
             Database DB1 = new Database();
-            string Dhadith = DB1.GetStringQuery(query);
+            string dailyHadith = DB1.GetStringQuery(query);
 
             // Prayer row 14 decides whether the prayer box is shown; SetCurrentPrayer only fills
             // it when this equals 1.
             MyGlobals.ShowPrayerTimes = DB1.GetIntQuery("select value from Prayer where id =14;");
-            Hadith.Text = Dhadith;
+            Hadith.Text = dailyHadith;
 
 
             // The sliding menu is attached to the content, so the book list and extra list
@@ -189,9 +189,6 @@ namespace CalraNia
                     try
                     {
                         PrayTimesV2 prayTimesV = new Intializer().GetPrayer(0, 0, 0);
-                        // Year is parsed but not used; the same formatted year is parsed again
-                        // inline below.
-                        int Year = int.Parse(dateFormat0.Format(Instance.Time));
                         // The returned array is read by position: 3 current prayer, 4 date, 5
                         // Hijri date, 6 prayer time, 7 and 8 calendars whose gap from now sets
                         // Mills and ExtendedMills.
@@ -238,12 +235,12 @@ namespace CalraNia
                         MyLocation location = await LOC.GetName(MyGlobals.Latitude, MyGlobals.Longitude);
                         if (location != null)
                         {
-                            List<string[]> Monthlv = await LOC.GetMCW(location);
-                            if (Monthlv != null)
-                                LOC.UpdateMCW(Monthlv);
+                            List<string[]> mcws = await LOC.GetMCW(location);
+                            if (mcws != null)
+                                LOC.UpdateMCW(mcws);
                             LOC.UpdateLocationParameters(location);
-                            var prayertimes = new Intializer();
-                            prayertimes.SetNextAlarm(this, 666);
+                            var intializer = new Intializer();
+                            intializer.SetNextAlarm(this, 666);
                             // The recursive call redraws the box now that location data is stored;
                             // row 52 is expected to be filled by then, which ends the recursion.
                             SetCurrentPrayer();
@@ -343,7 +340,7 @@ namespace CalraNia
                     if (MyGlobals.ShowRater)
                     {
                         Android.App.Dialog d = new Android.App.Dialog(this);
-                        d.RequestWindowFeature(1);
+                        d.RequestWindowFeature((int)WindowFeatures.NoTitle);
                         d.SetContentView(Resource.Layout.Rater);
                         // The rating dialog can only be closed with its two buttons. Only "rate"
                         // sets settings row 20, so "later" hides the prompt just for this process.

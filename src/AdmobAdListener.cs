@@ -11,17 +11,17 @@ namespace CalraNia
     // when an ad has successfully loaded only.
     class AdmobAdListener : AdListener
     {
-        Activity that;
-        public AdmobAdListener(Activity t)
+        Activity activity;
+        public AdmobAdListener(Activity activity)
         {
-            this.that = t;
+            this.activity = activity;
         }
 
         public override void OnAdLoaded()
         {
             // Looks up the banner by id in the activity's current layout, so the listener must be
             // attached to an activity whose content view contains adView.
-            that.FindViewById<AdView>(Resource.Id.adView).Visibility = ViewStates.Visible;
+            activity.FindViewById<AdView>(Resource.Id.adView).Visibility = ViewStates.Visible;
             base.OnAdLoaded();
         }
 

@@ -59,16 +59,16 @@ namespace CalraNia
 		public DateListFragment ()
 		{
 		}
-		public override View OnCreateView (LayoutInflater inflater, ViewGroup p1, Bundle p2)
+		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			View view = inflater.Inflate (Resource.Layout.Quran, null);
 			lview = view.FindViewById<ListView> (Resource.Id.iBook);
 			mtv= view.FindViewById<MyTextView> (Resource.Id.myTextView1);
 			return view;
 		}
-		public override void OnActivityCreated (Bundle p0)
+		public override void OnActivityCreated (Bundle savedInstanceState)
 		{
-			base.OnActivityCreated (p0);
+			base.OnActivityCreated (savedInstanceState);
 			InitializeApp (Activity);
 		}
 		void InitializeApp(Context context)
@@ -84,14 +84,14 @@ namespace CalraNia
 			DateFormat now = new SimpleDateFormat ("EEEE MMMM dd yyyy", Java.Util.Locale.Us);
 			lview.ItemClick += async (object sender, AdapterView.ItemClickEventArgs e) => {
 
-				if(MonthView == true)
+				if(MonthView)
 				{
 					// In month mode the position is the month index, 0 for Jan through 11 for Dec,
 					// which matches Calendar's zero-based months. The day is kept within the picked
 					// month, so the 31st with February picked gives February 28, not March.
 					int dayOfMonth = cal.Get(CalendarField.Date);
 					cal.Set(CalendarField.Date, 1);
-					cal.Set(CalendarField.Month, (int)(e.Position));
+					cal.Set(CalendarField.Month, e.Position);
 					cal.Set(CalendarField.Date, Math.Min(dayOfMonth, cal.GetActualMaximum(CalendarField.Date)));
 					SetDays(0);
 					MonthView = false;
@@ -107,7 +107,7 @@ namespace CalraNia
 					int year = int.Parse(df_yyyy.Format (cal.Time));
 					int month = int.Parse(df_MM.Format (cal.Time));
 					// Positions are zero-based and day labels start at 1, so position 4 is day 5.
-					int day = int.Parse (e.Position+1+"");
+					int day = e.Position + 1;
 					// The day must be set on cal before formatting now, or the label would show
 					// the previous day of the same month.
 					cal.Set (Java.Util.CalendarField.Date, e.Position + 1);
@@ -137,10 +137,10 @@ namespace CalraNia
 			for (int i = 0; i < maxday; i++) {
 				days[i] = (i + 1) + "";	
 			}
-			DateAdapter adal = new DateAdapter (Activity, days, int.Parse (df_dd.Format(cal.Time)) - 1);
-			lview.Adapter = adal;
+			DateAdapter adapter = new DateAdapter (Activity, days, int.Parse (df_dd.Format(cal.Time)) - 1);
+			lview.Adapter = adapter;
 			if (flag == 1) {
-				adal.SetSelectedIndex (int.Parse ( df_dd.Format(cal.Time)) -1 );
+				adapter.SetSelectedIndex (int.Parse ( df_dd.Format(cal.Time)) -1 );
 				// dd minus 4 puts day 10 at position 6. For the first three days the index goes
 				// negative.
 				lview.SetSelection (int.Parse (df_dd.Format (cal.Time)) - 4);
@@ -151,7 +151,7 @@ namespace CalraNia
 		/// </summary>
 		void mtv_Click (object sender, EventArgs e)
 		{
-			if (MonthView == false) {
+			if (!MonthView) {
 				string[] listContents= new string[]{ "Jan","Feb","Mar","Apr","May","Jun","Jul","Aug","Sep","Oct","Nov","Dec"};
 				lview.Adapter= new DateAdapter (Activity,listContents,-1);
 				MonthView =true;

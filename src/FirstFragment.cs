@@ -13,7 +13,7 @@ namespace CalraNia
     /// </summary>
     public class FirstFragment : Android.Support.V4.App.Fragment
     {
-        void new1(Intent searcher)
+        void StartSearch(Intent searcher)
         { 
             StartActivity(searcher);
         }

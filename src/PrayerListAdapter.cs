@@ -56,8 +56,6 @@ namespace CalraNia
 				holder.PrayBottomLeft = convertView.FindViewById<MyTextView> (Resource.Id.PrayBottomLeft);
 				holder.PrayBottomRight = convertView.FindViewById<MyTextView> (Resource.Id.PrayBottomRight);
 				holder.PrayerInfo = convertView.FindViewById<MyTextView>(Resource.Id.PrayInfo);
-				// PrayBottomRight is looked up twice; the second lookup gives the same view.
-				holder.PrayBottomRight = convertView.FindViewById<MyTextView>(Resource.Id.PrayBottomRight);
 				holder.PrayerChain = convertView.FindViewById<View>(Resource.Id.PrayerChainView);
 				holder.OuterLayout = convertView.FindViewById <LinearLayout>(Resource.Id.OuterPrayLayout);
 

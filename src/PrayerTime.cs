@@ -356,26 +356,26 @@ namespace CalraNia
             // disabled or the location is not set.
             if (pList != null)
             {
-                Dialog builder = new Dialog(this);
-                builder.RequestWindowFeature(1);
-                builder.SetContentView(Resource.Layout.prayerlisttemp);
-                builder.SetCancelable(true);
-                builder.SetCanceledOnTouchOutside(true);
-                builder.FindViewById<TextView>(Resource.Id.prayDate).TextFormatted = Html.FromHtml(LocName.Trim() + "<br/>" + g_datestring);
+                Dialog shareDialog = new Dialog(this);
+                shareDialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
+                shareDialog.SetContentView(Resource.Layout.prayerlisttemp);
+                shareDialog.SetCancelable(true);
+                shareDialog.SetCanceledOnTouchOutside(true);
+                shareDialog.FindViewById<TextView>(Resource.Id.prayDate).TextFormatted = Html.FromHtml(LocName.Trim() + "<br/>" + g_datestring);
 
-                ListView lv2 = builder.FindViewById<ListView>(Resource.Id.prayList);
+                ListView lv2 = shareDialog.FindViewById<ListView>(Resource.Id.prayList);
 
 
                 lv2.Adapter = new PrayerListTempAdapter(this, pList, 0);
                 // The dialog is shown only so its layout gets measured. ShowEvent cancels it at
                 // once, and CancelEvent then renders it to a bitmap and shares it.
-                builder.ShowEvent += Dialog_ShowEvent;
-                builder.CancelEvent += Dialog_CancelEvent;
+                shareDialog.ShowEvent += Dialog_ShowEvent;
+                shareDialog.CancelEvent += Dialog_CancelEvent;
 
-                builder.Show();
+                shareDialog.Show();
                 // SetLayout is called after Show because the window size is applied to a window
                 // that is already showing.
-                builder.Window.SetLayout(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
+                shareDialog.Window.SetLayout(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
             }
             else
             {

@@ -76,9 +76,7 @@ namespace CalraNia
 			SetContentView(Resource.Layout.Setting);
 			// From API 26 on, the alerts entry points to the system notification settings, so its
 			// label and description change.
-			bool IsOreoandAbove = false;
-			if ((int)Build.VERSION.SdkInt >= 26)
-				IsOreoandAbove = true;
+			bool IsOreoandAbove = (int)Build.VERSION.SdkInt >= 26;
 			string[] headings = new string[] { "Search Settings", IsOreoandAbove ? "Daily Alerts" : "Daily Hadith", "Prayer Settings", "Fonts", "Feedback", "Like us on Facebook", "Join us on Telegram", "Subscribe on YouTube", "Share with Friends", "Rate this App", "Help", "App System Settings", "About" };
 			string[] subHeadings = new string[]{ "Select hadith books to search from", IsOreoandAbove ? "Change notification and sound settings" : "Subscribe to daily hadith notification",
 							"Change how prayer time gets calculated", "Change font size and type", "Say anything about this app", "You can like our dedicated facebook page", "You can join our Telegram channel to recieve islamic updates",
@@ -105,41 +103,36 @@ namespace CalraNia
 		private Context _context;
 		public static void Show(Context context, String header0, String header1, string text1, string text2, string text3)
 		{
-			string heading0 = header0;
-			string heading1 = header1;
-			string t1 = text1;
-			string t2 = text2;
-			string t3 = text3;
 				// Text over 2500 characters is shared as plain text instead of being rendered into
 				// an image. Over 4096 characters, the user is warned that the target app may clip
 				// it.
-				if ((t1 + t2 + t3).Length > 2500)
+				if ((text1 + text2 + text3).Length > 2500)
 				{
-					if ((t1 + t2 + t3).Length > 4096)
+					if ((text1 + text2 + text3).Length > 4096)
 					{ MyToast.Show(context, "Content too long it can get clipped by target app, use copy option instead.", ToastLength.Short); }
 					else
 					{ MyToast.Show(context, "Content too long, sharing via text mode.", ToastLength.Short); }
 					Intent intent = new Intent(Intent.ActionSend);
 					intent.SetType("text/*");
-					intent.PutExtra(Intent.ExtraSubject, (heading0 + "\n" + heading1).Trim());
-					intent.PutExtra(Intent.ExtraText, (heading0 + "\n" + heading1).Trim() + "\n\n" + (t1 + "\n" + t2 + "\n" + t3).Trim() + "\n\nGet App at http://get.example/app");
+					intent.PutExtra(Intent.ExtraSubject, (header0 + "\n" + header1).Trim());
+					intent.PutExtra(Intent.ExtraText, (header0 + "\n" + header1).Trim() + "\n\n" + (text1 + "\n" + text2 + "\n" + text3).Trim() + "\n\nGet App at http://get.example/app");
 					context.StartActivity(Intent.CreateChooser(intent, "Share via"));
 				}
 				else
 				{
 					Dialog sDialog = new Dialog(context);
-					sDialog.RequestWindowFeature(1);
+					sDialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
 					sDialog.SetContentView(Resource.Layout.shareDialogLayout);
 
 					sDialog.SetCancelable(true);
 					sDialog.SetCanceledOnTouchOutside(true);
 
-					sDialog.FindViewById<TextView>(Resource.Id.hHeader).TextFormatted = Html.FromHtml(heading0 + "<br/>" + heading1);
-					sDialog.FindViewById<MyTextView>(Resource.Id.ayat1).TextFormatted = Html.FromHtml(t1);
-					sDialog.FindViewById<MyTextView>(Resource.Id.translation).TextFormatted = Html.FromHtml(t3);
-					// When t1 is non-empty, the parent layout switches to match-parent width and
+					sDialog.FindViewById<TextView>(Resource.Id.hHeader).TextFormatted = Html.FromHtml(header0 + "<br/>" + header1);
+					sDialog.FindViewById<MyTextView>(Resource.Id.ayat1).TextFormatted = Html.FromHtml(text1);
+					sDialog.FindViewById<MyTextView>(Resource.Id.translation).TextFormatted = Html.FromHtml(text3);
+					// When text1 is non-empty, the parent layout switches to match-parent width and
 					// wrap-content height.
-					if (!string.IsNullOrEmpty(t1))
+					if (!string.IsNullOrEmpty(text1))
 						sDialog.FindViewById<LinearLayout>(Resource.Id.parentLayout).LayoutParameters = new LinearLayout.LayoutParams(-1, -2);
 
 					sDialog.CancelEvent += (object sender, EventArgs e) => { CancelDialog(sender, e, context); };
@@ -157,7 +150,7 @@ namespace CalraNia
 		{
 
 				Dialog sDialog = new Dialog(context);
-				sDialog.RequestWindowFeature(1);
+				sDialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
 				sDialog.SetContentView(Resource.Layout.prayerListDialogLayout);
 				sDialog.SetCancelable(true);
 				sDialog.SetCanceledOnTouchOutside(true);
@@ -272,7 +265,7 @@ namespace CalraNia
 				var qry = "Select value from Settings where id =25;";
 				// Settings id 25 is the install flag: 0 means the first run, and it is set to 1 in
 				// StartMainActivity.
-				int install = int.Parse(db.GetIntQuery(qry).ToString());
+				int install = db.GetIntQuery(qry);
 				MyGlobals.ShowPrayerTimes = db.GetIntQuery("select value from Prayer where id =14;");
 				MyGlobals.Latitude = db.GetDoubleQuery("select value from PraySettings where id =22;");
 				MyGlobals.Longitude = db.GetDoubleQuery("select value from PraySettings where id =23;");
@@ -321,37 +314,34 @@ namespace CalraNia
 		}
 		/// <summary>
 		/// Replaces the bundled database file when the stored schema version (Settings id 12) is
-		/// below DB_version. If the file is missing, v stays 0, so a fresh copy is always made.
+		/// below DB_version. If the file is missing, version stays 0, so a fresh copy is always made.
 		/// Pins, favourites, all three settings tables, the Quran bookmark and settings 20 and 21
 		/// are read from the old file first and written back into the new one afterwards.
 		/// </summary>
 		void DBUpgradeCheck() {
 			string externalStorageDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-			string db1 = System.IO.Path.Combine(externalStorageDir, "tzmpo_t.rar");
-			int v = 0;
-			if (System.IO.File.Exists(db1))
+			string dbPath = System.IO.Path.Combine(externalStorageDir, "tzmpo_t.rar");
+			int version = 0;
+			if (System.IO.File.Exists(dbPath))
 			{
 				var qry = "Select value from Settings where id =12;";
 
-				int a = db.GetIntQuery(qry);
-				v = int.Parse(a.ToString());
+				version = db.GetIntQuery(qry);
 				
 			}
 					
 			// Everything below has to run in this order: read the old rows, overwrite the file
 			// from assets, then restore them. Once the file is deleted, nothing read after that
 			// point comes from the user's data.
-			if (v < DB_version)
+			if (version < DB_version)
 			{
 					
 				var qry = "Select count(*) from pinned;";
-				int p1 = db.GetIntQuery(qry);
+				int pinCount = db.GetIntQuery(qry);
 				qry = "Select count(*) from Favorite;";
-				int p2 = db.GetIntQuery(qry);
-				int  a = db.GetIntQuery("select value from settings where id =20;");
-				int h = int.Parse(a.ToString());
-				a = db.GetIntQuery("select value from settings where id =21;");
-				int c = int.Parse(a.ToString());
+				int favoriteCount = db.GetIntQuery(qry);
+				int raterDone = db.GetIntQuery("select value from settings where id =20;");
+				int openTimes = db.GetIntQuery("select value from settings where id =21;");
 				List<PinItem> pList = null;
 				List<PinItem> fList = null;
 				List<PrayerSetting> settings = null;
@@ -373,7 +363,7 @@ namespace CalraNia
 						QBID = 288;					
 				}
 				catch { }
-				if (p1 > 0)
+				if (pinCount > 0)
 				{
 					qry = "SELECT PinID as ContentID, null as ContentName, null as ContentNameID, null as ContentChapterName, null as ContentChapterID, null as IsPinned, PinPosition, ChapterPosition, Type as ContentType FROM  pinned;";
 					try
@@ -382,7 +372,7 @@ namespace CalraNia
 					}
 					catch { }
 				}
-				if (p2 > 0)
+				if (favoriteCount > 0)
 				{
 					qry = "SELECT FavoriteID as ContentID, null as ContentName, null as ContentNameID, null as ContentChapterName, null as ContentChapterID, null as IsPinned, null as PinPosition, null as ChapterPosition, Type as ContentType FROM  Favorite;";
 					try
@@ -393,12 +383,12 @@ namespace CalraNia
 				}
 				// The file is deleted and then recreated from the asset, so after an upgrade it
 				// never keeps old content that was not read above.
-				if (System.IO.File.Exists(db1))
+				if (System.IO.File.Exists(dbPath))
 				{
-					System.IO.File.Delete(db1);
+					System.IO.File.Delete(dbPath);
 				}
 				using (Stream stream = Assets.Open("tzmpo_t.rar"))
-				using (FileStream fileStream = System.IO.File.Create(db1))
+				using (FileStream fileStream = System.IO.File.Create(dbPath))
 				{
 					stream.CopyTo(fileStream);
 				}
@@ -498,8 +488,8 @@ namespace CalraNia
 				// above, so these two values are the ones saved at the start.
 				try
 				{
-					db.ExecuteQuery("update settings set value = " + c + " where id =21;");
-					db.ExecuteQuery("update settings set value = " + h + " where id =20;");
+					db.ExecuteQuery("update settings set value = " + openTimes + " where id =21;");
+					db.ExecuteQuery("update settings set value = " + raterDone + " where id =20;");
 				}
 				catch { }
 					
@@ -519,7 +509,7 @@ namespace CalraNia
 				{
 
 					Dialog sDialog = new Dialog(this);
-					sDialog.RequestWindowFeature(1);
+					sDialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
 					sDialog.SetContentView(Resource.Layout.locationDialogLayout);
 					sDialog.SetCancelable(true);
 					sDialog.SetCanceledOnTouchOutside(true);
@@ -553,10 +543,10 @@ namespace CalraNia
 			}
 		}
 
-		private void FixLocation(int a)
+		private void FixLocation(int index)
 		{
 			LProvider provider = new LProvider(this,0);
-			provider.Fix(a);
+			provider.Fix(index);
 		}
 
 
