@@ -15,16 +15,16 @@ namespace CalraNia
         /// Only finds the views here; the adapter and handlers are attached in OnActivityCreated,
         /// once the host Activity exists.
         /// </summary>
-        public override View OnCreateView (LayoutInflater inflater, ViewGroup p1, Bundle p2)
+        public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var view = inflater.Inflate (Resource.Layout.books_book_list, null);
             lview = view.FindViewById<ListView> (Resource.Id.books_blist);
             mtv = view.FindViewById<MyTextView> (Resource.Id.books_tv);
             return view;
         }
-        public override void OnActivityCreated (Bundle p0)
+        public override void OnActivityCreated (Bundle savedInstanceState)
         {
-            base.OnActivityCreated (p0);
+            base.OnActivityCreated (savedInstanceState);
             InitializeApp (Activity); 
         }
         void InitializeApp (Context context)
@@ -40,9 +40,6 @@ namespace CalraNia
 
 
             lview.ItemClick += (object sender, Android.Widget.AdapterView.ItemClickEventArgs e) => { 
-                lview.GetItemAtPosition (e.Position);   
-                // The book is read from the adapter at the clicked position; the GetItemAtPosition
-                // result above is discarded.
                 HadithCore.Book     book    = ((sender as ListView).Adapter as BookMenuListAdapter) [e.Position];
                 Intent i = new Intent (context, typeof(BookReader));
                 i.PutExtra ("ContentNameID", book.BookID.ToString ());

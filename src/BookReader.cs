@@ -127,10 +127,10 @@ namespace CalraNia
                 // of" gives "prayer" (6 letters). On a tie, the first word seen is kept. An empty
                 // keyword leaves longestkeyword empty, so the LIKE pattern becomes "%%".
                 keyword = keyword.Trim();
-                string[] temp = keyword.Trim().ToString().Split(' ');
+                string[] words = keyword.Trim().Split(' ');
                 int longestkeywordlen = 0;
                 string longestkeyword = string.Empty;
-                foreach (string word in temp)
+                foreach (string word in words)
                 {
                     if (word.Length > longestkeywordlen)
                     {
@@ -141,11 +141,11 @@ namespace CalraNia
 
                 // A full-text table is built for each search. Rows are first narrowed with LIKE on
                 // the longest word, then matched against the whole keyword with MATCH.
-                string SQLDROP_Temp = "CREATE VIRTUAL TABLE Hadith_S USING FTS4( BookID     INTEGER, ChapterID  INTEGER, HadithID   INTEGER,HadithText VARCHAR( 140 ), FavoriteID INTEGER         PRIMARY KEY AUTOINCREMENT);";
+                string createSearchTable = "CREATE VIRTUAL TABLE Hadith_S USING FTS4( BookID     INTEGER, ChapterID  INTEGER, HadithID   INTEGER,HadithText VARCHAR( 140 ), FavoriteID INTEGER         PRIMARY KEY AUTOINCREMENT);";
 
-                string SQLADD_Temp = "INSERT OR IGNORE INTO Hadith_S SELECT * FROM HADITH WHERE HADITHTEXT like ? ;";
+                string fillSearchTable = "INSERT OR IGNORE INTO Hadith_S SELECT * FROM HADITH WHERE HADITHTEXT like ? ;";
 
-                string SQLDROP_Temp_S = "DROP TABLE Hadith_S;";
+                string dropSearchTable = "DROP TABLE Hadith_S;";
 
                 string queryselecthadithfromdb = "SELECT HADITH.HadithText  as Meaning, HADITH.HadithID  as ContentID, " +
                             "(select bookname from book where book.bookid = hadith.BookID) as ContentName, " +
@@ -169,7 +169,6 @@ namespace CalraNia
                 Database db = new Database();
                 List<ContentItem> ResultHadith = null;
 				string HadithCount = string.Empty;
-                int HadithCoune;
 
                 // Steps run in this order: create, fill, select, count, drop. The drop must come
                 // last, or the next search's CREATE fails because the table still exists.
@@ -177,12 +176,11 @@ namespace CalraNia
                 {
                     // A search cut short earlier may have left the table behind.
                     db.ExecuteQuery("DROP TABLE IF EXISTS Hadith_S;");
-                    db.ExecuteQuery(SQLDROP_Temp);
-                    db.ExecuteQuery(SQLADD_Temp, "%" + longestkeyword.ToString().Trim() + "%");
+                    db.ExecuteQuery(createSearchTable);
+                    db.ExecuteQuery(fillSearchTable, "%" + longestkeyword.Trim() + "%");
                     ResultHadith = db.GetQuery<ContentItem>(queryselecthadithfromdb, keyword.Trim());
-                    HadithCoune = db.GetIntQuery(queryselecthadithcountfromdb, keyword.Trim());
-                    HadithCount = HadithCoune.ToString();
-                    db.ExecuteQuery(SQLDROP_Temp_S);
+                    HadithCount = db.GetIntQuery(queryselecthadithcountfromdb, keyword.Trim()).ToString();
+                    db.ExecuteQuery(dropSearchTable);
                 }
                 catch
                 {
@@ -190,14 +188,13 @@ namespace CalraNia
                     // stands in for the full-text one that failed.
                     try
                     {
-                        db.ExecuteQuery(SQLDROP_Temp_S);
+                        db.ExecuteQuery(dropSearchTable);
                     }
                     catch
                     {
                     }
                     ResultHadith = db.GetQuery<ContentItem>(queryselecthadithfromdb_backup, "%" + keyword + "%");
-                    HadithCoune = db.GetIntQuery(queryselecthadithcountfromdb_backup, "%" + keyword + "%");
-                    HadithCount = HadithCoune.ToString();
+                    HadithCount = db.GetIntQuery(queryselecthadithcountfromdb_backup, "%" + keyword + "%").ToString();
                 }
 
                 db = null;
@@ -279,17 +276,17 @@ namespace CalraNia
 		void NotifyView(string nArabicText, string nContentChapterName, int nContentID, string nContentName, string nContentType, string nEnglishText, int nFavoriteID, int nIsFavorite, string nMeaning)
 		{
 			List<ContentItem> ResultHadith = new List<ContentItem>();
-			ContentItem q = new ContentItem();
-			q.ArabicText = nArabicText;
-			q.ContentChapterName = nContentChapterName;
-			q.ContentID = nContentID;
-			q.ContentName = nContentName;
-			q.ContentType = nContentType;
-			q.EnglishText = nEnglishText;
-			q.FavoriteID = nFavoriteID;
-			q.IsFavorite = nIsFavorite;
-			q.Meaning = nMeaning;
-			ResultHadith.Add(q);
+			ContentItem item = new ContentItem();
+			item.ArabicText = nArabicText;
+			item.ContentChapterName = nContentChapterName;
+			item.ContentID = nContentID;
+			item.ContentName = nContentName;
+			item.ContentType = nContentType;
+			item.EnglishText = nEnglishText;
+			item.FavoriteID = nFavoriteID;
+			item.IsFavorite = nIsFavorite;
+			item.Meaning = nMeaning;
+			ResultHadith.Add(item);
 
 			FindViewById<TextView>(Resource.Id.tvtitle1).Text = "Daily Hadith";
 			TextView tvloading = FindViewById<TextView>(Resource.Id.tvloading);
@@ -304,7 +301,6 @@ namespace CalraNia
                     tvloading.Text = "";
 					FindViewById<ListView>(Resource.Id.hadithlist).Adapter = new ContentListAdapter(this, ResultHadith, string.Empty, 777777);
 					ResultHadith = null;
-					TextView tvtitle2 = FindViewById<TextView>(Resource.Id.tvtitle2);
 				});
 			}));
 		}
@@ -316,24 +312,24 @@ namespace CalraNia
 		void SearchSettingView()
 		{
 			FindViewById<TextView>(Resource.Id.tvtitle1).Text = "Search in";
-			TextView tvtitle2 = FindViewById<TextView>(Resource.Id.tvloading);
-			tvtitle2.Text = "Loading...";
+			TextView tvloading = FindViewById<TextView>(Resource.Id.tvloading);
+			tvloading.Text = "Loading...";
             NotBookView = true;
 
             ThreadPool.QueueUserWorkItem(new WaitCallback((object d) =>
 			{
-				string queryselecthadithfromdb = "SELECT * FROM Book WHERE BOOKID;";
+				string queryselectbooksfromdb = "SELECT * FROM Book WHERE BOOKID;";
 				Database db = new Database();
-				List<Book> dbBooks = db.GetQuery<Book>(queryselecthadithfromdb);
+				List<Book> dbBooks = db.GetQuery<Book>(queryselectbooksfromdb);
 				db = null;
 				RunOnUiThread(() =>
 				{
-					tvtitle2.Text = "";
-					ListView LB = FindViewById<ListView>(Resource.Id.hadithlist);
-					LB.Divider = new ColorDrawable(new Android.Graphics.Color(ContextCompat.GetColor(this, Resource.Color.background)));
+					tvloading.Text = "";
+					ListView bookList = FindViewById<ListView>(Resource.Id.hadithlist);
+					bookList.Divider = new ColorDrawable(new Android.Graphics.Color(ContextCompat.GetColor(this, Resource.Color.background)));
 
-					LB.DividerHeight = 1;
-					LB.Adapter = new SearchBookListAdapter(this, dbBooks);
+					bookList.DividerHeight = 1;
+					bookList.Adapter = new SearchBookListAdapter(this, dbBooks);
 					dbBooks = null;
 					FindViewById<TextView>(Resource.Id.tvtitle2).Text = "Select books to searched for keyword";
 				});
@@ -407,7 +403,7 @@ namespace CalraNia
 				mAdView.AdSize = AdSize.SmartBanner;
 				// Notification launches use their own ad unit. If that string resolves to null,
 				// the normal unit is used instead.
-				mAdView.AdUnitId = notify == true ? GetString(Resource.String.banner_ad_unit_notify) : GetString(Resource.String.banner_ad_unit);
+				mAdView.AdUnitId = notify ? GetString(Resource.String.banner_ad_unit_notify) : GetString(Resource.String.banner_ad_unit);
 				if (mAdView.AdUnitId == null)
 				{
 					mAdView.AdUnitId = GetString(Resource.String.banner_ad_unit);
@@ -432,7 +428,7 @@ namespace CalraNia
 				if (MyGlobals.ShowInterstitial)
 				{
 					mInterstitialAd = new InterstitialAd(this);
-					mInterstitialAd.AdUnitId = notify == true ? GetString(Resource.String.banner_ad_unit_notify_f) : GetString(Resource.String.banner_ad_unit_f);
+					mInterstitialAd.AdUnitId = notify ? GetString(Resource.String.banner_ad_unit_notify_f) : GetString(Resource.String.banner_ad_unit_f);
 					if (mInterstitialAd.AdUnitId == null)
 					{
 						mInterstitialAd.AdUnitId = GetString(Resource.String.banner_ad_unit_f);

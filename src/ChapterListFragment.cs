@@ -27,7 +27,7 @@ namespace CalraNia
 		BookReader UIcontext;
 		string BookID, ChapterID, ContentID, ContentType;
 		SlidingMenu slidingMenu;
-		public override View OnCreateView(LayoutInflater inflater, ViewGroup p1, Bundle p2)
+		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			View view = inflater.Inflate(Resource.Layout.listModeListFragment, null);
 			lview = view.FindViewById<ListView>(Resource.Id.listview);
@@ -71,9 +71,9 @@ namespace CalraNia
 		/// </summary>
 		public ChapterListFragment() { }
 
-		public override void OnActivityCreated(Bundle p0)
+		public override void OnActivityCreated(Bundle savedInstanceState)
 		{
-			base.OnActivityCreated(p0);
+			base.OnActivityCreated(savedInstanceState);
 			InitializeApp(Activity);
 		}
 
@@ -88,15 +88,14 @@ namespace CalraNia
 
 			lview.ItemClick += delegate (object sender, AdapterView.ItemClickEventArgs e) 
 			{
-				var item = lview.GetItemAtPosition(e.Position);
-				var lsender = (((sender as ListView).Adapter) as ChapterMenuListAdapter);
-				Chapter clickedItem = lsender[e.Position];
+				var adapter = (sender as ListView).Adapter as ChapterMenuListAdapter;
+				Chapter clickedItem = adapter[e.Position];
 				db = null;
 
 				slidingMenu.Toggle();
 				TextView tvtitle2 = UIcontext.FindViewById<TextView>(Resource.Id.tvtitle2);
-				var titiledec1 = UIcontext.FindViewById<TextView>(Resource.Id.tvHadith);
-				titiledec1.Text = "";
+				var hadithTitle = UIcontext.FindViewById<TextView>(Resource.Id.tvHadith);
+				hadithTitle.Text = "";
 				// A height of 0 hides the intro layout while hadith are shown.
 				lnr.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 0);
 				tvtitle2.Text = "Loading...";

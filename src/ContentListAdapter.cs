@@ -121,24 +121,24 @@ namespace CalraNia
 				// Highlighting applies only when keyword holds a non-blank character.
 				if (!String.IsNullOrEmpty (keyword) && !String.IsNullOrWhiteSpace (keyword)) {
 						// A missing text is highlighted as an empty one.
-						string arabictext = item.EnglishText ?? string.Empty;
-						string englishtext = item.ArabicText ?? string.Empty;
+						string englishtext = item.EnglishText ?? string.Empty;
+						string arabictext = item.ArabicText ?? string.Empty;
 						string meaningtext = item.Meaning ?? string.Empty;
 
 						// Each word matches case-insensitively and as literal text through
 						// Regex.Escape, and $1 keeps the casing found. For example, keyword
 						// "mercy" turns "Mercy" into "<font color='#ffa600'><b>Mercy</b></font>".
-						foreach (var word in keyword.Trim().ToString().Split(' '))
+						foreach (var word in keyword.Trim().Split(' '))
 						{
-							arabictext = Regex.Replace (arabictext.ToString (), "(?i)(" + Regex.Escape (word) + ")",
+							englishtext = Regex.Replace (englishtext, "(?i)(" + Regex.Escape (word) + ")",
 								"<font color='#ffa600'><b>$1</b></font>");
-							englishtext = Regex.Replace (englishtext.ToString (), "(?i)(" + Regex.Escape (word) + ")",
+							arabictext = Regex.Replace (arabictext, "(?i)(" + Regex.Escape (word) + ")",
 								"<font color='#ffa600'><b>$1</b></font>");
-							meaningtext = Regex.Replace (meaningtext.ToString (), "(?i)(" + Regex.Escape (word) + ")",
+							meaningtext = Regex.Replace (meaningtext, "(?i)(" + Regex.Escape (word) + ")",
 								"<font color='#ffa600'><b>$1</b></font>");
 						}
-						holder.EnglishText.TextFormatted = (Html.FromHtml(arabictext) as Java.Lang.ICharSequence);
-						holder.ArabicText.TextFormatted = (Html.FromHtml(englishtext) as Java.Lang.ICharSequence);
+						holder.EnglishText.TextFormatted = (Html.FromHtml(englishtext) as Java.Lang.ICharSequence);
+						holder.ArabicText.TextFormatted = (Html.FromHtml(arabictext) as Java.Lang.ICharSequence);
 						holder.Meaning.TextFormatted = (Html.FromHtml(meaningtext) as Java.Lang.ICharSequence);
 				}
 				else{
@@ -287,11 +287,11 @@ namespace CalraNia
         
         private void Dialog_CancelEvent(object sender, EventArgs e)
         {
-            var x1 = ((Dialog)sender).FindViewById<ScrollView>(Resource.Id.ScrollView0);
+            var scrollView = ((Dialog)sender).FindViewById<ScrollView>(Resource.Id.ScrollView0);
             Bitmap mutableBitmap = null;
             // The size comes from the scroll view's first child, which is the full content size
             // rather than the visible part. That child must be a ViewGroup.
-            mutableBitmap = this.getBitmapFromView(x1, ((ViewGroup)x1.GetChildAt(0)).Height, ((ViewGroup)x1.GetChildAt(0)).Width);
+            mutableBitmap = this.getBitmapFromView(scrollView, ((ViewGroup)scrollView.GetChildAt(0)).Height, ((ViewGroup)scrollView.GetChildAt(0)).Width);
 
             if (mutableBitmap != null)
             {

@@ -60,7 +60,7 @@ namespace CalraNia
 			UIcontext =uicontext;
 			ContentType = contentType;
 		}
-		public override View OnCreateView (LayoutInflater inflater, ViewGroup p1, Bundle p2)
+		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			View view = inflater.Inflate (Resource.Layout.Quran, null);
 			lview = view.FindViewById<ListView> (Resource.Id.iBook);
@@ -77,9 +77,9 @@ namespace CalraNia
 				lview.PerformItemClick (lview.GetChildAt (int.Parse (ChapterID)), int.Parse (ChapterID), lview.GetItemIdAtPosition (int.Parse (ChapterID)));
 			}
 		}
-		public override void OnActivityCreated (Bundle p0)
+		public override void OnActivityCreated (Bundle savedInstanceState)
 		{
-			base.OnActivityCreated (p0);
+			base.OnActivityCreated (savedInstanceState);
 			InitializeApp (Activity);
 		}
 		void InitializeApp(Context context)
@@ -99,17 +99,16 @@ namespace CalraNia
 			}
 
 			lview.ItemClick+= (object sender, AdapterView.ItemClickEventArgs e) => {
-				var item = lview.GetItemAtPosition(e.Position);
-				var a = (sender as ListView).Adapter as ExtraChapterMenuListAdapter;
-				ExtraChapter extrachapter=a[e.Position];
+				var adapter = (sender as ListView).Adapter as ExtraChapterMenuListAdapter;
+				ExtraChapter extrachapter=adapter[e.Position];
 				db=null;
 				slidingMenu.Toggle();
-				TextView tv5 = UIcontext.FindViewById<TextView>(Resource.Id.time3);
+				TextView loadingText = UIcontext.FindViewById<TextView>(Resource.Id.time3);
 				UIcontext.FindViewById<TextView>(Resource.Id.tview).Text="";
 				lnr.LayoutParameters=new LinearLayout.LayoutParams(-1,0);
-				tv5.Text="Loading...";
+				loadingText.Text="Loading...";
 				cview.Adapter=null;
-				string myq=string.Empty;
+				string query=string.Empty;
 				ThreadPool.QueueUserWorkItem (new WaitCallback ((object d) => {
 					// Sections 28 and 29 take their chapter names from extrasubchapter keyed by
 					// content id; the others take them from EXTRACHAPTER.
@@ -117,14 +116,14 @@ namespace CalraNia
 					{
 						// type = 2 in favorite and pinned marks extra content, matching the
 						// constant 2 returned as ContentType.
-						myq = "SELECT EXTRACONTENT.arabictext,EXTRACONTENT.englishtext, EXTRACONTENT.meaning, EXTRACONTENT.contentid, (SELECT EXTRA.extraname from EXTRA where EXTRA.extraid in( "+extrachapter.ExtraID.ToString()+")) as ContentName, (select extrasubchaptertext from extrasubchapter where extrasubchapter.extraid = EXTRACONTENT.extraid and extrasubchapter.extrachapterid in( EXTRACONTENT.extrachapterid) and extrasubchapter.ExtraContentId in (EXTRACONTENT.contentid )) as ContentChapterName, (select count(*) from favorite where favorite.favoriteid= EXTRACONTENT.favoriteid  and favorite.type =2) as IsFavorite, (select count(*) from pinned where pinned.pinid= EXTRACONTENT.favoriteid and pinned.type =2) as IsPinned, EXTRACONTENT.favoriteID, 2 as ContentType FROM EXTRACONTENT WHERE EXTRACONTENT.extraid in( "+extrachapter.ExtraID.ToString()+") AND EXTRACONTENT.extrachapterid in("+extrachapter.ExtraChapterID.ToString()+"); ";
+						query = "SELECT EXTRACONTENT.arabictext,EXTRACONTENT.englishtext, EXTRACONTENT.meaning, EXTRACONTENT.contentid, (SELECT EXTRA.extraname from EXTRA where EXTRA.extraid in( "+extrachapter.ExtraID.ToString()+")) as ContentName, (select extrasubchaptertext from extrasubchapter where extrasubchapter.extraid = EXTRACONTENT.extraid and extrasubchapter.extrachapterid in( EXTRACONTENT.extrachapterid) and extrasubchapter.ExtraContentId in (EXTRACONTENT.contentid )) as ContentChapterName, (select count(*) from favorite where favorite.favoriteid= EXTRACONTENT.favoriteid  and favorite.type =2) as IsFavorite, (select count(*) from pinned where pinned.pinid= EXTRACONTENT.favoriteid and pinned.type =2) as IsPinned, EXTRACONTENT.favoriteID, 2 as ContentType FROM EXTRACONTENT WHERE EXTRACONTENT.extraid in( "+extrachapter.ExtraID.ToString()+") AND EXTRACONTENT.extrachapterid in("+extrachapter.ExtraChapterID.ToString()+"); ";
 					}
 					else
 					{
-						myq = "SELECT EXTRACONTENT.arabictext,EXTRACONTENT.englishtext, EXTRACONTENT.meaning, EXTRACONTENT.contentid, (SELECT EXTRA.extraname from EXTRA where EXTRA.extraid in( "+extrachapter.ExtraID.ToString()+")) as ContentName, (SELECT EXTRACHAPTER.extrachaptername from EXTRACHAPTER where EXTRACHAPTER.extrachapterid in( EXTRACONTENT.extrachapterid ) and EXTRACHAPTER.extraid in( "+extrachapter.ExtraID.ToString()+")) as ContentChapterName,(select count(*) from favorite where favorite.favoriteid= EXTRACONTENT.favoriteid  and favorite.type =2) as IsFavorite, (select count(*) from pinned where pinned.pinid= EXTRACONTENT.favoriteid and pinned.type =2) as IsPinned, EXTRACONTENT.favoriteID, 2 as ContentType FROM EXTRACONTENT WHERE EXTRACONTENT.extraid in( "+extrachapter.ExtraID.ToString()+") AND EXTRACONTENT.extrachapterid in("+extrachapter.ExtraChapterID.ToString()+"); ";
+						query = "SELECT EXTRACONTENT.arabictext,EXTRACONTENT.englishtext, EXTRACONTENT.meaning, EXTRACONTENT.contentid, (SELECT EXTRA.extraname from EXTRA where EXTRA.extraid in( "+extrachapter.ExtraID.ToString()+")) as ContentName, (SELECT EXTRACHAPTER.extrachaptername from EXTRACHAPTER where EXTRACHAPTER.extrachapterid in( EXTRACONTENT.extrachapterid ) and EXTRACHAPTER.extraid in( "+extrachapter.ExtraID.ToString()+")) as ContentChapterName,(select count(*) from favorite where favorite.favoriteid= EXTRACONTENT.favoriteid  and favorite.type =2) as IsFavorite, (select count(*) from pinned where pinned.pinid= EXTRACONTENT.favoriteid and pinned.type =2) as IsPinned, EXTRACONTENT.favoriteID, 2 as ContentType FROM EXTRACONTENT WHERE EXTRACONTENT.extraid in( "+extrachapter.ExtraID.ToString()+") AND EXTRACONTENT.extrachapterid in("+extrachapter.ExtraChapterID.ToString()+"); ";
 					}
 					Database db2 = new Database();
-					List <ContentItem> dbExtra =db2.GetQuery<ContentItem> (myq);
+					List <ContentItem> dbExtra =db2.GetQuery<ContentItem> (query);
 					// Sleeps on the worker thread so "Loading..." stays visible before the list is
 					// swapped in.
 					Thread.Sleep (1000);
@@ -134,7 +133,7 @@ namespace CalraNia
 						slidingMenu.Mode=SlidingMenuSharp.MenuMode.LeftRight;
 						slidingMenu.SetSecondaryMenu(Resource.Layout.ExtraContentSlide);
 						UIcontext.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.lvbooks,new HadithItemsFragment(ContentType,extrachapter.ExtraID.ToString(),extrachapter.ExtraChapterID.ToString(),cview,slidingMenu)).Commit();
-						tv5.Text="";
+						loadingText.Text="";
 						lnr.LayoutParameters=new LinearLayout.LayoutParams(-1,0);
 						cview.Adapter=new ContentListAdapter (base.Activity, dbExtra,string.Empty,e.Position);
 						db2=null;

@@ -32,16 +32,16 @@ namespace CalraNia
 		ListView lview;
 		MyTextView mtv;
 		
-		public override View OnCreateView (LayoutInflater inflater, ViewGroup p1, Bundle p2)
+		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			View view = inflater.Inflate (Resource.Layout.Quran, null);
 			lview = view.FindViewById<ListView> (Resource.Id.iBook);
 			mtv = view.FindViewById<MyTextView> (Resource.Id.myTextView1);
 			return view;
 		}
-		public override void OnActivityCreated (Bundle p0)
+		public override void OnActivityCreated (Bundle savedInstanceState)
 		{
-			base.OnActivityCreated (p0);
+			base.OnActivityCreated (savedInstanceState);
 			InitializeApp (Activity);
 		}
 		void InitializeApp(Context context)
@@ -52,14 +52,13 @@ namespace CalraNia
 			lview.Adapter = new ExtraListAdapter (Activity, extras);
 
 			lview.ItemClick+= (object sender, AdapterView.ItemClickEventArgs e) => {
-				var item = lview.GetItemAtPosition(e.Position);
-				var a = (sender as ListView).Adapter as ExtraListAdapter;
-				var extrachapter=a[e.Position];
+				var adapter = (sender as ListView).Adapter as ExtraListAdapter;
+				var extra=adapter[e.Position];
 				// BookReader reads these three extras by name. ContentType "2" marks extra
 				// content, the same type value the chapter queries use for favorites and pins.
 				Android.Content.Intent i = new Android.Content.Intent (context, typeof(BookReader));
-				i.PutExtra ("ContentNameID",extrachapter.ExtraID.ToString());
-				i.PutExtra ("ContentName",extrachapter.ExtraName.ToString());
+				i.PutExtra ("ContentNameID",extra.ExtraID.ToString());
+				i.PutExtra ("ContentName",extra.ExtraName.ToString());
 				i.PutExtra ("ContentType","2");
 				StartActivity (i);
 			};

@@ -66,9 +66,9 @@ namespace CalraNia
 
 		}
 
-		public override void OnActivityCreated(Android.OS.Bundle p0)
+		public override void OnActivityCreated(Android.OS.Bundle savedInstanceState)
 		{
-			base.OnActivityCreated(p0);
+			base.OnActivityCreated(savedInstanceState);
 			InitializeApp(Activity);
 		}
 
@@ -95,25 +95,25 @@ namespace CalraNia
 			// 29; every other case reads subchapter titles by joining content to subchapters.
 			Database db = new Database();
 			mtv.Text = "Index";
-			string q = string.Empty;
+			string query = string.Empty;
 			string bookId = SqlIdList(BookID);
 			string chapterId = SqlIdList(ChapterID);
 			if (Type == "1")
 			{
-					q = "SELECT HADITH.HadithID as IndexID, HADITH.BookID as IndexParentID,  HADITH.HadithText as IndexText FROM  hadith where (hadith.BookID= " +  bookId + "  AND hadith.ChapterID =" + chapterId + "); ";
+					query = "SELECT HADITH.HadithID as IndexID, HADITH.BookID as IndexParentID,  HADITH.HadithText as IndexText FROM  hadith where (hadith.BookID= " +  bookId + "  AND hadith.ChapterID =" + chapterId + "); ";
 				
 			}
 			else if (Type == "2"  & BookID!="28" & BookID!="29")
 			{
 				// The chapter id may be a comma list such as "2,5", matched with IN.
-				q = "SELECT extraContent.contentid as IndexID ,extraContent.extraid as IndexParentID, extraContent.extrachapterid as ChapterID, extraContent.ArabicText as IndexText FROM  extraContent where (extraContent.extraid= " + bookId + "  AND extraContent.extrachapterid in ("+chapterId +")); ";
+				query = "SELECT extraContent.contentid as IndexID ,extraContent.extraid as IndexParentID, extraContent.extrachapterid as ChapterID, extraContent.ArabicText as IndexText FROM  extraContent where (extraContent.extraid= " + bookId + "  AND extraContent.extrachapterid in ("+chapterId +")); ";
 			}
 			else
 			{
-				q = "select a.contentid as IndexID,a.extraid as IndexParentID, b.extrasubchaptertext as IndexText from extraContent as a join Extrasubchapter as b on a.contentid = b.extracontentid where a.extraid = b.extraid and a.extrachapterid = b.extrachapterid and a.extraid =" + bookId + " and a.extrachapterid in( " + chapterId + ");";
+				query = "select a.contentid as IndexID,a.extraid as IndexParentID, b.extrasubchaptertext as IndexText from extraContent as a join Extrasubchapter as b on a.contentid = b.extracontentid where a.extraid = b.extraid and a.extrachapterid = b.extrachapterid and a.extraid =" + bookId + " and a.extrachapterid in( " + chapterId + ");";
 			}
 
-			List<Index> indexlist = db.GetQuery<Index>(q);
+			List<Index> indexlist = db.GetQuery<Index>(query);
 			lview.Adapter = new HadithItemsListAdapter(Activity, indexlist, Type);
                       		// A handler is added on each call, so running this twice would make
                       		// one tap toggle the menu twice.

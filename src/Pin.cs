@@ -35,13 +35,13 @@ namespace CalraNia
                 // Combines pinned hadith (type 1) and pinned extra content (type 2) into one
                 // PinItem shape. ContentType tells the adapter which table each row came from.
                 string query = "SELECT HADITH.HadithID as ContentID, (select bookname from book where book.bookid = hadith.BookID) as ContentName, HADITH.BookID as ContentNameID, (select chaptername from chapter where chapter.chapterid = hadith.ChapterID and chapter.bookid = hadith.BookID) as ContentChapterName, HADITH.chapterID as ContentChapterID, (select count(*) from pinned where pinned.pinid= hadith.favoriteid) as IsPinned, (select PinPosition from pinned where pinned.pinid= hadith.favoriteid) as PinPosition, (select ChapterPosition from pinned where pinned.pinid= hadith.favoriteid) as ChapterPosition, Hadith.favoriteid as FavoriteID, 1 as ContentType FROM  hadith, pinned where hadith.favoriteid = pinned.pinid and TYPE =1 UNION SELECT EXTRACONTENT.ContentID, (SELECT EXTRA.extraname from EXTRA where EXTRA.extraid = EXTRACONTENT.extraid) as ContentName, EXTRACONTENT.extraid as ContentNameID, (SELECT EXTRACHAPTER.extrachaptername from EXTRACHAPTER where EXTRACHAPTER.extrachapterid= EXTRACONTENT.extrachapterid and EXTRACHAPTER.extraid = EXTRACONTENT.extraid) as ContentChapterName, EXTRACONTENT.extrachapterid as ContentChapterID, (select count(*) from pinned where pinned.pinid= EXTRACONTENT.favoriteid) as IsPinned, (select PinPosition from pinned where pinned.pinid= EXTRACONTENT.favoriteid) as PinPosition, (select ChapterPosition from pinned where pinned.pinid= EXTRACONTENT.favoriteid) as ChapterPosition, EXTRACONTENT.favoriteID as FavoriteID, 2 as ContentType FROM EXTRACONTENT,pinned WHERE EXTRACONTENT.favoriteID = pinned.pinid and Type =2 ;";
-                string query1 = "Select count(*) from pinned;";
+                string countQuery = "Select count(*) from pinned;";
                 Database DB = new Database();
 
                 var PinnedItems = DB.GetQuery<PinItem>(query);
                 // The count covers all pinned rows, including ones the join above may not return,
                 // so it can differ from the list length.
-                string PinCount = DB.GetIntQuery(query1).ToString();
+                string PinCount = DB.GetIntQuery(countQuery).ToString();
                 DB = null;
                     RunOnUiThread(() => {
                         LoadingPinCount.Text = "";
@@ -49,16 +49,16 @@ namespace CalraNia
                 listview.Adapter = new PinListAdapter(this, PinnedItems,string.Empty);
                 PinnedItems = null;
 
-                var TextView = FindViewById<TextView>(Resource.Id.numberPins);
+                var numberPins = FindViewById<TextView>(Resource.Id.numberPins);
                         // The count is compared as text because it was converted to a string
                         // above.
                         if (PinCount =="0" )
                         {
-                            TextView.Text = "No item pinned right now.";
+                            numberPins.Text = "No item pinned right now.";
                         }
                         else
                         {
-                            TextView.Text = "Total of "+PinCount+" items's pinned";
+                            numberPins.Text = "Total of "+PinCount+" items's pinned";
                         }
                      });
               
