@@ -27,13 +27,13 @@ namespace CalraNia
 			base.OnCreate (bundle);
 			RequestWindowFeature (WindowFeatures.NoTitle);
 			SetContentView (Resource.Layout.Feedback);
-			TextView b = FindViewById<TextView> (Resource.Id.myTextView1);
+			TextView sendButton = FindViewById<TextView> (Resource.Id.myTextView1);
 			MyTextView EmailMsg = FindViewById<MyTextView> (Resource.Id.emailMsg);
 			EditText box = FindViewById<EditText> (Resource.Id.editMessage);
 			box.TextChanged+= (object sender, Android.Text.TextChangedEventArgs e) => {
 				EmailMsg.Visibility=ViewStates.Invisible;
 			};
-			b.Click+= (object sender, System.EventArgs e) => {
+			sendButton.Click+= (object sender, System.EventArgs e) => {
 				// IsNullOrWhiteSpace already covers the empty case, so text of spaces alone sends
 				// nothing.
 				if(!(string.IsNullOrEmpty(box.Text)) & !(string.IsNullOrWhiteSpace(box.Text)))

@@ -13,25 +13,25 @@ using Uri = Android.Net.Uri;
 namespace CalraNia
 {
     /// <summary>
-    /// Settings menu adapter: each row shows lines1[i] over lines2[i], and a click acts on the
+    /// Settings menu adapter: each row shows headings[i] over subHeadings[i], and a click acts on the
     /// row's position, so the order of the title arrays must match the position numbers checked
     /// below.
     /// </summary>
     class SettingAdapter : BaseAdapter<string>
     {
-        string[] lines1;
-        string[] lines2;
+        string[] headings;
+        string[] subHeadings;
         Android.App.Activity context;
 
         /// <summary>
-        /// lines2 must have at least as many entries as lines1, since Count comes from lines1 and
+        /// subHeadings must have at least as many entries as headings, since Count comes from headings and
         /// GetView indexes both.
         /// </summary>
-        public SettingAdapter(Activity context, string[] lines1, string[] lines2)
+        public SettingAdapter(Activity context, string[] headings, string[] subHeadings)
         {
             this.context = context;
-            this.lines1 = lines1;
-            this.lines2 = lines2;
+            this.headings = headings;
+            this.subHeadings = subHeadings;
         }
         public override long GetItemId(int position)
         {
@@ -39,14 +39,14 @@ namespace CalraNia
         }
         public override Android.Views.View GetView(int position, Android.Views.View convertView, Android.Views.ViewGroup parent)
         {
-            var text1 = lines1[position];
-            var text2 = lines2[position];
+            var text1 = headings[position];
+            var text2 = subHeadings[position];
 
             // A new row is inflated on every call and convertView is never reused, so each view
             // gets exactly one Click handler; reusing it would stack one more handler per bind.
             convertView = context.LayoutInflater.Inflate(Resource.Layout.line_menu_2, null);
-            convertView.FindViewById<TextView>(Resource.Id.m2_l1).Text = text1.ToString();
-            convertView.FindViewById<TextView>(Resource.Id.m2_l2).Text = text2.ToString();
+            convertView.FindViewById<TextView>(Resource.Id.m2_l1).Text = text1;
+            convertView.FindViewById<TextView>(Resource.Id.m2_l2).Text = text2;
             {      
                 convertView.Click += (sender,e) =>  
                 {
@@ -348,13 +348,13 @@ namespace CalraNia
         }
         public override int Count
         {
-            // The row count comes only from lines1.
-            get { return lines1.Count(); }
+            // The row count comes only from headings.
+            get { return headings.Count(); }
             
         }
         public override string this[int index]
         {
-            get { return lines1[index]; }
+            get { return headings[index]; }
         }
     }
 }

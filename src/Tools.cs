@@ -91,22 +91,22 @@ namespace CalraNia
 
             this.vibrator = (Vibrator)GetSystemService(Context.VibratorService);
 
-            SeekBar sb = FindViewById<SeekBar>(Resource.Id.seekBar4);
+            SeekBar intervalBar = FindViewById<SeekBar>(Resource.Id.seekBar4);
             MyTextView interval = FindViewById<MyTextView>(Resource.Id.textview2);
-            LinearLayout l = FindViewById<LinearLayout>(Resource.Id.linearLayout16);
+            LinearLayout silentModeButton = FindViewById<LinearLayout>(Resource.Id.linearLayout16);
             MyTextView TasbihButton = FindViewById<MyTextView>(Resource.Id.button3);
 
-            ScrollView sv = FindViewById<ScrollView>(Resource.Id.scrollView1);
+            ScrollView scrollView = FindViewById<ScrollView>(Resource.Id.scrollView1);
             ImageView lockbutton = FindViewById<ImageView>(Resource.Id.imageView8);
 
             // The lock icon's Tag holds the lock state as "0" or "1", so the layout must give it
             // one of those values before any scroll or click.
-            sv.ScrollChange += (sender, e) => LockScrollHandler(sender, e, lockbutton);
-            lockbutton.Click += (sender, e) => LockScroll(sender, e, sv);
+            scrollView.ScrollChange += (sender, e) => LockScrollHandler(sender, e, lockbutton);
+            lockbutton.Click += (sender, e) => LockScroll(sender, e, scrollView);
 
-            LinearLayout l2 = FindViewById<LinearLayout>(Resource.Id.linearLayout17);
+            LinearLayout beadSwitcher = FindViewById<LinearLayout>(Resource.Id.linearLayout17);
             MyTextView beadselectorText = FindViewById<MyTextView>(Resource.Id.textview4);
-            l2.Click += (sender, e) => BeadSwitcher(beadselectorText);
+            beadSwitcher.Click += (sender, e) => BeadSwitcher(beadselectorText);
 
             DisplayMetrics displayMetrics = this.ApplicationContext.Resources.DisplayMetrics;
             // Text size for the counter button at rest (33dp) and while pressed (28dp), converted
@@ -117,11 +117,11 @@ namespace CalraNia
             MyTextView TasbihCountTV = FindViewById<MyTextView>(Resource.Id.textView7);
             MyTextView TotalBeadsTV = FindViewById<MyTextView>(Resource.Id.textView8);
 
-            MyTextView b8 = FindViewById<MyTextView>(Resource.Id.button8);
+            MyTextView resetButton = FindViewById<MyTextView>(Resource.Id.button8);
             // Long press resets the counter; a plain click only shows a hint, so a stray tap
             // cannot clear the count.
-            b8.LongClick += (sender, e) => ResetTasbih(TasbihButton, beadselectorText, TasbihCountTV, TotalBeadsTV);
-            b8.Click += new EventHandler(Reset_Click);
+            resetButton.LongClick += (sender, e) => ResetTasbih(TasbihButton, beadselectorText, TasbihCountTV, TotalBeadsTV);
+            resetButton.Click += new EventHandler(Reset_Click);
             TasbihButton.Touch += (sender, e) => CirclePressed(sender, e, TasbihButton, TasbihCountTV, TotalBeadsTV, pxup, pxdown);
 
             // Each sample button's Tag must read "file|text1|text2"; TajweedButtonClicked splits
@@ -157,8 +157,8 @@ namespace CalraNia
             FindViewById<MyTextView>(Resource.Id.b29).Click += (sender, e) => TajweedButtonClicked(sender, e);
             FindViewById<MyTextView>(Resource.Id.b30).Click += (sender, e) => TajweedButtonClicked(sender, e);
 
-            l.Click += (sender, e) => SwitchProfile();
-            sb.ProgressChanged += (sender, e) => GetInterval(sender, e, interval);
+            silentModeButton.Click += (sender, e) => SwitchProfile();
+            intervalBar.ProgressChanged += (sender, e) => GetInterval(sender, e, interval);
 
 
 
@@ -299,12 +299,12 @@ namespace CalraNia
         /// </summary>
         public void BookMarkUpdater(object sender, EventArgs e, int LabelID)
         {
-            Dialog d = new Dialog(this);
-            d.RequestWindowFeature((int)WindowFeatures.NoTitle);
-            d.SetContentView(Resource.Layout.dialog2);
-            d.SetCancelable(true);
-            d.SetCanceledOnTouchOutside(true);
-            ListView listviewUndo = d.FindViewById<ListView>(Resource.Id.listview2);
+            Dialog dialog = new Dialog(this);
+            dialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
+            dialog.SetContentView(Resource.Layout.dialog2);
+            dialog.SetCancelable(true);
+            dialog.SetCanceledOnTouchOutside(true);
+            ListView paraList = dialog.FindViewById<ListView>(Resource.Id.listview2);
 
             string query = string.Empty;
             Database db = new Database();
@@ -317,10 +317,10 @@ namespace CalraNia
                 "left join QuranBookmark q2 on q1.paraid = q2.paraid and q2.bookmark = 1;";
             }
             List<Para> MarkedPara = db.GetQuery<Para>(query);
-            listviewUndo.Adapter = new QuranBookMarkAdapter_1(d, MarkedPara, 0);
+            paraList.Adapter = new QuranBookMarkAdapter_1(dialog, MarkedPara, 0);
 
-            d.CancelEvent += Dialog_CancelEvent;
-            d.Show();
+            dialog.CancelEvent += Dialog_CancelEvent;
+            dialog.Show();
         }
         private void Dialog_CancelEvent(object sender, EventArgs e)
         {
